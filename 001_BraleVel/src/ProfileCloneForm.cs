@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using BraleVel.Models;
+using BraleVel.Provider;
+using DevExpress.XtraSplashScreen;
+using BraleVel.API;
+using BraleVel.Database;
+using BraleVel.Utils;
+
+namespace BraleVel
+{
+    public partial class ProfileCloneForm : DevExpress.XtraEditors.XtraForm
+    {
+        private List<FabricationProfile> profileList = new List<FabricationProfile>();
+        string destinationProfile = String.Empty;
+        string destinationName = String.Empty;
+        /// <summary>
+        /// profileList is bound to the grid as the same list object; destinationProfile is the
+        /// clone target sent to the service, and destinationName is used only in the wait text.
+        /// </summary>
+        public ProfileCloneForm(List<FabricationProfile> profileList, string destinationProfile,string destinationName)
+        {
+            this.profileList = profileList;
+            this.destinationProfile = destinationProfile;
+            this.destinationName = destinationName;
+            InitializeComponent();
+            grdProfiles.DataSource = profileList;
+        }
+        private void btnCloneProfile_Click(object sender, EventArgs e)
+        {
+            SplashScreenManager.ShowForm(this, typeof(BusyScreen), true, true, false);
+
+            // The garraren_guid column is hidden but still bound, so the focused row's source profile
+            // id can be read from it.
+            string profileGuid = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "garraren_guid").ToString();
+            string destinationProfileName = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "name").ToString();
+
+            SplashScreenManager.Default.SetWaitFormDescription(String.Format(@"Cloning from ""{0}"" to ""{1}""...", destinationProfileName, destinationName));
+
+            var parameters = DatabaseClient.GetConfigValue("CloneProfile");
+
+            // The "CloneProfile" config value is a format string whose placeholders take the API
+            // token, the source guid and the destination profile, in that order.
+            var response = ApiClient.Get(ApiClient.RootApiPath + string.Format(parameters, AppProvider.MainForm.ViewModel.LocalSettings.ApiToken,profileGuid,destinationProfile),null);
+
+            MessageBox.Show("Profile Cloned Successfully");
+
+            // The busy screen is closed before the form closes, so it never outlives its owner.
+            SplashScreenManager.CloseForm(false);
+
+            this.Close();
+        }
+    }
+}

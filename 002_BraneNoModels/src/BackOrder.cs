@@ -1,0 +1,11 @@
+namespace BraneNo.Models
+{
+    using Newtonsoft.Json;
+
+    /// <summary>
+    /// The Back Order model.
+    /// </summary>
+    public class BackOrder
+    {
+    }
+}
