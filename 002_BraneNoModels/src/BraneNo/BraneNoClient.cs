@@ -3,6 +3,8 @@ namespace BraneNo
     using System.Collections.Generic;
     using System.Drawing;
     using System.IO;
+    using BraneNo.Models;
+    using Newtonsoft.Json;
     using RestSharp;
 
     /// <summary>
@@ -21,8 +23,10 @@ namespace BraneNo
         /// </summary>
         /// <param name="username">The BraneNo username.</param>
         /// <param name="password">The BraneNo password.</param>
-        public BraneNoClient(string username, string password)
+        /// <param name="apiPath">The service's base address; null keeps the default.</param>
+        public BraneNoClient(string username, string password, string apiPath = null)
         {
+            this.apiPath = apiPath ?? this.apiPath;
             this.username = username;
             this.password = password;
             // The Basic credential is the Base64 of "username:password" in ASCII, built once here.
@@ -49,6 +53,32 @@ namespace BraneNo
             endpoints.Add("ITEM_HISTORY", this.apiPath + "/sub/{0}/price-profile/{1}/system-id/{2}/history?type=ESTIMATED");
             endpoints.Add("IMPORT_STATUS", this.apiPath + "/sub/{0}/import/status/{1}");
             endpoints.Add("DOWNLOAD_BULLETIN", this.apiPath + "/sub/{0}/app/{1}/price-update/{2}/bulletin?type=XLS");
+        }
+
+        /// <summary>
+        /// Executes a GET request.
+        /// </summary>
+        /// <typeparam name="T">The type of the rows.</typeparam>
+        /// <param name="url">The URL.</param>
+        /// <param name="parameters">The query parameters.</param>
+        /// <returns>The response, with its status and headers.</returns>
+        public Response<T> Get<T>(string url, Dictionary<string, string> parameters = null)
+        {
+            var client = new RestClient(url + ParseParams(parameters));
+            var request = new RestRequest(string.Empty, Method.GET);
+            request.AddHeader("Authorization", $"Basic {digest}");
+            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            var result = JsonConvert.DeserializeObject<Response<T>>(response.Content ?? string.Empty) ?? new Response<T>();
+            result.Rows = result.Rows ?? new List<T>();
+            result.ApiResponse = result.ApiResponse ?? new Response { StatusCode = (int)response.StatusCode };
+            var headers = new System.Net.WebHeaderCollection();
+            foreach (var header in response.Headers)
+            {
+                headers.Add(header.Name, header.Value?.ToString());
+            }
+
+            result.AddResponseInfo(new ResponseInfo { Headers = headers, StatusCode = response.StatusCode });
+            return result;
         }
 
         /// <summary>
