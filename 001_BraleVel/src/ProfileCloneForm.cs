@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BraleVel.Models;
-using BraleVel.Provider;
 using DevExpress.XtraSplashScreen;
 using BraleVel.API;
 using BraleVel.Database;

@@ -3,7 +3,6 @@ using BraleVel.Database;
 using BraleVel.Models;
 using BraleVel.Utils;
 using BraleVel.ViewModels;
-using BraleVel.Views;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;

@@ -1,6 +1,5 @@
 using BraleVel.API;
 using BraleVel.Models;
-using BraleVel.Views;
 using BraleVel.Utils;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;

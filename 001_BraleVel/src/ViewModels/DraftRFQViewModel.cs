@@ -1,6 +1,5 @@
 using BraleVel.Models;
 using BraleVel.API;
-using BraleVel.Views;
 using BraleVel.Utils;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;

@@ -3,7 +3,6 @@ using BraleVel.Database;
 using BraleVel.Models;
 using BraleVel.Modules;
 using BraleVel.Utils;
-using BraleVel.Views;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using System.Dynamic;

@@ -1,5 +1,3 @@
-using BraleVel.CompareAndScreenUpdateItems;
-using BraleVel.DisplayHelpers;
 using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.XtraBars;
 using DevExpress.XtraExport;

@@ -16,17 +16,14 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using Autodesk.Fabrication;
 using Autodesk.Fabrication.DB;
-using BraleVel.SettingsForm.ViewModels;
 using BraleVel.Utils;
 using BraleVel.API;
 using BraneNo;
 using RestSharp;
-using BraleVel.Models.API;
 using System.Net.Http;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraSplashScreen;
-using BraleVel.Modules.Extensions;
 using System.Reflection;
 
 namespace BraleVel.ViewModels {

@@ -1,6 +1,5 @@
 using BraneNo.Charts;
 using BraneNo.Models;
-using BraneNo.ViewModels;
 using BraleVel.Controls;
 using BraleVel.Models;
 using BraleVel.Services;

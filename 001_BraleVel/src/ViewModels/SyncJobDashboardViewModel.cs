@@ -1,7 +1,6 @@
 using Autodesk.Fabrication.ImportExport;
 using BraneNo;
 using BraneNo.Models;
-using BraneNo.Models.FacetedSearch;
 using BraleVel.API;
 using BraleVel.Database;
 using BraleVel.Forms;
