@@ -20,7 +20,7 @@ namespace BraleVel
             InitializeComponent();
 
             
-            foreach (Item item in Job.Items)
+            foreach (Item item in Autodesk.Fabrication.Job.Items)
             {
 
                Services srv = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.services.Where(x => x.Name == item.ServiceType.Name).FirstOrDefault();

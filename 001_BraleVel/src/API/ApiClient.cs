@@ -35,7 +35,7 @@ namespace BraleVel.API
         /// Returns null on any non-success status, so callers cannot tell an error from an empty
         /// result.
         /// </summary>
-        public static object Get(string url, Dictionary<string, string> parameters = null)
+        public static dynamic Get(string url, Dictionary<string, string> parameters = null)
         {
             var fullUrl = url + ParseParams(parameters);
             var responseString = string.Empty;
@@ -139,7 +139,7 @@ namespace BraleVel.API
             }
         }
 
-        public static object Post(string url, string body, Dictionary<string, string> parameters = null)
+        public static dynamic Post(string url, string body, Dictionary<string, string> parameters = null)
         {
             // A bare "#" would start a URL fragment and cut off the rest of the query, so it is
             // escaped after the query is built.
@@ -178,7 +178,7 @@ namespace BraleVel.API
             return new ExpandoObject();
         }
 
-        public static object Put(string url, string body, Dictionary<string, string> parameters = null)
+        public static dynamic Put(string url, string body, Dictionary<string, string> parameters = null)
         {
             var fullUrl = (url + ParseParams(parameters)).Replace("#", "%23");
             var content = new StringContent(body, Encoding.UTF8, "application/json");
@@ -268,7 +268,7 @@ namespace BraleVel.API
             return new ExpandoObject();
         }
 
-        public static object UploadUpdateReport(string url, string filename, string username, string password, Dictionary<string, string> parameters = null)
+        public static dynamic UploadUpdateReport(string url, string filename, string username, string password, Dictionary<string, string> parameters = null)
         {
             var fullUrl = new Uri(url + ParseParams(parameters));
 

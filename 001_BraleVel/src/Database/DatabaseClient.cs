@@ -702,7 +702,7 @@ namespace BraleVel.Database
                             var exportLine = new PriceProfileExport()
                             {
                                 SystemId = rdr["OrgId"].ToString(),
-                                BratenexCode = rdr["BratenexCode"].ToString(),
+                                HphCode = rdr["BratenexCode"].ToString(),
                                 ManagedBy = managedBy,
                                 ActionType = actionType,                                
                                 PriceType = "ESTIMATED",
@@ -896,7 +896,7 @@ namespace BraleVel.Database
                             {
                                 cmd.Parameters.Clear();
                                 cmd.Parameters.AddWithValue("@DATABASE_ID", item.customer.item_system_id);
-                                cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.bratenex_code);
+                                cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.hph_code);
                                 cmd.Parameters.AddWithValue("@SIZE", item.size);
                                 cmd.Parameters.AddWithValue("@DESCRIPTION", item.description);
                                 cmd.Parameters.AddWithValue("@VENDOR", quote.vendor.name);
@@ -1128,7 +1128,7 @@ namespace BraleVel.Database
                                 item.mfr_name = rdr["MANUFACTURER"].ToString();
                                 item.mfr_part_number = rdr["MFR_PART_NUMBER"].ToString();
                                 item.org_item_id = rdr["ORG_PART_NUMBER"].ToString();
-                                item.bratenex_code = rdr["BRATENEX_CODE"].ToString();
+                                item.hph_code = rdr["BRATENEX_CODE"].ToString();
                                 item.org_system_id = rdr["DATABASE_ID"].ToString();
                                 item.weight = double.Parse(rdr["WEIGHT"].ToString());
                                 item.material_cost_code_name = rdr["COST_CODE"].ToString();
@@ -1275,7 +1275,7 @@ namespace BraleVel.Database
                             cmd.Parameters.AddWithValue("@MFR_PART_NUMBER", item.mfr_part_number);
                             cmd.Parameters.AddWithValue("@MFR_ORDER_NUMBER", string.Empty);
                             cmd.Parameters.AddWithValue("@ORG_PART_NUMBER", item.org_item_id);
-                            cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.bratenex_code);
+                            cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.hph_code);
                             cmd.Parameters.AddWithValue("@DATABASE_ID", item.org_system_id);
                             cmd.Parameters.AddWithValue("@WEIGHT", item.weight);
                             cmd.Parameters.AddWithValue("@COST_CODE", item.material_cost_code_name);
@@ -1413,7 +1413,7 @@ namespace BraleVel.Database
                             cmd.Parameters.AddWithValue("@MFR_PART_NUMBER", item.mfr_part_number);
                             cmd.Parameters.AddWithValue("@MFR_ORDER_NUMBER", string.Empty);
                             cmd.Parameters.AddWithValue("@ORG_PART_NUMBER", item.org_item_id);
-                            cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.bratenex_code);
+                            cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.hph_code);
                             cmd.Parameters.AddWithValue("@DATABASE_ID", item.org_system_id);
                             cmd.Parameters.AddWithValue("@WEIGHT", item.weight);
                             cmd.Parameters.AddWithValue("@COST_CODE", item.material_cost_code_name);
@@ -1556,7 +1556,7 @@ namespace BraleVel.Database
                                 RFQItem rfqitem = new RFQItem();
                                 rfqitem.quantity = double.Parse(rdr["QUANTITY"].ToString());
                                 rfqitem.allow_substitutes = bool.Parse(rdr["ALLOW_SUBS"].ToString());
-                                rfqitem.bratenex_code = rdr["BRATENEX_CODE"].ToString();
+                                rfqitem.hph_code = rdr["BRATENEX_CODE"].ToString();
                                 rfqitem.org_item_id = rdr["ORG_PART_NUMBER"].ToString();
                                 rfqitem.org_system_id = rdr["DATABASE_ID"].ToString();
                                 rfqitem.mfr_part_number = rdr["MFR_PART_NUMBER"].ToString();
@@ -1726,7 +1726,7 @@ namespace BraleVel.Database
                             cmd.Parameters.AddWithValue("@MANUFACTURER", item.mfr_name);
                             cmd.Parameters.AddWithValue("@MFR_PART_NUMBER", item.mfr_part_number);
                             cmd.Parameters.AddWithValue("@ORG_ITEM_ID", item.org_item_id);
-                            cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.bratenex_code);
+                            cmd.Parameters.AddWithValue("@BRATENEX_CODE", item.hph_code);
                             cmd.Parameters.AddWithValue("@SYSTEM_ID", item.org_system_id);
                             cmd.Parameters.AddWithValue("@WEIGHT", item.weight);
                             cmd.Parameters.AddWithValue("@WEIGHT_UOM", item.weight_uom);
@@ -1782,7 +1782,7 @@ namespace BraleVel.Database
                                 mfr_name = rdr["MANUFACTURER"].ToString(),
                                 mfr_part_number = rdr["MFR_PART_NUMBER"].ToString(),
                                 org_item_id = rdr["ORG_ITEM_ID"].ToString(),
-                                bratenex_code = rdr["BRATENEX_CODE"].ToString(),
+                                hph_code = rdr["BRATENEX_CODE"].ToString(),
                                 org_system_id = rdr["SYSTEM_ID"].ToString(),
                                 weight = double.Parse(rdr["WEIGHT"].ToString()),
                                 weight_uom = rdr["WEIGHT_UOM"].ToString(),
@@ -2311,7 +2311,7 @@ namespace BraleVel.Database
                                 mfr_name = rdr["MANUFACTURER"].ToString(),
                                 mfr_part_number = rdr["MFR_PART_NUMBER"].ToString(),
                                 org_item_id = rdr["ORG_ITEM_ID"].ToString(),
-                                bratenex_code = rdr["BRATENEX_CODE"].ToString(),
+                                hph_code = rdr["BRATENEX_CODE"].ToString(),
                                 org_system_id = rdr["SYSTEM_ID"].ToString(),
                                 weight = double.Parse(rdr["WEIGHT"].ToString()),
                                 weight_uom = rdr["WEIGHT_UOM"].ToString(),

@@ -109,7 +109,7 @@ namespace BraleVel.Modules
             // 
             // chkIdAsBratenexCode
             // 
-            this.chkIdAsBratenexCode.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.garrarenSettingsBindingSource, "id_as_bratenex_code", true));
+            this.chkIdAsBratenexCode.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.garrarenSettingsBindingSource, "id_as_hph_code", true));
             this.chkIdAsBratenexCode.Location = new System.Drawing.Point(134, 267);
             this.chkIdAsBratenexCode.Name = "chkIdAsBratenexCode";
             this.chkIdAsBratenexCode.Properties.Caption = "Use \"Database Id\" as \"BRATENEX Code\"";

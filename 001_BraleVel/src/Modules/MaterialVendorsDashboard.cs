@@ -14,7 +14,7 @@ namespace BraleVel.Modules
 {
     public partial class MaterialVendorsDashboard : BaseModule
     {
-        public MaterialVendorsDashboard() : base(typeof(ViewModels.PriceUpdateViewModel))
+        public MaterialVendorsDashboard() : base(typeof(ViewModels.MaterialVendorsDashboardViewModel))
         {
             InitializeComponent();
 
@@ -98,7 +98,7 @@ namespace BraleVel.Modules
                 // service.
                 Address address = ((Vendor)gridView1.GetRow(gridView1.FocusedRowHandle)).address;
 
-                var result = ApiClient.GetWithModel<Vendor>(ApiClient.RootApiPath + $"https://api.garraren.com/2.0/sub/{AppProvider.MainForm.ViewModel.LocalSettings.ApiToken}/vendor/{guid}", null);
+                var result = ApiClient.GetWithModel<Vendor>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("VendorDetailsApiPath"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, guid), null);
                 // An empty result falls back to a blank Vendor, which clears the card instead of
                 // failing.
                 var row = result.rows.Count > 0 ? result.rows[0] : new Vendor();

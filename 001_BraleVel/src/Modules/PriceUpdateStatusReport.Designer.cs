@@ -140,7 +140,7 @@ namespace BraleVel.Modules
             // gridColumn3
             // 
             gridColumn3.Caption = "MFR Part No.";
-            gridColumn3.FieldName = "MfrCatalogNumber";
+            gridColumn3.FieldName = "MfrOrderNumber";
             gridColumn3.Name = "gridColumn3";
             gridColumn3.OptionsColumn.ReadOnly = true;
             gridColumn3.Visible = true;

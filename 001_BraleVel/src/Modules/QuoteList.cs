@@ -46,7 +46,7 @@ namespace BraleVel.Modules
 
             this.lblTitle.Text = "Quotes";
 
-            var jobInfo = Job.Info;
+            var jobInfo = Autodesk.Fabrication.Job.Info;
             int index = 0;
             foreach (CustomJobData item in jobInfo.Custom)
             {

@@ -50,7 +50,7 @@ namespace BraleVel.Modules
 
             int maxId = 0;
             //Get GARRAREN GUID
-            var jobCustomAttributes = Job.Info.Custom;
+            var jobCustomAttributes = Autodesk.Fabrication.Job.Info.Custom;
 
             // The loop stops at the first attribute described as "GARRAREN Guid", so any later
             // duplicates are ignored. If none exists, garrarenGuid stays empty.

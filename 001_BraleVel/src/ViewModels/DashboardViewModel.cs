@@ -148,9 +148,9 @@ namespace BraleVel.ViewModels
                     string upcIdString = string.Empty;
                     ProductDatabase.ProductDefinitions.ToList().ForEach(delegate (ProductDefinition definition)
                     {
-                        // The code comes from Id when id_as_bratenex_code is set, otherwise from
+                        // The code comes from Id when id_as_hph_code is set, otherwise from
                         // the supplier column. Index 0 is treated the same as not found.
-                        bratenexCode = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.id_as_bratenex_code ? definition.Id : bratenexIndex > 0 ? definition.SupplierIds[bratenexIndex].Id : string.Empty;
+                        bratenexCode = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.id_as_hph_code ? definition.Id : bratenexIndex > 0 ? definition.SupplierIds[bratenexIndex].Id : string.Empty;
                         bratenexCode = rgx.IsMatch(bratenexCode) ? bratenexCode : string.Empty;
                         upcIdString = upcIndex > 0 ? definition.SupplierIds[upcIndex].Id : string.Empty;
                         upcIdString = upcRegex.IsMatch(upcIdString) ? upcIdString : string.Empty;
@@ -169,7 +169,7 @@ namespace BraleVel.ViewModels
                         // too.
                         exportItems.Add(new ProductDefinitionExport()
                         {
-                            BratenexCode = bratenexCode,
+                            HphCode = bratenexCode,
                             Id = id,
                             Manufacturer = (definition.Manufacturer == "-" ? string.Empty : definition.Manufacturer),
                             UPCCode = upcIdString,
@@ -258,7 +258,7 @@ namespace BraleVel.ViewModels
                             profileItem = new PriceProfileExport()
                             {
                                 SystemId = item.DatabaseId,
-                                BratenexCode = string.Empty,
+                                HphCode = string.Empty,
                                 ManagedBy = string.Empty,
                                 ActionType = "Profile Sync",
                                 PriceType = "ESTIMATED",
@@ -334,7 +334,7 @@ namespace BraleVel.ViewModels
                             profileItem = new PriceProfileExport()
                             {
                                 SystemId = item.DatabaseId,
-                                BratenexCode = string.Empty,
+                                HphCode = string.Empty,
                                 ManagedBy = string.Empty,
                                 ActionType = "Profile Sync",
                                 PriceType = "ESTIMATED",

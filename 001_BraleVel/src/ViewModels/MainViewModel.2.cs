@@ -230,7 +230,7 @@ namespace BraleVel.ViewModels
                     if (!string.IsNullOrEmpty(JobGuid))
                     {
 
-                        var jobResult = ApiClient.GetWithModel<Job>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetJob"), LocalSettings.ApiToken, JobGuid), null);
+                        var jobResult = ApiClient.GetWithModel<BraleVel.Models.Job>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetJob"), LocalSettings.ApiToken, JobGuid), null);
 
                         // The job lookup checks only that rows exist, not the status code.
                         if (jobResult != null && jobResult.rows.Count > 0)

@@ -162,7 +162,7 @@ namespace BraleVel.ViewModels
                         // data row is written over that template row after it has been copied.
                         sheet.Rows[startRow].CopyFrom(sheet.Rows[4]);
                         sheet.Columns["A"][startRow].Value = dr["OrgId"].ToString();
-                        sheet.Columns["B"][startRow].Value = dr["HphCode"].ToString();
+                        sheet.Columns["B"][startRow].Value = dr["BratenexCode"].ToString();
                         sheet.Columns["C"][startRow].Value = dr["MfrOrderNumber"].ToString();
                         sheet.Columns["D"][startRow].Value = dr["MfrName"].ToString();
                         sheet.Columns["E"][startRow].Value = dr["Description"].ToString();
@@ -178,7 +178,7 @@ namespace BraleVel.ViewModels
                     {
                         sheet.Rows[startRow].CopyFrom(sheet.Rows[4]);
                         sheet.Columns["A"][startRow].Value = dr["OrgId"].ToString();
-                        sheet.Columns["B"][startRow].Value = dr["HphCode"].ToString();
+                        sheet.Columns["B"][startRow].Value = dr["BratenexCode"].ToString();
                         sheet.Columns["C"][startRow].Value = dr["MfrCatalogNumber"].ToString();
                         sheet.Columns["D"][startRow].Value = dr["MfrName"].ToString();
                         sheet.Columns["E"][startRow].Value = dr["Description"].ToString();
@@ -237,7 +237,7 @@ namespace BraleVel.ViewModels
                         {
                             sheet.Rows[startRow].CopyFrom(sheet.Rows[4]);
                             sheet.Columns["A"][startRow].Value = dr["OrgId"].ToString();
-                            sheet.Columns["B"][startRow].Value = dr["HphCode"].ToString();
+                            sheet.Columns["B"][startRow].Value = dr["BratenexCode"].ToString();
                             sheet.Columns["C"][startRow].Value = dr["MfrCatalogNumber"].ToString();
                             sheet.Columns["D"][startRow].Value = dr["MfrName"].ToString();
                             sheet.Columns["E"][startRow].Value = dr["Description"].ToString();

@@ -60,7 +60,7 @@ namespace BraleVel.ViewModels {
             RegisterAsRecipient();
 
             ////Init Guid
-            var  jobCustomData = Job.Info.Custom;
+            var  jobCustomData = Autodesk.Fabrication.Job.Info.Custom;
            
             var _maxId = 0;
             var _garrarenGuidExist = false;

@@ -111,6 +111,7 @@ namespace BraleVel.ViewModels
                         // An empty report stands in when the download has none, so bindings on
                         // Report get an object rather than null.
                         obj.Report = download.Reports.Count > 0 ? download.Reports[0] : new Reports();
+                        obj.ReportUrl = obj.Report.Url;
                         obj.Meta = download.Meta;
                     }
                 }

@@ -81,7 +81,7 @@ namespace BraleVel.ViewModels
             }
 
             //Get job information
-            var jobResult = api.Get<Job>(string.Format(api.Url("JOB"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, JobGarrarenGuid), null);
+            var jobResult = api.Get<BraneNo.Models.Job>(string.Format(api.Url("JOB"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, JobGarrarenGuid), null);
             if (jobResult != null && jobResult.Rows.Count > 0)
             {
                 TotalItems = $"{jobResult.Rows[0].ItemCount}";
@@ -180,7 +180,7 @@ namespace BraleVel.ViewModels
             }
 
             //Get job deliveries
-            var deliveriesResult = api.Get<Job>(string.Format(api.Url("JOB_DELIVERIES"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, JobGarrarenGuid), null);
+            var deliveriesResult = api.Get<BraneNo.Models.Job>(string.Format(api.Url("JOB_DELIVERIES"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, JobGarrarenGuid), null);
             if (deliveriesResult != null && deliveriesResult.Rows.Count > 0)
             {
                 // Each delivery row counts as one expected delivery; with no rows the default of 0
