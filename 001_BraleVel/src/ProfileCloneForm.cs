@@ -28,7 +28,7 @@ namespace BraleVel
         }
         private void btnCloneProfile_Click(object sender, EventArgs e)
         {
-            SplashScreenManager.ShowForm(this, typeof(BusyScreen), true, true, false);
+            SplashScreenManager.ShowForm(this, typeof(Modules.BusyScreen), true, true, false);
 
             // The garraren_guid column is hidden but still bound, so the focused row's source profile
             // id can be read from it.

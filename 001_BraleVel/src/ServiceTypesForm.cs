@@ -10,7 +10,7 @@ namespace BraleVel
 {
     public partial class ServiceTypesForm : DevExpress.XtraEditors.XtraForm
     {
-        public List<Services> services = new List<Services>();
+        public List<Models.Services> services = new List<Models.Services>();
         /// <summary>
         /// Lists each service type used by the open job's items once, taken from the user's
         /// settings, in the order the items are first met.
@@ -23,7 +23,7 @@ namespace BraleVel
             foreach (Item item in Autodesk.Fabrication.Job.Items)
             {
 
-               Services srv = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.services.Where(x => x.Name == item.ServiceType.Name).FirstOrDefault();
+               Models.Services srv = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.services.Where(x => x.Name == item.ServiceType.Name).FirstOrDefault();
 
                 // Types missing from the settings are skipped, and a name already added is not
                 // added again.

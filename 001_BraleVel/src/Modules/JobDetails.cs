@@ -30,7 +30,7 @@ namespace BraleVel.Modules
         private Dictionary<string, string> activeFilters = new Dictionary<string, string>();
         string currentFacetedSearchFilter = "[";
         List<JobItemsExport> projectItemsExport = new List<JobItemsExport>();
-        List<Services> srvcs = new List<Services>();
+        List<Models.Services> srvcs = new List<Models.Services>();
         int modelItemsNo = 0;
         bool loadItems = true;
         LayoutControlGroup accService;

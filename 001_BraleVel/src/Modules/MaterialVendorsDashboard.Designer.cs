@@ -295,6 +295,6 @@ namespace BraleVel.Modules
         private DevExpress.Utils.Layout.TablePanel tablePanel1;
         private DevExpress.XtraEditors.SimpleButton btnPrint;
         private DevExpress.XtraEditors.SimpleButton btnSave;
-        private VendorDetailsCard vendorDetails = new VendorDetailsCard();
+        private BraleVel.Controls.VendorDetailsCard vendorDetails = new BraleVel.Controls.VendorDetailsCard();
     }
 }

@@ -10,7 +10,7 @@ namespace BraleVel.Utils
     {
         public static MainForm MainForm { get; set; }
 
-        public static IOverlaySplashScreenHandle ShowProgressPanel(Control owner, OverlayWindowOptions options = null)
+        public static IOverlaySplashScreenHandle ShowProgressPanel(Control owner, object options = null)
         {
             return SplashScreenManager.ShowOverlayForm(owner);
         }

@@ -32,7 +32,7 @@ namespace BraleVel.ViewModels
             if (LocalSettings != null && !string.IsNullOrEmpty(LocalSettings.Username))
             {
                 ApiClient.AuthenticationToken = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(LocalSettings.Username + ":" + LocalSettings.Password));
-                BraneNoClient = new BraneNoClient(LocalSettings.Username, LocalSettings.Password);
+                BraneNoClient = new BraneNoClient(LocalSettings.Username, LocalSettings.Password, DatabaseClient.GetConfigValue("BraneNoApiPath"));
 
                 var authenticationResult = ApiClient.Get(ApiClient.RootApiPath + DatabaseClient.GetConfigValue("SubsApiPath"), new Dictionary<string, string> { { "view", "attribs" } });
 

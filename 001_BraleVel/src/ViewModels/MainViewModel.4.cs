@@ -15,7 +15,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Mail;
 using System.Runtime.CompilerServices;
-using System.Text.Json;
 using static BraneNo.BraneNoClient;
 
 namespace BraleVel.ViewModels

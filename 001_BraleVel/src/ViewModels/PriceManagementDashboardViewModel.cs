@@ -1,7 +1,7 @@
 using BraneNo.Charts;
 using BraneNo.Models;
 using BraleVel.Controls;
-using BraleVel.Models;
+using BraneNo;
 using BraleVel.Services;
 using BraleVel.Utils;
 using DevExpress.Mvvm;

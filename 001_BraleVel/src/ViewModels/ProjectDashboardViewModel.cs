@@ -163,7 +163,7 @@ namespace BraleVel.ViewModels
             //Get number of quotes since last login
             parameters.Clear();
             parameters.Add("project", JobGarrarenGuid);
-            var quoteResult = api.Get<Quote>(string.Format(api.Url("QUOTES"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), parameters);
+            var quoteResult = api.Get<BraneNo.Models.Quote>(string.Format(api.Url("QUOTES"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), parameters);
             if (quoteResult != null)
             {
                 int count = 0;

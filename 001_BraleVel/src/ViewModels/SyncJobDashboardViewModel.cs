@@ -159,7 +159,7 @@ namespace BraleVel.ViewModels
                     query.Clear();
                     query.Add("types", "[\"manufacturer\",\"jobcost\",\"prefabrication\",\"bid\",\"design\"]");
 
-                    ClassResponse<FacetedSearchData> facetedResponse = ApiClient.GetClassWithModel<FacetedSearchData>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetFacetedSearchFilters"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, JobGarrarenGuid), query);
+                    BraleVel.Models.ClassResponse<FacetedSearchData> facetedResponse = ApiClient.GetClassWithModel<FacetedSearchData>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetFacetedSearchFilters"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, JobGarrarenGuid), query);
 
                     if (facetedResponse.rows != null)
                     {
