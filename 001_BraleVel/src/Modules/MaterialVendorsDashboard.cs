@@ -21,6 +21,7 @@ namespace BraleVel.Modules
             // The grid reads this object's vendors list through vendorsBindingSource, so adding
             // and removing rows edits the user's settings directly, and Save sends that same list.
             garrarenSettingsBindingSource.DataSource = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings;
+            vendorsBindingSource.DataMember = "vendors"; // the runtime here drops the designer's member, set while the parent had no source yet
 
             // One request loads up to 10000 catalog vendors into the lookup, with no paging.
             var urlParameters = new Dictionary<string, string>

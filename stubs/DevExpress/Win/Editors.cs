@@ -269,7 +269,7 @@ namespace DevExpress.XtraEditors
         {
             foreach (Binding b in c.DataBindings)
                 if (b.PropertyName == property && b.DataSourceUpdateMode != DataSourceUpdateMode.Never && b.IsBinding)
-                    try { b.WriteValue(); } catch { }
+                    try { if (b.DataSourceNullValue is DBNull) b.DataSourceNullValue = null; b.WriteValue(); } catch { } // an empty editor writes null, not DBNull
         }
     }
 
@@ -281,8 +281,10 @@ namespace DevExpress.XtraEditors
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public new BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
