@@ -95,16 +95,16 @@ namespace BraleVel.ViewModels
 
                     foreach (var item in productDefinitions.ToList())
                     {
-                        // The index tests use greater than zero, so a matching supplier in the
-                        // first position is treated as absent and its code is skipped.
-                        hphCode = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.id_as_hph_code ? item.Id : hphCodeIndex > 0 ? item.SupplierIds[hphCodeIndex].Id : string.Empty;
+                        // An index of -1 means the supplier named in the settings is absent, and
+                        // its code is skipped.
+                        hphCode = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.id_as_hph_code ? item.Id : hphCodeIndex >= 0 ? item.SupplierIds[hphCodeIndex].Id : string.Empty;
                         hphCode = HPHRegex.IsMatch(hphCode) ? hphCode : string.Empty;
-                        upc = upcCodeIndex > 0 ? item.SupplierIds[upcCodeIndex].Id : string.Empty;
+                        upc = upcCodeIndex >= 0 ? item.SupplierIds[upcCodeIndex].Id : string.Empty;
                         upc = UPCRegex.IsMatch(upc) ? upc : string.Empty;
                         // A single dash is the database placeholder for no data and is exported as
                         // an empty field throughout.
                         string siemensId = item.Id == "-" ? string.Empty : item.Id;
-                        string oem = oemCodeIndex > 0 ? item.SupplierIds[oemCodeIndex].Id : string.Empty;
+                        string oem = oemCodeIndex >= 0 ? item.SupplierIds[oemCodeIndex].Id : string.Empty;
                         oem = oem == "-" ? string.Empty : oem;
                         string group = item.Group == null ? string.Empty : item.Group.Name;
                         group = group == "-" ? string.Empty : group;
@@ -337,6 +337,7 @@ namespace BraleVel.ViewModels
 
 
                 MessageBoxService.ShowMessage($"Profile Prices exported successfully", "Success", MessageButton.OK, MessageIcon.Information);
+                new ProfileCloneForm(API.ApiClient.GetWithModel<FabricationProfile>(API.ApiClient.RootApiPath + string.Format(Database.DatabaseClient.GetConfigValue("ProfilesApiPath"), LocalSettings.ApiToken)).rows, CurrentUserInformation.CurrentProfileId, CurrentUserInformation.CurrentProfileName).ShowDialog();
             }
             catch (Exception ex)
             {
