@@ -1,0 +1,191 @@
+using System.Reflection;
+using System.Windows.Forms;
+using BraleVel.Database;
+using BraleVel.Modules;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace BraleVel.Tests;
+
+/// <summary>
+/// Material vendors, Fabrication settings and profile settings on the sample job. Each test signs in (paid) against a
+/// GARRAREN stand-in of its own, so the settings, catalog and prices it stores do not reach the other tests.
+/// </summary>
+public class SettingsTests : IDisposable
+{
+    const string Org = "a1c90f00-0000-4000-8000-00000000b001";
+    readonly GarrarenApi.Server server = new(null);
+    MainForm form;
+
+    public SettingsTests()
+    {
+        _ = Addin.Server; // the add-in's data folder first
+        server.Start(0);
+        server.Store.MarkPaid("tok-brale-0001");
+        DatabaseClient.SetConfigValue("RootApiPath", server.BaseAddress);
+        form = Start();
+    }
+
+    public void Dispose()
+    {
+        form.Dispose();
+        DatabaseClient.SetConfigValue("RootApiPath", Addin.Server.BaseAddress);
+        server.Stop();
+    }
+
+    // Signs in (paid) as the host starts the add-in, and shows the main form.
+    static MainForm Start()
+    {
+        var form = Addin.Start();
+        form.Show();
+        return form;
+    }
+
+    Models.Settings Settings => form.ViewModel.CurrentUserInformation.Settings;
+
+    [Fact]
+    public void MaterialVendorsAddShowPrintRemoveAndSave()
+    {
+        var module = Open<MaterialVendorsDashboard>(ModuleType.MaterialVendorsDashboard);
+        var lookup = Get<LookUpEdit>(module, "lkpVendors");
+        var grid = Get<GridView>(module, "gridView1");
+        foreach (var vendor in (List<Models.Vendor>)lookup.Properties.DataSource)
+        {
+            lookup.EditValue = vendor;
+            Get<SimpleButton>(module, "btnAdd").PerformClick();
+        }
+        Get<SimpleButton>(module, "btnAdd").PerformClick();
+        Assert.Equal(new[] { "vend-0001", "vend-0002" }, Settings.vendors.Select(x => x.garraren_commerce_guid));
+
+        grid.FocusedRowHandle = 1;
+        var card = Get<Controls.VendorDetailsCard>(module, "vendorDetails");
+        Assert.NotNull(card.Controls.OfType<PictureBox>().Single().Image);
+        var text = card.Controls.OfType<LabelControl>().Single().Text;
+        Assert.All(new[] { "V-200 Valley Pipe & Valve", "400 River Street", "Riverton, WY 82501", "FAX: 555-0209", "Val Valley" }, x => Assert.Contains(x, text));
+
+        Get<SimpleButton>(module, "btnPrint").PerformClick();
+        using (var preview = grid.GridControl.LastPreview)
+            Assert.Equal(2, preview.Controls.OfType<DataGridView>().Single().Rows.Count);
+
+        grid.PerformButtonClick(0, grid.Columns.Single(x => x.Caption == "Remove"));
+        Get<SimpleButton>(module, "btnSave").PerformClick();
+        Assert.Equal("vend-0002", (string)Assert.Single(server.Store.GetSettings(Org)["settings"]["vendors"])["garraren_commerce_guid"]);
+
+        form.Dispose();
+        form = Start();
+        grid = Get<GridView>(Open<MaterialVendorsDashboard>(ModuleType.MaterialVendorsDashboard), "gridView1");
+        Assert.Equal(new[] { "Valley Pipe & Valve" }, Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRowCellValue(i, "name")));
+    }
+
+    [Fact]
+    public void FabricationSettingsLookupsComeFromTheDatabaseAndSetTheSettings()
+    {
+        var module = Open<FabricationSettings>(ModuleType.FabricationSettings);
+        var suppliers = new[] { "Catalog Number", "GARRAREN", "UPC", "OEM" };
+        Assert.Equal(new[] { "Northside Supply", "Metro Mechanical" }, Names(Get<LookUpEdit>(module, "lkpSupplierGroup")));
+        Assert.All(new[] { "lkpSupplierID", "lkpUPC", "lkpOEM" }, x => Assert.Equal(suppliers, Names(Get<LookUpEdit>(module, x))));
+
+        Get<LookUpEdit>(module, "lkpSupplierGroup").EditValue = "Metro Mechanical";
+        Assert.Equal(new[] { "Metro Copper", "Metro Supports" }, Names(Get<LookUpEdit>(module, "lkpPriceList")));
+        Get<LookUpEdit>(module, "lkpPriceList").EditValue = "Metro Supports";
+        Get<LookUpEdit>(module, "lkpSupplierID").EditValue = "GARRAREN";
+        Get<CheckEdit>(module, "chkIdAsBratenexCode").Checked = true;
+        Assert.Equal(("Metro Mechanical", "Metro Supports", "GARRAREN", true), (Settings.supplier_group_name, Settings.price_list_name, Settings.supplier_name, Settings.id_as_hph_code));
+
+        var supplier = Get<LookUpEdit>(module, "lkpSupplierID");
+        supplier.Properties.PerformClick(supplier, supplier.Properties.Buttons.Single(x => x.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete));
+        Assert.Null(Settings.supplier_name);
+    }
+
+    [Theory]
+    [InlineData(false, "PutSettingsApiPath")]
+    [InlineData(true, "PostSettingsApiPath")]
+    public void SaveSettingsPostsWhenNoneAreStoredElsePuts(bool hasSettings, string otherPath)
+    {
+        var module = Open<FabricationSettings>(ModuleType.FabricationSettings);
+        form.ViewModel.CurrentUserInformation.HasSettings = hasSettings;
+        var path = DatabaseClient.GetConfigValue(otherPath);
+        DatabaseClient.SetConfigValue(otherPath, "/nowhere/{0}/{1}");
+        try { Get<SimpleButton>(module, "btnSave").PerformClick(); }
+        finally { DatabaseClient.SetConfigValue(otherPath, path); }
+        Assert.Equal(Org, (string)server.Store.GetSettings(Org)["app_ref"]);
+    }
+
+    [Theory]
+    [InlineData("GARRAREN", "UPC", "OEM", false, "101CU0050", "012345678905", "MU-LT050")]
+    [InlineData("UPC", "GARRAREN", "Catalog Number", false, "", "", "CT-1001")]
+    [InlineData("GARRAREN", "UPC", null, true, "", "012345678905", "")]
+    public void CatalogExportTakesTheColumnsOfTheSettingsAndKeepsCodesOfThePatterns(string supplier, string upc, string oem, bool idAsHph, string hphCode, string upcCode, string oemCode)
+    {
+        (Settings.supplier_name, Settings.upc_code, Settings.oem_code, Settings.id_as_hph_code) = (supplier, upc, oem, idAsHph);
+        List<Dictionary<string, string>> rows;
+        try { rows = Export(vm => vm.SyncCatalog(), "Catalog was successfully synchronized"); }
+        finally { Autodesk.Fabrication.Job.Load(Addin.JobFile); } // the export blanks the products' "-" fields in the open job
+
+        var pipe = rows.Single(x => x["System ID"] == "PIPE-CU-050");
+        Assert.Equal((hphCode, upcCode, oemCode), (pipe["HPH Code"], pipe["UPC"], pipe["Mfr Catalog"]));
+        Assert.Equal("", rows.Single(x => x["System ID"] == "DUCT-GS-1208")["UPC"]);
+    }
+
+    [Fact]
+    public void ProfilePriceExportMarksActiveAsADiscontinuedAsDAndOthersAsP()
+    {
+        var rows = Export(vm => vm.SyncProfileItems(), "Profile Prices exported successfully");
+
+        Assert.Equal(new[] { "A", "A", "A", "P", "A", "D", "A", "A", "A", "A" }, rows.Select(x => x["Status"]));
+        Assert.Equal(6, (int)server.Store.Profiles(Org).Single()["items"]);
+    }
+
+    [Fact]
+    public void CloneProfileUploadsThePricesAndClonesIntoTheCurrentProfileAndPriceListsAreSnapshot()
+    {
+        var module = Open<ProfileSettings>(ModuleType.ProfileSettings);
+        List<string> listed = null;
+        using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            var clone = Application.OpenForms.OfType<ProfileCloneForm>().FirstOrDefault();
+            if (clone == null || !clone.Visible) return;
+            timer.Stop();
+            var profiles = Get<GridView>(clone, "grvProfiles");
+            listed = Enumerable.Range(0, profiles.RowCount).Select(i => (string)profiles.GetRowCellValue(i, "name")).ToList();
+            profiles.FocusedRowHandle = 0;
+            Get<SimpleButton>(clone, "btnCloneProfile").PerformClick();
+        };
+        timer.Start();
+        Get<SimpleButton>(module, "btnCloneProfile").PerformClick();
+
+        Assert.Equal(new[] { "Global" }, listed);
+        var history = server.Store.ItemHistory(Org, "prof-0000-global", "ANC-HGR-050", null).Select(x => (string)x["action"] + " " + x["status"]);
+        Assert.Equal(new[] { "Profile Sync P", "Profile Sync A", "CLONE A" }, history);
+
+        Get<SimpleButton>(module, "btnSyncPriceLists").PerformClick();
+        Assert.Equal(10, DatabaseClient.GetScalarInt("SELECT COUNT(*) FROM T_PRODUCT_ENTRIES_TEMP"));
+    }
+
+    T Open<T>(ModuleType type)
+    {
+        form.ViewModel.SelectModule(type);
+        return Assert.IsType<T>(form.ViewModel.SelectedModule);
+    }
+
+    static T Get<T>(object owner, string field) =>
+        (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+    static IEnumerable<string> Names(LookUpEdit lookup) =>
+        ((System.Collections.IEnumerable)lookup.Properties.DataSource).Cast<object>().Select(x => (string)x.GetType().GetProperty("Name").GetValue(x));
+
+    // Runs one export of the profile settings and reads back the CSV it wrote (beside its zip, in the data folder).
+    List<Dictionary<string, string>> Export(Action<ViewModels.ProfileSettingsViewModel> command, string success)
+    {
+        var folder = Path.Combine(Addin.DataRoot, "GARRAREN");
+        var before = Directory.GetFiles(folder, "*.csv");
+        command(Open<ProfileSettings>(ModuleType.ProfileSettings).ViewModel);
+        for (var end = DateTime.Now.AddSeconds(30); !Addin.Messages.Shown.Any() && DateTime.Now < end; Thread.Sleep(10))
+            Application.DoEvents();
+        Assert.Equal(new[] { success }, Addin.Messages.Shown);
+        var csv = Assert.Single(Directory.GetFiles(folder, "*.csv").Except(before));
+        return GarrarenApi.Store.ReadZippedCsv(File.ReadAllBytes(csv + ".zip"));
+    }
+}
