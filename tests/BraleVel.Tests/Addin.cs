@@ -44,6 +44,7 @@ public static class Addin
         settings.Password = signedIn ? "brale-pass" : null;
         settings.ApiToken = "tok-brale-0001";
         settings.OrganizationGuid = "a1c90f00-0000-4000-8000-00000000b001";
+        settings.UserGuid = "0b7e4c2a-1d3f-4a5b-9c6d-000000000001";
         settings.ApplicationGuid = "app-fab-0001";
         settings.CatalogReference = "CAT-BRALE-01";
         DatabaseClient.SetLocalSettings(settings);

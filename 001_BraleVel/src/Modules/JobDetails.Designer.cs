@@ -66,6 +66,7 @@ namespace BraleVel.Modules
 		private GridColumn btnHistory;
 		private RepositoryItemButtonEdit repositoryItemButtonEdit1;
 		private SimpleButton btnClearFilters;
+		private SimpleButton btnSyncNow;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -130,6 +131,7 @@ namespace BraleVel.Modules
 			this.jobItemsBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.tablePanel1 = new DevExpress.Utils.Layout.TablePanel();
 			this.btnClearFilters = new DevExpress.XtraEditors.SimpleButton();
+			this.btnSyncNow = new DevExpress.XtraEditors.SimpleButton();
 			this.btnOpenTransaction = new DevExpress.XtraEditors.SimpleButton();
 			this.lblOpenTransaction = new DevExpress.XtraEditors.LabelControl();
 			this.btnAddItems = new DevExpress.XtraEditors.SimpleButton();
@@ -665,6 +667,7 @@ namespace BraleVel.Modules
 			new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.AutoSize, 173F),
 			new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 100F)});
 			this.tablePanel1.Controls.Add(this.btnClearFilters);
+			this.tablePanel1.Controls.Add(this.btnSyncNow);
 			this.tablePanel1.Controls.Add(this.btnOpenTransaction);
 			this.tablePanel1.Controls.Add(this.lblOpenTransaction);
 			this.tablePanel1.Controls.Add(this.btnAddItems);
@@ -733,6 +736,14 @@ namespace BraleVel.Modules
 			this.lblOpenTransaction.Size = new System.Drawing.Size(599, 53);
 			this.lblOpenTransaction.TabIndex = 40;
 			this.lblOpenTransaction.Text = "Open Transaction:";
+			// 
+			// btnSyncNow
+			// 
+			this.tablePanel1.SetColumn(this.btnSyncNow, 1);
+			this.btnSyncNow.Name = "btnSyncNow";
+			this.tablePanel1.SetRow(this.btnSyncNow, 0);
+			this.btnSyncNow.Text = "Sync Now";
+			this.btnSyncNow.Click += new System.EventHandler(this.btnSyncProject_Click);
 			// 
 			// btnAddItems
 			// 

@@ -132,8 +132,10 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
     }
 
-    public class BarManager : Component
+    public class BarManager : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
@@ -151,8 +153,10 @@ namespace DevExpress.XtraBars
     }
 
     // A context menu whose entries are the linked bar items; choosing one raises the item's ItemClick.
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
         public List<LinkPersistInfo> LinksPersistInfo { get; } = new List<LinkPersistInfo>();
