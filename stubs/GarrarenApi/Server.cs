@@ -185,6 +185,7 @@ public class Server
         ("GET", P("/sub/{t}/back-orders"), c => Envelope(c, 200, Store.BackOrders(c.Org, c.Q("delivery"), c.Q("project")))),
         ("GET", P("/sub/{t}/quotes"), c => Envelope(c, 200, Store.Quotes(c.Org, c.Token, c.Q("project"), BaseAddress))),
         ("GET", P("/sub/{t}/quote/{g}/document/{fmt}"), c => Document(c, "quote", null)),
+        ("GET", P("/sub/{t}/quote/{g}"), c => { var q = Store.QuoteDetails(c.Org, c["g"]); if (q == null) Envelope(c, 404, new JArray(), "no such quote"); else Envelope(c, 200, q); }),
 
         // RFQs
         ("POST", P("/sub/{t}/rfq"), c => Envelope(c, 200, new JArray(Store.CreateRfq(c.Org, c.Token, c.User, Encoding.UTF8.GetString(c.Body), c.Q("auto_submit") == "1", BaseAddress)))),

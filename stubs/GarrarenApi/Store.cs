@@ -403,6 +403,36 @@ public class Store
             }));
     }
 
+    /// <summary>GetQuoteDetails: a quote's lines described from the price-update items, with the price list its project's item was uploaded with.</summary>
+    public JObject QuoteDetails(string org, string guid)
+    {
+        lock (gate)
+        {
+            var q = OfOrg("quotes", org).FirstOrDefault(x => S(x["garraren_guid"]) == guid);
+            if (q == null) return null;
+            var project = projects.FirstOrDefault(p => S(p["org"]) == org && S(p["number"]) == S(q["project_number"]));
+            var items = new JArray();
+            foreach (var i in (JArray)q["items"] ?? new JArray())
+            {
+                var id = S(i["org_system_id"]);
+                var cat = A("price_updates").SelectMany(u => u["items"]).LastOrDefault(x => S(x["org_system_id"]) == id);
+                var attrs = project == null ? new JArray() : new JArray(Items(project).Where(x => S(x["org_system_id"]) == id).Take(1).SelectMany(x => x["attributes"]).Where(a => S(a["name"]) == "AD_PriceList").Select(a => a.DeepClone()));
+                items.Add(new JObject
+                {
+                    ["org_system_id"] = id, ["hph_code"] = S(cat?["hph_code"]) ?? "", ["size"] = S(cat?["size"]) ?? "", ["description"] = S(cat?["description"]) ?? "",
+                    ["unit_price"] = i["unit_price"], ["price_uom"] = S(cat?["uom"]) ?? "", ["garraren_guid"] = guid + ":" + id, ["attributes"] = attrs,
+                    ["customer"] = new JObject { ["item_system_id"] = id },
+                });
+            }
+            var vendor = OfOrg("vendors", org).FirstOrDefault(v => S(v["number"]) == S(q["vendor_number"]));
+            return new JObject
+            {
+                ["garraren_guid"] = guid, ["vendor"] = new JObject { ["name"] = q["vendor_name"], ["garraren_commerce_guid"] = vendor?["garraren_commerce_guid"], ["number"] = q["vendor_number"] },
+                ["customer"] = new JObject { ["rfq_number"] = q["rfq_number"] }, ["items"] = items,
+            };
+        }
+    }
+
     // ---------- RFQs ----------
     public JObject CreateRfq(string org, string token, JObject user, string rfqJson, bool autoSubmit, string baseAddress)
     {

@@ -274,6 +274,7 @@ namespace BraleVel.Modules
 							var myOb = par as Autodesk.Fabrication.CustomJobDataStringValue;
 							myOb.Value = response.rows[0].garraren_id;
 							this.garrarenGuid =  response.rows[0].garraren_id;
+							this.MainViewModel.JobGuid = this.garrarenGuid;
 							Autodesk.Fabrication.Job.Save();
 							break;
 						}

@@ -67,7 +67,7 @@ namespace BraneNo
             var client = new RestClient(url + ParseParams(parameters));
             var request = new RestRequest(string.Empty, Method.GET);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            var response = client.Execute(request);
             var result = JsonConvert.DeserializeObject<Response<T>>(response.Content ?? string.Empty) ?? new Response<T>();
             result.Rows = result.Rows ?? new List<T>();
             result.ApiResponse = result.ApiResponse ?? new Response { StatusCode = (int)response.StatusCode };
@@ -96,7 +96,7 @@ namespace BraneNo
             // calls.
             request.AddHeader("Authorization", $"Basic {digest}");
             // This blocks the calling thread until the request completes.
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            var response = client.Execute(request);
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace BraneNo
             // The body goes out raw with content type text/plain.
             request.AddParameter("text/plain", body, ParameterType.RequestBody);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            var response = client.Execute(request);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace BraneNo
             // The body goes out raw as JSON, matching the explicit Content-Type header above.
             request.AddParameter("application/json", body, ParameterType.RequestBody);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            var response = client.Execute(request);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace BraneNo
             // URL-encoded body.
             request.AlwaysMultipartFormData = true;
             request.AddParameter("values", body);
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            var response = client.Execute(request);
         }
 
         /// <summary>
