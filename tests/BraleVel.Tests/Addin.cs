@@ -70,7 +70,7 @@ public static class Addin
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 if (form.Modal && form.GetType().FullName.Contains("MessageBox"))
-                    form.Close();
+                    if (form.AcceptButton != null) form.AcceptButton.PerformClick(); else form.Close();
         };
         timer.Start();
     }
