@@ -96,7 +96,7 @@ namespace BraneNo
             // calls.
             request.AddHeader("Authorization", $"Basic {digest}");
             // This blocks the calling thread until the request completes.
-            var response = client.Execute(request);
+            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace BraneNo
             // The body goes out raw with content type text/plain.
             request.AddParameter("text/plain", body, ParameterType.RequestBody);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.Execute(request);
+            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace BraneNo
             // The body goes out raw as JSON, matching the explicit Content-Type header above.
             request.AddParameter("application/json", body, ParameterType.RequestBody);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.Execute(request);
+            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace BraneNo
             // URL-encoded body.
             request.AlwaysMultipartFormData = true;
             request.AddParameter("values", body);
-            var response = client.Execute(request);
+            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
