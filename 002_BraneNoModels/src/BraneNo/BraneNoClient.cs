@@ -67,7 +67,9 @@ namespace BraneNo
             var client = new RestClient(url + ParseParams(parameters));
             var request = new RestRequest(string.Empty, Method.GET);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            // Synchronous: the dashboards call this on the UI thread, where waiting on ExecuteAsync
+            // stalls each call until the request times out.
+            var response = client.Execute(request);
             var result = JsonConvert.DeserializeObject<Response<T>>(response.Content ?? string.Empty) ?? new Response<T>();
             result.Rows = result.Rows ?? new List<T>();
             result.ApiResponse = result.ApiResponse ?? new Response { StatusCode = (int)response.StatusCode };

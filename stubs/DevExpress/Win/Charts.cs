@@ -77,7 +77,7 @@ namespace DevExpress.XtraCharts
         object dataSource;
         IBindingList watched;
         static readonly Color[] Palette = { Color.SteelBlue, Color.DarkOrange, Color.SeaGreen, Color.IndianRed, Color.MediumPurple, Color.Goldenrod, Color.Teal, Color.SlateGray };
-        public ChartControl() { DoubleBuffered = true; ResizeRedraw = true; Size = new Size(300, 200); }
+        public ChartControl() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); DoubleBuffered = true; ResizeRedraw = true; Size = new Size(300, 200); }
         public object DataSource
         {
             get => dataSource;
