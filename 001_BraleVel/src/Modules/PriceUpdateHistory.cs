@@ -37,7 +37,7 @@ namespace BraleVel.Modules
             args.Add("profile", MainViewModel.CurrentUserInformation.CurrentProfileId);
             // The configured path format receives the API token as {0} and the application GUID as
             // {1}.
-            Models.Response<Models.CatalogUpdate> response = ApiClient.GetWithModel<Models.CatalogUpdate>(ApiClient.RootApiPath + String.Format(DatabaseClient.GetConfigValue("PriceUpdateListApiPath"), MainViewModel.LocalSettings.ApiToken,MainViewModel.LocalSettings.ApplicationGuid), null);
+            Models.Response<Models.CatalogUpdate> response = ApiClient.GetWithModel<Models.CatalogUpdate>(ApiClient.RootApiPath + String.Format(DatabaseClient.GetConfigValue("PriceUpdateListApiPath"), MainViewModel.LocalSettings.ApiToken,MainViewModel.LocalSettings.ApplicationGuid), args);
 
             // Grid columns bind by the names title, type, published, range_start and range_end, so
             // the row properties must keep them.
