@@ -410,13 +410,13 @@ public class Store
         {
             var q = OfOrg("quotes", org).FirstOrDefault(x => S(x["garraren_guid"]) == guid);
             if (q == null) return null;
-            var project = projects.FirstOrDefault(p => S(p["org"]) == org && S(p["number"]) == S(q["project_number"]));
+            var projectItems = projects.Where(p => S(p["org"]) == org && S(p["number"]) == S(q["project_number"])).SelectMany(Items).ToList();
             var items = new JArray();
             foreach (var i in (JArray)q["items"] ?? new JArray())
             {
                 var id = S(i["org_system_id"]);
                 var cat = A("price_updates").SelectMany(u => u["items"]).LastOrDefault(x => S(x["org_system_id"]) == id);
-                var attrs = project == null ? new JArray() : new JArray(Items(project).Where(x => S(x["org_system_id"]) == id).Take(1).SelectMany(x => x["attributes"]).Where(a => S(a["name"]) == "AD_PriceList").Select(a => a.DeepClone()));
+                var attrs = new JArray(projectItems.Where(x => S(x["org_system_id"]) == id).Take(1).SelectMany(x => x["attributes"]).Where(a => S(a["name"]) == "AD_PriceList").Select(a => a.DeepClone()));
                 items.Add(new JObject
                 {
                     ["org_system_id"] = id, ["hph_code"] = S(cat?["hph_code"]) ?? "", ["size"] = S(cat?["size"]) ?? "", ["description"] = S(cat?["description"]) ?? "",

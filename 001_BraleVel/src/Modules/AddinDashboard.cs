@@ -24,10 +24,10 @@ namespace BraleVel.Modules
         public AddinDashboard() : base(typeof(AddinDashboardViewModel))
         {
             lblTitle.Text = "Add-in Dashboard";
-            lblUnAppliedUpdates = AddCounter("Unapplied Price Updates", 20);
-            lblQuotesSinceLastLogin = AddCounter("Quotes Since Last Login", 210);
-            lblAlertsSinceLastLogin = AddCounter("Alerts Since Last Login", 400);
-            lblBackOrders = AddCounter("Fabrication Shop Back Orders", 590);
+            lblUnAppliedUpdates = AddCounter("Unapplied Price Updates", 20, 54);
+            lblQuotesSinceLastLogin = AddCounter("Quotes Since Last Login", 210, 54);
+            lblAlertsSinceLastLogin = AddCounter("Alerts Since Last Login", 400, 54);
+            lblBackOrders = AddCounter("Fabrication Shop Back Orders", 590, 54);
 
             lvNews.SmallImageList = newsLogos;
             lvNews.Columns.Add("News", 260);
@@ -45,14 +45,6 @@ namespace BraleVel.Modules
                 new LabelControl { Text = "News", Location = new Point(20, 120) }, lvNews,
                 new LabelControl { Text = "Alerts", Location = new Point(20, 370) }, gridAlerts,
             });
-        }
-
-        private LabelControl AddCounter(string caption, int x)
-        {
-            var value = new LabelControl { Location = new Point(x, 54), Font = new Font(Font.FontFamily, 18F, FontStyle.Bold) };
-            Controls.Add(value);
-            Controls.Add(new LabelControl { Text = caption, Location = new Point(x, 90) });
-            return value;
         }
 
         public override void InitViewModel()

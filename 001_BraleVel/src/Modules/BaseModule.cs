@@ -41,5 +41,16 @@ namespace BraleVel.Modules
         public virtual void InitViewModel()
         {
         }
+
+        /// <summary>
+        /// A dashboard counter: its value in large type with the caption below it.
+        /// </summary>
+        protected LabelControl AddCounter(string caption, int x, int y)
+        {
+            var value = new LabelControl { Location = new Point(x, y), Font = new Font(Font.FontFamily, 16F, FontStyle.Bold) };
+            Controls.Add(value);
+            Controls.Add(new LabelControl { Text = caption, Location = new Point(x, y + 32) });
+            return value;
+        }
     }
 }

@@ -48,14 +48,6 @@ namespace BraleVel.Modules
             });
         }
 
-        private LabelControl AddCounter(string caption, int x, int y)
-        {
-            var value = new LabelControl { Location = new Point(x, y), Font = new Font(Font.FontFamily, 16F, FontStyle.Bold) };
-            Controls.Add(value);
-            Controls.Add(new LabelControl { Text = caption, Location = new Point(x, y + 32) });
-            return value;
-        }
-
         public override void InitViewModel()
         {
             ViewModel.Init();
