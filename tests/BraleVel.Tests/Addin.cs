@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using BraleVel.Database;
 using DevExpress.Mvvm;
@@ -61,10 +60,6 @@ public static class Addin
         form.CreateControl();
         return form;
     }
-
-    /// <summary>A screen's own control, for driving it as a user would.</summary>
-    public static T Field<T>(object owner, string name) =>
-        (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
     // Modal WinForms message boxes (MessageBox.Show) are closed by a timer that runs in their own loop.
     private static void CloseMessageBoxes()

@@ -105,21 +105,21 @@ public class PriceUpdateTests : IDisposable
         Settings.notify_list = new() { new Models.NameEmailPair { Name = "Pat", Email = "pat@brale.test" } };
         form.accPriceUpdates_Click(null, null);
         var list = Shown<PriceUpdate>(form);
-        var updates = Addin.Field<GridView>(list, "grvPriceUpdates");
+        var updates = Ui.Field<GridView>(list, "grvPriceUpdates");
         Assert.Equal(new object[] { "pu-0002", "pu-0001" }, new[] { updates.GetRowCellValue(0, "garraren_guid"), updates.GetRowCellValue(1, "garraren_guid") });
         Ui.Call(list, "hyperlinkLabelControl1_Click", null, EventArgs.Empty);
         Assert.Equal("Full update file requested", (string)server.Store.Outbox.Last()["subject"]);
 
         Answering<PriceListSelectionForm>(f =>
         {
-            Addin.Field<ComboBoxEdit>(f, "cboSupplierGroup").EditValue = "Metro Mechanical";
-            Assert.Equal(new object[] { "ALL", "Metro Copper", "Metro Supports" }, Addin.Field<ComboBoxEdit>(f, "cboPriceList").Properties.Items.Cast<object>());
-            Addin.Field<SimpleButton>(f, "btnOk").PerformClick();
-        }, () => updates.PerformButtonClick(1, Addin.Field<GridColumn>(list, "colaction")));
+            Ui.Field<ComboBoxEdit>(f, "cboSupplierGroup").EditValue = "Metro Mechanical";
+            Assert.Equal(new object[] { "ALL", "Metro Copper", "Metro Supports" }, Ui.Field<ComboBoxEdit>(f, "cboPriceList").Properties.Items.Cast<object>());
+            Ui.Field<SimpleButton>(f, "btnOk").PerformClick();
+        }, () => updates.PerformButtonClick(1, Ui.Field<GridColumn>(list, "colaction")));
         var report = Shown<PriceUpdateStatusReport>(form);
-        Assert.Equal("ANC-HGR-050", Addin.Field<GridView>(report, "grvPriceUpdateStatusReport").GetRowCellValue(0, "OrgId"));
+        Assert.Equal("ANC-HGR-050", Ui.Field<GridView>(report, "grvPriceUpdateStatusReport").GetRowCellValue(0, "OrgId"));
 
-        Addin.Field<SimpleButton>(report, "btnApplyUpdate").PerformClick();
+        Ui.Field<SimpleButton>(report, "btnApplyUpdate").PerformClick();
 
         var products = Products("Metro Mechanical");
         Assert.Equal((5.04, ProductEntryStatus.Active), (products["PIPE-CU-050"].Value, products["PIPE-CU-050"].Status));
@@ -142,7 +142,7 @@ public class PriceUpdateTests : IDisposable
         var history = new PriceUpdateHistory();
         form.AddUserControlToContainer(history);
         history.GetCatalogUpdates();
-        var applied = Addin.Field<GridView>(history, "grvPriceUpdates");
+        var applied = Ui.Field<GridView>(history, "grvPriceUpdates");
         Assert.Equal(1, applied.DataRowCount);
         object shown = null;
         Answering<PriceUpdateHistoryForm>(f => { shown = Shown<DevExpress.XtraGrid.GridControl>(f).DataSource; f.Close(); },

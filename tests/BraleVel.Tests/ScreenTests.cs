@@ -25,10 +25,10 @@ public class ScreenTests
         var report = new PriceUpdateStatusReport(priceUpdateId, "pu-0001", "FULL", DateTime.Today);
         form.AddUserControlToContainer(report);
         form.Show();
-        var view = Addin.Field<GridView>(report, "grvPriceUpdateStatusReport");
+        var view = Ui.Field<GridView>(report, "grvPriceUpdateStatusReport");
 
         Assert.Equal(2, view.DataRowCount);
-        view.PerformButtonClick(1, Addin.Field<GridColumn>(report, "btnExclude"));
+        view.PerformButtonClick(1, Ui.Field<GridColumn>(report, "btnExclude"));
 
         Assert.Equal("A", Assert.Single(DatabaseClient.GetStatusChangeReport(priceUpdateId).Rows.Cast<System.Data.DataRow>())["OrgId"]);
         Assert.Equal(1, view.DataRowCount);

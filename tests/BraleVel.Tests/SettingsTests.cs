@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using BraleVel.Database;
 using BraleVel.Modules;
@@ -48,33 +47,33 @@ public class SettingsTests : IDisposable
     public void MaterialVendorsAddShowPrintRemoveAndSave()
     {
         var module = Open<MaterialVendorsDashboard>(ModuleType.MaterialVendorsDashboard);
-        var lookup = Get<LookUpEdit>(module, "lkpVendors");
-        var grid = Get<GridView>(module, "gridView1");
+        var lookup = Ui.Field<LookUpEdit>(module, "lkpVendors");
+        var grid = Ui.Field<GridView>(module, "gridView1");
         foreach (var vendor in (List<Models.Vendor>)lookup.Properties.DataSource)
         {
             lookup.EditValue = vendor;
-            Get<SimpleButton>(module, "btnAdd").PerformClick();
+            Ui.Field<SimpleButton>(module, "btnAdd").PerformClick();
         }
-        Get<SimpleButton>(module, "btnAdd").PerformClick();
+        Ui.Field<SimpleButton>(module, "btnAdd").PerformClick();
         Assert.Equal(new[] { "vend-0001", "vend-0002" }, Settings.vendors.Select(x => x.garraren_commerce_guid));
 
         grid.FocusedRowHandle = 1;
-        var card = Get<Controls.VendorDetailsCard>(module, "vendorDetails");
+        var card = Ui.Field<Controls.VendorDetailsCard>(module, "vendorDetails");
         Assert.NotNull(card.Controls.OfType<PictureBox>().Single().Image);
         var text = card.Controls.OfType<LabelControl>().Single().Text;
         Assert.All(new[] { "V-200 Valley Pipe & Valve", "400 River Street", "Riverton, WY 82501", "FAX: 555-0209", "Val Valley" }, x => Assert.Contains(x, text));
 
-        Get<SimpleButton>(module, "btnPrint").PerformClick();
+        Ui.Field<SimpleButton>(module, "btnPrint").PerformClick();
         using (var preview = grid.GridControl.LastPreview)
             Assert.Equal(2, preview.Controls.OfType<DataGridView>().Single().Rows.Count);
 
         grid.PerformButtonClick(0, grid.Columns.Single(x => x.Caption == "Remove"));
-        Get<SimpleButton>(module, "btnSave").PerformClick();
+        Ui.Field<SimpleButton>(module, "btnSave").PerformClick();
         Assert.Equal("vend-0002", (string)Assert.Single(server.Store.GetSettings(Org)["settings"]["vendors"])["garraren_commerce_guid"]);
 
         form.Dispose();
         form = Start();
-        grid = Get<GridView>(Open<MaterialVendorsDashboard>(ModuleType.MaterialVendorsDashboard), "gridView1");
+        grid = Ui.Field<GridView>(Open<MaterialVendorsDashboard>(ModuleType.MaterialVendorsDashboard), "gridView1");
         Assert.Equal(new[] { "Valley Pipe & Valve" }, Enumerable.Range(0, grid.RowCount).Select(i => grid.GetRowCellValue(i, "name")));
     }
 
@@ -83,17 +82,17 @@ public class SettingsTests : IDisposable
     {
         var module = Open<FabricationSettings>(ModuleType.FabricationSettings);
         var suppliers = new[] { "Catalog Number", "GARRAREN", "UPC", "OEM" };
-        Assert.Equal(new[] { "Northside Supply", "Metro Mechanical" }, Names(Get<LookUpEdit>(module, "lkpSupplierGroup")));
-        Assert.All(new[] { "lkpSupplierID", "lkpUPC", "lkpOEM" }, x => Assert.Equal(suppliers, Names(Get<LookUpEdit>(module, x))));
+        Assert.Equal(new[] { "Northside Supply", "Metro Mechanical" }, Names(Ui.Field<LookUpEdit>(module, "lkpSupplierGroup")));
+        Assert.All(new[] { "lkpSupplierID", "lkpUPC", "lkpOEM" }, x => Assert.Equal(suppliers, Names(Ui.Field<LookUpEdit>(module, x))));
 
-        Get<LookUpEdit>(module, "lkpSupplierGroup").EditValue = "Metro Mechanical";
-        Assert.Equal(new[] { "Metro Copper", "Metro Supports" }, Names(Get<LookUpEdit>(module, "lkpPriceList")));
-        Get<LookUpEdit>(module, "lkpPriceList").EditValue = "Metro Supports";
-        Get<LookUpEdit>(module, "lkpSupplierID").EditValue = "GARRAREN";
-        Get<CheckEdit>(module, "chkIdAsBratenexCode").Checked = true;
+        Ui.Field<LookUpEdit>(module, "lkpSupplierGroup").EditValue = "Metro Mechanical";
+        Assert.Equal(new[] { "Metro Copper", "Metro Supports" }, Names(Ui.Field<LookUpEdit>(module, "lkpPriceList")));
+        Ui.Field<LookUpEdit>(module, "lkpPriceList").EditValue = "Metro Supports";
+        Ui.Field<LookUpEdit>(module, "lkpSupplierID").EditValue = "GARRAREN";
+        Ui.Field<CheckEdit>(module, "chkIdAsBratenexCode").Checked = true;
         Assert.Equal(("Metro Mechanical", "Metro Supports", "GARRAREN", true), (Settings.supplier_group_name, Settings.price_list_name, Settings.supplier_name, Settings.id_as_hph_code));
 
-        var supplier = Get<LookUpEdit>(module, "lkpSupplierID");
+        var supplier = Ui.Field<LookUpEdit>(module, "lkpSupplierID");
         supplier.Properties.PerformClick(supplier, supplier.Properties.Buttons.Single(x => x.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete));
         Assert.Null(Settings.supplier_name);
     }
@@ -107,7 +106,7 @@ public class SettingsTests : IDisposable
         form.ViewModel.CurrentUserInformation.HasSettings = hasSettings;
         var path = DatabaseClient.GetConfigValue(otherPath);
         DatabaseClient.SetConfigValue(otherPath, "/nowhere/{0}/{1}");
-        try { Get<SimpleButton>(module, "btnSave").PerformClick(); }
+        try { Ui.Field<SimpleButton>(module, "btnSave").PerformClick(); }
         finally { DatabaseClient.SetConfigValue(otherPath, path); }
         Assert.Equal(Org, (string)server.Store.GetSettings(Org)["app_ref"]);
     }
@@ -148,19 +147,19 @@ public class SettingsTests : IDisposable
             var clone = Application.OpenForms.OfType<ProfileCloneForm>().FirstOrDefault();
             if (clone == null || !clone.Visible) return;
             timer.Stop();
-            var profiles = Get<GridView>(clone, "grvProfiles");
+            var profiles = Ui.Field<GridView>(clone, "grvProfiles");
             listed = Enumerable.Range(0, profiles.RowCount).Select(i => (string)profiles.GetRowCellValue(i, "name")).ToList();
             profiles.FocusedRowHandle = 0;
-            Get<SimpleButton>(clone, "btnCloneProfile").PerformClick();
+            Ui.Field<SimpleButton>(clone, "btnCloneProfile").PerformClick();
         };
         timer.Start();
-        Get<SimpleButton>(module, "btnCloneProfile").PerformClick();
+        Ui.Field<SimpleButton>(module, "btnCloneProfile").PerformClick();
 
         Assert.Equal(new[] { "Global" }, listed);
         var history = server.Store.ItemHistory(Org, "prof-0000-global", "ANC-HGR-050", null).Select(x => (string)x["action"] + " " + x["status"]);
         Assert.Equal(new[] { "Profile Sync P", "Profile Sync A", "CLONE A" }, history);
 
-        Get<SimpleButton>(module, "btnSyncPriceLists").PerformClick();
+        Ui.Field<SimpleButton>(module, "btnSyncPriceLists").PerformClick();
         Assert.Equal(10, DatabaseClient.GetScalarInt("SELECT COUNT(*) FROM T_PRODUCT_ENTRIES_TEMP"));
     }
 
@@ -170,8 +169,6 @@ public class SettingsTests : IDisposable
         return Assert.IsType<T>(form.ViewModel.SelectedModule);
     }
 
-    static T Get<T>(object owner, string field) =>
-        (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
     static IEnumerable<string> Names(LookUpEdit lookup) =>
         ((System.Collections.IEnumerable)lookup.Properties.DataSource).Cast<object>().Select(x => (string)x.GetType().GetProperty("Name").GetValue(x));
