@@ -29,10 +29,16 @@ public static class Addin
         AddinCommand.PrepareDataFolder();
         Server = new GarrarenApi.Server(null);
         Server.Start(0);
-        DatabaseClient.SetConfigValue("RootApiPath", Server.BaseAddress);
-        DatabaseClient.SetConfigValue("BraneNoApiPath", Server.BaseAddress);
+        PointAt(Server);
         ServiceContainer.Default.RegisterService(Messages);
         CloseMessageBoxes();
+    }
+
+    /// <summary>Points the add-in's settings at a GARRAREN stand-in.</summary>
+    public static void PointAt(GarrarenApi.Server server)
+    {
+        DatabaseClient.SetConfigValue("RootApiPath", server.BaseAddress);
+        DatabaseClient.SetConfigValue("BraneNoApiPath", server.BaseAddress);
     }
 
     /// <summary>Stores the seed's account as the Account screen does, or clears it.</summary>
@@ -72,6 +78,27 @@ public static class Addin
                     if (form.AcceptButton != null) form.AcceptButton.PerformClick(); else form.Close();
         };
         timer.Start();
+    }
+}
+
+/// <summary>A GARRAREN stand-in of the test's own, so what it stores reaches no other test; the settings point at it until disposed.</summary>
+public sealed class OwnServer : IDisposable
+{
+    public GarrarenApi.Server Server { get; } = new(null);
+
+    public OwnServer(bool paid)
+    {
+        _ = Addin.Server; // the add-in's data folder first
+        Server.Start(0);
+        if (paid)
+            Server.Store.MarkPaid("tok-brale-0001");
+        Addin.PointAt(Server);
+    }
+
+    public void Dispose()
+    {
+        Addin.PointAt(Addin.Server);
+        Server.Stop();
     }
 }
 

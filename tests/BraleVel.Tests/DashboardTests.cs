@@ -35,21 +35,11 @@ public class DashboardTests
     [Fact]
     public void AnUnpaidSubscriptionStopsTheSessionWithExpired()
     {
-        var unpaid = new GarrarenApi.Server(null);
-        unpaid.Start(0);
-        DatabaseClient.SetConfigValue("RootApiPath", unpaid.BaseAddress);
-        try
-        {
-            var form = Addin.Start(paid: false);
+        using var unpaid = new OwnServer(paid: false);
+        var form = Addin.Start(paid: false);
 
-            Assert.True(form.ViewModel.Expired);
-            Assert.Null(form.ViewModel.CurrentUserInformation.CurrentProfileId);
-        }
-        finally
-        {
-            DatabaseClient.SetConfigValue("RootApiPath", Addin.Server.BaseAddress);
-            unpaid.Stop();
-        }
+        Assert.True(form.ViewModel.Expired);
+        Assert.Null(form.ViewModel.CurrentUserInformation.CurrentProfileId);
     }
 
     [Fact]

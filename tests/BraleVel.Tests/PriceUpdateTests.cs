@@ -19,18 +19,13 @@ namespace BraleVel.Tests;
 public class PriceUpdateTests : IDisposable
 {
     const string Org = "a1c90f00-0000-4000-8000-00000000b001";
-    readonly GarrarenApi.Server server = new(null);
+    readonly OwnServer own = new(paid: true);
     readonly string job;
     readonly MainForm form;
 
     public PriceUpdateTests()
     {
-        _ = Addin.Server; // the add-in's data folder first
         job = File.ReadAllText(Addin.JobFile);
-        server.Start(0);
-        server.Store.MarkPaid("tok-brale-0001");
-        DatabaseClient.SetConfigValue("RootApiPath", server.BaseAddress);
-        DatabaseClient.SetConfigValue("BraneNoApiPath", server.BaseAddress);
         form = Addin.Start();
         form.Show();
         Settings.price_type_to_use = "MfrListPrice";
@@ -39,13 +34,12 @@ public class PriceUpdateTests : IDisposable
     public void Dispose()
     {
         form.Close();
-        DatabaseClient.SetConfigValue("RootApiPath", Addin.Server.BaseAddress);
-        DatabaseClient.SetConfigValue("BraneNoApiPath", Addin.Server.BaseAddress);
-        server.Stop();
+        own.Dispose();
         File.WriteAllText(Addin.JobFile, job);
         Autodesk.Fabrication.Job.Load(Addin.JobFile);
     }
 
+    GarrarenApi.Server server => own.Server;
     ViewModels.MainViewModel ViewModel => form.ViewModel;
     Models.Settings Settings => form.ViewModel.CurrentUserInformation.Settings;
 

@@ -14,23 +14,18 @@ namespace BraleVel.Tests;
 public class SettingsTests : IDisposable
 {
     const string Org = "a1c90f00-0000-4000-8000-00000000b001";
-    readonly GarrarenApi.Server server = new(null);
+    readonly OwnServer own = new(paid: true);
     MainForm form;
 
     public SettingsTests()
     {
-        _ = Addin.Server; // the add-in's data folder first
-        server.Start(0);
-        server.Store.MarkPaid("tok-brale-0001");
-        DatabaseClient.SetConfigValue("RootApiPath", server.BaseAddress);
         form = Start();
     }
 
     public void Dispose()
     {
         form.Dispose();
-        DatabaseClient.SetConfigValue("RootApiPath", Addin.Server.BaseAddress);
-        server.Stop();
+        own.Dispose();
     }
 
     // Signs in (paid) as the host starts the add-in, and shows the main form.
@@ -41,6 +36,7 @@ public class SettingsTests : IDisposable
         return form;
     }
 
+    GarrarenApi.Server server => own.Server;
     Models.Settings Settings => form.ViewModel.CurrentUserInformation.Settings;
 
     [Fact]
