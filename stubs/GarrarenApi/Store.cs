@@ -22,7 +22,11 @@ public class Store
     readonly Dictionary<string, (byte[] Bytes, string Name, string Mime)> files = new();
     public List<JObject> Outbox { get; } = new();                 // e-mails "sent" by SendEmail and REQUEST_UPDATE
 
-    public Store(string seedPath) => seed = JObject.Parse(System.IO.File.ReadAllText(seedPath));
+    public Store(string seedPath)
+    {
+        seed = JObject.Parse(System.IO.File.ReadAllText(seedPath));
+        foreach (JObject s in A("addin_settings")) settings[S(s["app_ref"])] = s;   // the organisations' add-in settings; saves store over them
+    }
 
     JArray A(string name) => (JArray)(seed[name] ??= new JArray());
     static string S(JToken t) => t?.Type == JTokenType.Null ? null : (string)t;

@@ -28,7 +28,6 @@ public class PriceUpdateTests : IDisposable
         job = File.ReadAllText(Addin.JobFile);
         form = Addin.Start();
         form.Show();
-        Settings.price_type_to_use = "MfrListPrice";
     }
 
     public void Dispose()

@@ -100,11 +100,12 @@ public class SettingsTests : IDisposable
     {
         var module = Open<FabricationSettings>(ModuleType.FabricationSettings);
         form.ViewModel.CurrentUserInformation.HasSettings = hasSettings;
+        Settings.upc_code = otherPath;
         var path = DatabaseClient.GetConfigValue(otherPath);
         DatabaseClient.SetConfigValue(otherPath, "/nowhere/{0}/{1}");
         try { Ui.Field<SimpleButton>(module, "btnSave").PerformClick(); }
         finally { DatabaseClient.SetConfigValue(otherPath, path); }
-        Assert.Equal(Org, (string)server.Store.GetSettings(Org)["app_ref"]);
+        Assert.Equal((Org, otherPath), ((string)server.Store.GetSettings(Org)["app_ref"], (string)server.Store.GetSettings(Org)["settings"]["upc_code"]));
     }
 
     [Theory]

@@ -23,7 +23,6 @@ public class SyncedJob : IDisposable
     public SyncedJob()
     {
         var job = Open<JobDetails>(ModuleType.JobDetails);
-        Utils.AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.always_show_services = true;
         Ui.Answering(() => Ui.Field<SimpleButton>(job, "btnSyncNow").PerformClick());
         Guid = Tag.Value;
     }
