@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using BraleVel.Modules;
 using BraleVel.Utils;
 using BraleVel.ViewModels;
+using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.XtraEditors;
 
@@ -48,11 +49,11 @@ namespace BraleVel
             navigation.NodeMouseClick += (s, e) => Navigate(e.Node.Tag);
 
             ViewModel = ViewModelSource.Create(() => new MainViewModel(this));
-            ViewModel.ModuleAdded += (s, e) => AddUserControlToContainer((Control)s);
+            ViewModel.ModuleAdded += (s, e) => { if (Allowed(ViewModel.SelectedModuleType)) AddUserControlToContainer((Control)s); else ViewModel.SelectedModuleType = ModuleType.Login; };
             ViewModel.ModuleRemoved += (s, e) => container.Controls.Remove((Control)s);
             ((System.ComponentModel.INotifyPropertyChanged)ViewModel).PropertyChanged += (s, e) => UpdateHeader();
             UpdateHeader();
-            ViewModel.SelectModule(string.IsNullOrEmpty(ViewModel.LocalSettings?.Username) ? ModuleType.Login : ModuleType.AddinDashboard);
+            ViewModel.SelectModule(string.IsNullOrEmpty(ViewModel.LocalSettings?.Username) || !Allowed(ModuleType.AddinDashboard) ? ModuleType.Login : ModuleType.AddinDashboard);
         }
 
         private TreeNode AddNavigation(TreeNode parent, string text, object target)
@@ -64,15 +65,21 @@ namespace BraleVel
 
         private void Navigate(object target)
         {
+            if (!Allowed(target))
+                return;
             if (target is Action open)
                 open();
             else if (target is ModuleType moduleType && moduleType != ModuleType.AddinSettings)
-            {
                 ViewModel.SelectModule(moduleType);
-                // A screen opened outside the module frame may cover the selected module.
-                if (ViewModel.SelectedModuleType == moduleType && ViewModel.SelectedModule is Control module && !container.Contains(module))
-                    AddUserControlToContainer(module);
-            }
+        }
+
+        // While the subscription has ended (MainViewModel.Expired) only the Account screen opens; anything else tells the user so.
+        private bool Allowed(object target)
+        {
+            if (!ViewModel.Expired || target is ModuleType.Login or ModuleType.Unknown)
+                return true;
+            ServiceContainer.Default.GetService<IMessageBoxService>().ShowMessage("Your GARRAREN subscription has ended. Only the Account screen is available.", "Subscription ended", MessageButton.OK, MessageIcon.Warning);
+            return false;
         }
 
         private void UpdateHeader()
@@ -82,6 +89,9 @@ namespace BraleVel
 
         public void AddUserControlToContainer(Control control)
         {
+            // A screen outside the module frame leaves no module selected, so selecting any module afterwards shows it.
+            if (control != ViewModel.SelectedModule)
+                ViewModel.SelectModule(ModuleType.Unknown);
             container.Controls.Clear();
             control.Dock = DockStyle.Fill;
             container.Controls.Add(control);

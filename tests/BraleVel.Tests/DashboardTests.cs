@@ -33,13 +33,27 @@ public class DashboardTests
     }
 
     [Fact]
-    public void AnUnpaidSubscriptionStopsTheSessionWithExpired()
+    public void AnUnpaidSubscriptionStopsTheSessionWithExpiredAndLeavesOnlyTheAccountScreen()
     {
         using var unpaid = new OwnServer(paid: false);
         var form = Addin.Start(paid: false);
 
         Assert.True(form.ViewModel.Expired);
         Assert.Null(form.ViewModel.CurrentUserInformation.CurrentProfileId);
+        var account = Assert.IsType<Login>(form.ViewModel.SelectedModule);
+        Ui.Navigate(form, "Price Update History");
+        Ui.Navigate(form, "Job Items");
+        Assert.Same(account, form.ViewModel.SelectedModule);
+        Assert.True(form.Contains(account));
+
+        account.txtUsername.EditValue = "estimator@brale.test";
+        account.txtPassword.EditValue = "brale-pass";
+        Click(account.btnLogin);
+        account.lkpOrganization.EditValue = Assert.Single(account.ViewModel.Subscriptions);
+        account.lkpApplication.EditValue = Assert.Single(account.ViewModel.ApplicationList);
+        Click(account.btnSave);
+        Assert.Same(form.ViewModel.SelectedModule, Assert.IsType<Login>(Ui.Field<System.Windows.Forms.Panel>(form, "container").Controls.Cast<object>().Single()));
+        Assert.Equal(4, Addin.Messages.Shown.Count(x => x == "Your GARRAREN subscription has ended. Only the Account screen is available."));
     }
 
     [Fact]

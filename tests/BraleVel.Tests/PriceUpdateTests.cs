@@ -96,7 +96,7 @@ public class PriceUpdateTests : IDisposable
     public void AnUpdateIsListedStagedOnTheChosenGroupAppliedAndShownInTheHistory()
     {
         Settings.notify_list = new() { new Models.NameEmailPair { Name = "Pat", Email = "pat@brale.test" } };
-        form.accPriceUpdates_Click(null, null);
+        Ui.Navigate(form, "Price Updates");
         var list = Shown<PriceUpdate>(form);
         var updates = Ui.Field<GridView>(list, "grvPriceUpdates");
         Assert.Equal(new object[] { "pu-0002", "pu-0001" }, new[] { updates.GetRowCellValue(0, "garraren_guid"), updates.GetRowCellValue(1, "garraren_guid") });
@@ -113,6 +113,7 @@ public class PriceUpdateTests : IDisposable
         Assert.Equal("ANC-HGR-050", Ui.Field<GridView>(report, "grvPriceUpdateStatusReport").GetRowCellValue(0, "OrgId"));
 
         Ui.Field<SimpleButton>(report, "btnApplyUpdate").PerformClick();
+        Assert.IsType<AddinDashboard>(Ui.Field<Panel>(form, "container").Controls.Cast<Control>().Single());
 
         var products = Products("Metro Mechanical");
         Assert.Equal((5.04, ProductEntryStatus.Active), (products["PIPE-CU-050"].Value, products["PIPE-CU-050"].Status));

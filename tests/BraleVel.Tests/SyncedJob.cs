@@ -61,6 +61,10 @@ public static class Ui
     public static void Call(object owner, string name, params object[] args) =>
         owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
 
+    /// <summary>Clicks the main form's navigation entry of that text.</summary>
+    public static void Navigate(MainForm form, string text) =>
+        Call(form, "Navigate", Field<TreeView>(form, "navigation").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Prepend(n)).Single(n => n.Text == text).Tag);
+
     /// <summary>Runs the action while a timer fills and confirms the create-job, services, new-RFQ and history forms.</summary>
     public static void Answering(Action action)
     {
