@@ -27,6 +27,7 @@ public class JobTests
         Assert.Equal(model, ProjectItems(job.Guid));
         Assert.Equal("J-1001", (string)Addin.Server.Store.GetProject(SyncedJob.Org, job.Guid)[0]["number"]);
         Assert.Contains(job.Guid, File.ReadAllText(Addin.JobFile));
+        Assert.EndsWith("Job: J-1001 Harbor Medical Center", job.Header);
 
         using (var zip = new Ionic.Zip.ZipFile())
         using (var ms = new MemoryStream())
@@ -36,6 +37,12 @@ public class JobTests
             Addin.Server.Store.ImportJobItems(SyncedJob.Org, job.Guid, "0b7e4c2a-1d3f-4a5b-9c6d-000000000001", ms.ToArray());
         }
         var details = job.Open<JobDetails>(ModuleType.JobDetails);
+        var form = Utils.AppProvider.MainForm;
+        foreach (var button in new[] { "btnSyncNow", "btnClearFilters", "btnPrint" }.Select(x => Ui.Field<SimpleButton>(details, x)))
+        {
+            var bounds = form.RectangleToClient(button.RectangleToScreen(button.ClientRectangle));
+            Assert.True(bounds.Width > 0 && form.ClientRectangle.Contains(bounds), button.Name + " at " + bounds);
+        }
         Ui.Answering(() => Ui.Field<SimpleButton>(details, "btnSyncNow").PerformClick());
 
         Assert.Equal(model, ProjectItems(job.Guid));

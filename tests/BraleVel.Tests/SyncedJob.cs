@@ -19,12 +19,14 @@ public class SyncedJob : IDisposable
 {
     public const string Org = "a1c90f00-0000-4000-8000-00000000b001";
     public string Guid { get; }
+    public string Header { get; }   // the main form's header after the sync
 
     public SyncedJob()
     {
         var job = Open<JobDetails>(ModuleType.JobDetails);
         Ui.Answering(() => Ui.Field<SimpleButton>(job, "btnSyncNow").PerformClick());
         Guid = Tag.Value;
+        Header = Ui.Field<LabelControl>(Utils.AppProvider.MainForm, "lblHeader").Text;
     }
 
     public static CustomJobDataStringValue Tag => (CustomJobDataStringValue)Job.Info.Custom.Single(x => x.Data.Description == "GARRAREN Guid");

@@ -740,6 +740,8 @@ namespace BraleVel.Modules
 			// btnSyncNow
 			// 
 			this.tablePanel1.SetColumn(this.btnSyncNow, 1);
+			this.btnSyncNow.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.btnSyncNow.Margin = new System.Windows.Forms.Padding(6);
 			this.btnSyncNow.Name = "btnSyncNow";
 			this.tablePanel1.SetRow(this.btnSyncNow, 0);
 			this.btnSyncNow.Text = "Sync Now";

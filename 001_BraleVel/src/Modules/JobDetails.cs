@@ -275,6 +275,7 @@ namespace BraleVel.Modules
 							myOb.Value = response.rows[0].garraren_id;
 							this.garrarenGuid =  response.rows[0].garraren_id;
 							this.MainViewModel.JobGuid = this.garrarenGuid;
+							(this.MainViewModel.JobNumber, this.MainViewModel.JobName) = (job.number, job.name);
 							Autodesk.Fabrication.Job.Save();
 							break;
 						}

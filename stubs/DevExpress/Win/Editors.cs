@@ -322,6 +322,8 @@ namespace DevExpress.XtraEditors
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        // The preferred size fits the caption, whatever size the designer set (TablePanel's AutoSize columns read it).
+        public override Size GetPreferredSize(Size proposedSize) => TextRenderer.MeasureText(Text, Font) + new Size(24, 12);
     }
     public class DropDownButton : SimpleButton
     {

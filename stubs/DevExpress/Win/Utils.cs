@@ -7,6 +7,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -82,7 +83,7 @@ namespace DevExpress.Utils.Layout
         public TablePanelColumn(TablePanelEntityStyle style, float width) { Style = style; Width = width; }
         public TablePanelEntityStyle Style { get; set; }
         public float Width { get; set; }
-        internal ColumnStyle ToStyle() => new ColumnStyle(Map(Style), Width);
+        internal ColumnStyle ToStyle() => new ColumnStyle(Style == TablePanelEntityStyle.Relative ? SizeType.Percent : SizeType.Absolute, Width);   // AutoSize: measured in TablePanel.OnLayout
         internal static SizeType Map(TablePanelEntityStyle s) => s == TablePanelEntityStyle.Absolute ? SizeType.Absolute : s == TablePanelEntityStyle.Relative ? SizeType.Percent : SizeType.AutoSize;
     }
     public class TablePanelRow
@@ -105,6 +106,22 @@ namespace DevExpress.Utils.Layout
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
+
+        // AutoSize columns take the widest preferred width of the shown controls that sit in them alone (a control
+        // spanning them, such as a grid, does not widen them) and give way where the Absolute ones leave less room; the
+        // Relative columns share what is left in their ratio.
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            var room = ClientSize.Width - Padding.Horizontal - Columns.Where(x => x.Style == TablePanelEntityStyle.Absolute).Sum(x => (int)x.Width);
+            for (int i = 0; i < Columns.Count; i++)
+                if (Columns[i].Style == TablePanelEntityStyle.AutoSize)
+                {
+                    ColumnStyles[i].Width = Math.Max(0, Math.Min(room, Controls.Cast<Control>().Where(c => GetColumn(c) == i && GetColumnSpan(c) == 1 && (c.Visible || !Visible))
+                        .Select(c => c.GetPreferredSize(Size.Empty).Width + c.Margin.Horizontal).DefaultIfEmpty(0).Max()));
+                    room -= (int)ColumnStyles[i].Width;
+                }
+            base.OnLayout(levent);
+        }
 
         public class TablePanelColumnCollection : List<TablePanelColumn>
         {
