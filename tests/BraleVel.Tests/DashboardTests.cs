@@ -17,12 +17,7 @@ public class DashboardTests
         var form = Addin.Start(signedIn: false);
         var login = Assert.IsType<Login>(form.ViewModel.SelectedModule);
 
-        login.txtUsername.EditValue = "estimator@brale.test";
-        login.txtPassword.EditValue = "brale-pass";
-        Click(login.btnLogin);
-        login.lkpOrganization.EditValue = Assert.Single(login.ViewModel.Subscriptions);
-        login.lkpApplication.EditValue = Assert.Single(login.ViewModel.ApplicationList);
-        Click(login.btnSave);
+        SignIn(login);
 
         Assert.Equal(new[] { "Login successful.\nPlease select the Organization and Application", "Save successful." }, Addin.Messages.Shown);
         var stored = DatabaseClient.GetLocalSettings();
@@ -46,13 +41,8 @@ public class DashboardTests
         Assert.Same(account, form.ViewModel.SelectedModule);
         Assert.True(form.Contains(account));
 
-        account.txtUsername.EditValue = "estimator@brale.test";
-        account.txtPassword.EditValue = "brale-pass";
-        Click(account.btnLogin);
-        account.lkpOrganization.EditValue = Assert.Single(account.ViewModel.Subscriptions);
-        account.lkpApplication.EditValue = Assert.Single(account.ViewModel.ApplicationList);
-        Click(account.btnSave);
-        Assert.Same(form.ViewModel.SelectedModule, Assert.IsType<Login>(Ui.Field<System.Windows.Forms.Panel>(form, "container").Controls.Cast<object>().Single()));
+        SignIn(account);
+        Assert.Same(form.ViewModel.SelectedModule, Assert.IsType<Login>(Ui.Screen(form)));
         Assert.Equal(4, Addin.Messages.Shown.Count(x => x == "Your GARRAREN subscription has ended. Only the Account screen is available."));
     }
 
@@ -175,6 +165,17 @@ public class DashboardTests
         cmd.Parameters.AddWithValue("@Username", UserGuid);
         cmd.Parameters.AddWithValue("@LastLogin", date);
         cmd.ExecuteNonQuery();
+    }
+
+    // Signs in on the Account screen with the seed's user, chooses its only organization and application, and saves.
+    static void SignIn(Login account)
+    {
+        account.txtUsername.EditValue = "estimator@brale.test";
+        account.txtPassword.EditValue = "brale-pass";
+        Click(account.btnLogin);
+        account.lkpOrganization.EditValue = Assert.Single(account.ViewModel.Subscriptions);
+        account.lkpApplication.EditValue = Assert.Single(account.ViewModel.ApplicationList);
+        Click(account.btnSave);
     }
 
     // A click as the user makes it: only on an enabled button.

@@ -113,7 +113,7 @@ public class PriceUpdateTests : IDisposable
         Assert.Equal("ANC-HGR-050", Ui.Field<GridView>(report, "grvPriceUpdateStatusReport").GetRowCellValue(0, "OrgId"));
 
         Ui.Field<SimpleButton>(report, "btnApplyUpdate").PerformClick();
-        Assert.IsType<AddinDashboard>(Ui.Field<Panel>(form, "container").Controls.Cast<Control>().Single());
+        Assert.IsType<AddinDashboard>(Ui.Screen(form));
 
         var products = Products("Metro Mechanical");
         Assert.Equal((5.04, ProductEntryStatus.Active), (products["PIPE-CU-050"].Value, products["PIPE-CU-050"].Status));

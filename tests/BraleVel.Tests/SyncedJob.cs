@@ -63,6 +63,9 @@ public static class Ui
     public static void Call(object owner, string name, params object[] args) =>
         owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
 
+    /// <summary>The one screen in the main form's container.</summary>
+    public static Control Screen(MainForm form) => Field<Panel>(form, "container").Controls.Cast<Control>().Single();
+
     /// <summary>Clicks the main form's navigation entry of that text.</summary>
     public static void Navigate(MainForm form, string text) =>
         Call(form, "Navigate", Field<TreeView>(form, "navigation").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Prepend(n)).Single(n => n.Text == text).Tag);
