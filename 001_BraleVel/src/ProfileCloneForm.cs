@@ -29,24 +29,32 @@ namespace BraleVel
         private void btnCloneProfile_Click(object sender, EventArgs e)
         {
             SplashScreenManager.ShowForm(this, typeof(Modules.BusyScreen), true, true, false);
+            try
+            {
+                // The garraren_guid column is hidden but still bound, so the focused row's source profile
+                // id can be read from it.
+                string profileGuid = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "garraren_guid").ToString();
+                string destinationProfileName = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "name").ToString();
 
-            // The garraren_guid column is hidden but still bound, so the focused row's source profile
-            // id can be read from it.
-            string profileGuid = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "garraren_guid").ToString();
-            string destinationProfileName = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "name").ToString();
+                SplashScreenManager.Default.SetWaitFormDescription(String.Format(@"Cloning from ""{0}"" to ""{1}""...", destinationProfileName, destinationName));
 
-            SplashScreenManager.Default.SetWaitFormDescription(String.Format(@"Cloning from ""{0}"" to ""{1}""...", destinationProfileName, destinationName));
+                var parameters = DatabaseClient.GetConfigValue("CloneProfile");
 
-            var parameters = DatabaseClient.GetConfigValue("CloneProfile");
+                // The "CloneProfile" config value is a format string whose placeholders take the API
+                // token, the source guid and the destination profile, in that order.
+                var response = ApiClient.Get(ApiClient.RootApiPath + string.Format(parameters, AppProvider.MainForm.ViewModel.LocalSettings.ApiToken,profileGuid,destinationProfile),null);
 
-            // The "CloneProfile" config value is a format string whose placeholders take the API
-            // token, the source guid and the destination profile, in that order.
-            var response = ApiClient.Get(ApiClient.RootApiPath + string.Format(parameters, AppProvider.MainForm.ViewModel.LocalSettings.ApiToken,profileGuid,destinationProfile),null);
-
-            MessageBox.Show("Profile Cloned Successfully");
-
-            // The busy screen is closed before the form closes, so it never outlives its owner.
-            SplashScreenManager.CloseForm(false);
+                MessageBox.Show(response != null && response.response.status_code == 200 ? "Profile Cloned Successfully" : "Profile Clone Failed");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                // The busy screen is closed before the form closes, so it never outlives its owner.
+                SplashScreenManager.CloseForm(false);
+            }
 
             this.Close();
         }

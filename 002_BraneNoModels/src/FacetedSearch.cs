@@ -26,11 +26,8 @@ namespace BraneNo.Models
             [JsonProperty("prefabrication")]
             public PrefabricationFS prefabrication { get; set; }
 
-            /// <summary>
-            /// The "bid" group is read as a flat list of strings, not as an object of named lists.
-            /// </summary>
             [JsonProperty("bid")]
-            public List<string> bid { get; set; }
+            public BidFS bid { get; set; }
 
             [JsonProperty("design")]
             public DesignFS design { get; set; }

@@ -283,14 +283,7 @@ public class Server
     /// </summary>
     static void ParseQuery(Call c)
     {
-        var raw = c.RawQuery;
-        var vi = raw.StartsWith("values=") ? 0 : raw.IndexOf("&values=", StringComparison.Ordinal) + 1;
-        if (vi > 0 || raw.StartsWith("values="))
-        {
-            c.Query["values"] = Uri.UnescapeDataString(raw.Substring(vi + 7));
-            raw = vi == 0 ? "" : raw.Substring(0, vi - 1);
-        }
-        foreach (var pair in raw.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+        foreach (var pair in c.RawQuery.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
         {
             var i = pair.IndexOf('=');
             var k = Uri.UnescapeDataString(i < 0 ? pair : pair.Substring(0, i));

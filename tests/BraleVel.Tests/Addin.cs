@@ -17,6 +17,7 @@ public static class Addin
     public static string JobFile { get; }
     public static GarrarenApi.Server Server { get; }
     public static MessageRecorder Messages { get; } = new();
+    public static List<string> Boxes { get; } = new();   // the texts of the WinForms message boxes, as they close
 
     static Addin()
     {
@@ -62,6 +63,7 @@ public static class Addin
             Server.Store.MarkPaid("tok-brale-0001");
         StoreAccount(signedIn);
         Messages.Shown.Clear();
+        Boxes.Clear();
         var form = new MainForm();
         form.CreateControl();
         return form;
@@ -75,7 +77,10 @@ public static class Addin
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 if (form.Modal && form.GetType().FullName.Contains("MessageBox"))
+                {
+                    Boxes.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form));
                     if (form.AcceptButton != null) form.AcceptButton.PerformClick(); else form.Close();
+                }
         };
         timer.Start();
     }

@@ -102,6 +102,14 @@ public class PriceUpdateTests : IDisposable
         Assert.Equal(new object[] { "pu-0002", "pu-0001" }, new[] { updates.GetRowCellValue(0, "garraren_guid"), updates.GetRowCellValue(1, "garraren_guid") });
         Ui.Call(list, "hyperlinkLabelControl1_Click", null, EventArgs.Empty);
         Assert.Equal("Full update file requested", (string)server.Store.Outbox.Last()["subject"]);
+        RfqTests.RefusedDownload(() => updates.PerformButtonClick(0, Ui.Field<GridColumn>(list, "colActions")), "bulletin.xls");
+
+        ViewModel.CurrentUserInformation.ShouldAllowGlobalSync = false;   // the app's admin_modify_global off: no price updates on Global
+        var asked = false;
+        Answering<PriceListSelectionForm>(f => { asked = true; f.Close(); }, () => updates.PerformButtonClick(1, Ui.Field<GridColumn>(list, "colaction")));
+        Assert.False(asked);
+        Assert.Equal("You don't have the required permission for this operation", Addin.Boxes.Last());
+        ViewModel.CurrentUserInformation.ShouldAllowGlobalSync = true;
 
         Answering<PriceListSelectionForm>(f =>
         {
@@ -190,5 +198,7 @@ public class PriceUpdateTests : IDisposable
         Assert.Equal(discontinuedTo0 == "Yes" ? "0 Discontinued 2026-02-01" : "0.7 Discontinued 2026-02-01", Written("ANC-ROD-038"));
         Assert.Equal(poaTo0 == "Yes" ? "0 PriceOnApplication 2026-02-01" : "3 PriceOnApplication 2026-02-01", Written("ANC-HGR-050"));
         Assert.Equal(priceList == "ALL" ? "19 Active 2026-02-01" : "18.5 Active 2024-02-01", Written("DUCT-GS-1208"));
+        var meta = server.Store.PriceUpdates("app-fab-0001", "APPLIED").Single()["downloads"].Single()["meta"];
+        Assert.Equal(("Northside Supply", priceList), ((string)meta["supplier_group"], (string)meta["price_list"]));
     }
 }

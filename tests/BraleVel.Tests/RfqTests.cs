@@ -32,6 +32,17 @@ public class RfqTests
         return (DraftRFQ)Main.ViewModel.SelectedModule;
     }
 
+    /// <summary>A download the service refuses (the stored password no longer taken) ends in a message, not an exception.</summary>
+    internal static void RefusedDownload(Action click, string fileName)
+    {
+        var settings = Main.ViewModel.LocalSettings;
+        var password = settings.Password;
+        settings.Password = "changed-elsewhere";
+        try { Ui.SavingAs(Path.Combine(Addin.DataRoot, fileName), click); }
+        finally { settings.Password = password; }
+        Assert.Contains("401", Addin.Boxes.Last());
+    }
+
     [Fact]
     public void DraftRfqGroupsItemsAddedTwiceFiltersRemovesAndSavesARaisedQuantityAsAGeneratedRow()
     {
@@ -85,6 +96,10 @@ public class RfqTests
         var rows = ((List<Models.RFQListItem>)Ui.Field<GridControl>(list, "grdRfqList").DataSource).Where(x => x.number == "RFQ-J1001").ToList();
         Assert.Equal(new[] { "Northside Supply", "Valley Pipe & Valve" }, rows.Select(x => x.vendor_name).OrderBy(x => x));
         Assert.All(rows, x => Assert.EndsWith("/document/pdf", x.pdf_link));
+
+        Main.AddUserControlToContainer(list);
+        var rfqs = Ui.Field<GridView>(list, "grvRfqList");
+        RefusedDownload(() => rfqs.PerformButtonClick(Enumerable.Range(0, rfqs.DataRowCount).First(i => (string)rfqs.GetRowCellValue(i, "number") == "RFQ-J1001"), Ui.Field<GridColumn>(list, "colpdflink")), "rfq.pdf");
     }
 
     [Fact]
@@ -104,5 +119,8 @@ public class RfqTests
         Assert.Equal(4.9, prices["PIPE-CU-050"]);
         Assert.Equal(1.95, prices["ELB-CU-050"]);
         Assert.All(table.Rows.Cast<DataRow>(), r => Assert.Equal("Copper Pipe & Fittings", r["Price List"]));
+
+        Main.AddUserControlToContainer(quotes);
+        RefusedDownload(() => grid.PerformButtonClick(0, Ui.Field<GridColumn>(quotes, "colxlslink")), "quote.xls");
     }
 }

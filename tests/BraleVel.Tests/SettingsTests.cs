@@ -108,6 +108,18 @@ public class SettingsTests : IDisposable
         Assert.Equal((Org, otherPath), ((string)server.Store.GetSettings(Org)["app_ref"], (string)server.Store.GetSettings(Org)["settings"]["upc_code"]));
     }
 
+    [Fact]
+    public void SignInRegistersAJobProfileTheServiceDoesNotKnowUnderItsFullName()
+    {
+        var path = Path.Combine(Addin.DataRoot, "profile-job.json");
+        File.WriteAllText(path, File.ReadAllText(Addin.JobFile).Replace("\"CurrentProfile\": \"Global\"", "\"CurrentProfile\": \"Heating & \\\"Cooling\\\"\""));
+        Autodesk.Fabrication.Job.Load(path);
+        try { Start().Dispose(); }
+        finally { Autodesk.Fabrication.Job.Load(Addin.JobFile); }
+
+        Assert.Contains("Heating & \"Cooling\"", server.Store.Profiles(Org).Select(x => (string)x["name"]));
+    }
+
     [Theory]
     [InlineData("GARRAREN", "UPC", "OEM", false, "101CU0050", "012345678905", "MU-LT050")]
     [InlineData("UPC", "GARRAREN", "Catalog Number", false, "", "", "CT-1001")]

@@ -70,6 +70,25 @@ public static class Ui
     public static void Navigate(MainForm form, string text) =>
         Call(form, "Navigate", Field<TreeView>(form, "navigation").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Prepend(n)).Single(n => n.Text == text).Tag);
 
+    /// <summary>Runs the action while a timer types the file name into the save-file dialog it opens and saves.</summary>
+    public static void SavingAs(string fileName, Action action)
+    {
+        using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.GetType().Name == "DialogForm");   // Mono's file dialog
+            if (dialog == null) return;
+            timer.Stop();
+            var controls = All(dialog).ToList();
+            controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+            controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+        };
+        timer.Start();
+        action();
+    }
+
+    static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => All(c).Prepend(c));
+
     /// <summary>Runs the action while a timer fills and confirms the create-job, services, new-RFQ and history forms.</summary>
     public static void Answering(Action action)
     {

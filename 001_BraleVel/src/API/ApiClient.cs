@@ -225,9 +225,7 @@ namespace BraleVel.API
             client.Credentials = new NetworkCredential(username, password);
             var response = client.UploadFile(fullUrl.ToString(), filename);
 
-            // The reply is decoded as ASCII, so any non-ASCII characters in it are replaced before
-            // parsing.
-            var tempObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<PigJobResponse>>(Encoding.ASCII.GetString(response));
+            var tempObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<PigJobResponse>>(Encoding.UTF8.GetString(response));
 
             return tempObj.rows[0].job_id;
         }
@@ -336,7 +334,7 @@ namespace BraleVel.API
             var query = "?";
             foreach (var param in parameters)
             {
-                query += Uri.EscapeUriString(param.Key) + "=" + Uri.EscapeUriString(param.Value) + "&";
+                query += Uri.EscapeDataString(param.Key) + "=" + Uri.EscapeDataString(param.Value) + "&";
             }
             // Drops the trailing "&" added after the last pair.
             return query.Substring(0, query.Length - 1);

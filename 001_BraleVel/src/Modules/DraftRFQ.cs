@@ -45,6 +45,8 @@ public partial class DraftRFQ : BaseModule
     }
 
     List<JobItemDetailView> gridDataSource = new();
+    // Set by btnSave_Click when its save fails, so a send stops before sending unsaved edits.
+    bool saveFailed;
     public DraftRFQ() : base(typeof(DraftRFQViewModel))
     {
         InitializeComponent();
@@ -89,6 +91,7 @@ public partial class DraftRFQ : BaseModule
                 {
                     DatabaseClient.DeleteDraftRfqItem(o.row_id);
                 }
+                gridDataSource.RemoveAll(x => detailRow.individual_items.Contains(x));
                 grvJobItems.DeleteRow(grvJobItems.FocusedRowHandle);
             }
         }
@@ -107,6 +110,7 @@ public partial class DraftRFQ : BaseModule
     private void btnSave_Click(object sender, EventArgs e)
     {
 
+        saveFailed = false;
         try
         {
             // In ungrouped mode the grid edits the rows of gridDataSource directly, so those rows
@@ -139,15 +143,16 @@ public partial class DraftRFQ : BaseModule
                     {
                         item.quantity = item.initial_quantity;
                     }
-                    // An increase is added as one extra row holding only the difference. For
-                    // example, members with initial quantities 4 and 6 give 10; entering 14
-                    // appends a row with quantity 4.
-                    if (item.quantity > item.initial_quantity)
+                    // An increase over the members' saved quantities is added as one extra row
+                    // holding only the difference. For example, members with quantities 4 and 6
+                    // give 10; entering 14 appends a row with quantity 4.
+                    var membersQuantity = item.individual_items.Sum(x => x.quantity);
+                    if (item.quantity > membersQuantity)
                     {
                         var newJobItem = new JobItemDetailView();
-                        newJobItem.quantity = (item.quantity - item.initial_quantity);
-                        newJobItem.original_quantity = (item.quantity - item.initial_quantity);
-                        newJobItem.initial_quantity = item.quantity - item.initial_quantity;
+                        newJobItem.quantity = (item.quantity - membersQuantity);
+                        newJobItem.original_quantity = (item.quantity - membersQuantity);
+                        newJobItem.initial_quantity = item.quantity - membersQuantity;
                         newJobItem.ad_size = item.ad_size;
                         newJobItem.mfr_name = item.mfr_name;
                         newJobItem.description = item.description;
@@ -176,6 +181,7 @@ public partial class DraftRFQ : BaseModule
         catch (Exception ex)
         {
             System.Windows.Forms.MessageBox.Show(ex.Message);
+            saveFailed = true;
         }
         finally
         {
@@ -343,6 +349,8 @@ public partial class DraftRFQ : BaseModule
                 // Saving first ensures GetDraftRFQForGARRAREN reads the latest edits from the local
                 // database.
                 btnSave_Click(sender, new EventArgs());
+                if (saveFailed)
+                    return;
 
                 var draftRFQ = DatabaseClient.GetDraftRFQForGARRAREN(rfqId);
                 foreach (var v in draftRFQ.vendors)

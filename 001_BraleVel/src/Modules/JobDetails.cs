@@ -305,6 +305,8 @@ namespace BraleVel.Modules
 			// Default line separator uses \n, supply a CsvFileDescription to override
 			var fileNameCsv = irootPath + guid + ".csv";
 
+			// Each upload exports the job's items afresh, so rows of an earlier upload are dropped.
+			projectItemsExport.Clear();
 			foreach (Autodesk.Fabrication.Item item in Autodesk.Fabrication.Job.Items.ToList<Autodesk.Fabrication.Item>())
 			{
 				// Only items whose service type name matches a service ticked in the services form
@@ -571,9 +573,8 @@ namespace BraleVel.Modules
 				case "Grouped":
 					// Rows merge only when every key field matches, the prices and is_in_rfq2
 					// included, so an item already in an RFQ never shares a row with one that is
-					// not. Quantities add up. unit_price and extended_price are key fields too, so
-					// their sums are the shared value times the row count, e.g. three rows at 2.00
-					// give 6.00. individual_items keeps the source rows so btnRFQ_ItemClick can
+					// not. Quantities and extended prices add up; unit_price is a key field, so the
+					// group keeps the rows' shared unit price. individual_items keeps the source rows so btnRFQ_ItemClick can
 					// expand the group. selected is false on every rebuilt group, so each rebind
 					// clears grouped selections.
 					var groupedItems = this.gridDataSource
@@ -621,7 +622,7 @@ namespace BraleVel.Modules
 							is_straight = g.First().is_straight,
 							price = g.First().price,
 							multiplier = g.First().multiplier,
-							unit_price = g.Sum(s => s.unit_price),
+							unit_price = g.First().unit_price,
 							extended_price = g.Sum(s => s.extended_price),
 							individual_items = g.ToList(),
 							is_in_rfq2 = g.First().is_in_rfq2

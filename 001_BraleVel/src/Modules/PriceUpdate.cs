@@ -156,7 +156,7 @@ namespace BraleVel.Modules
                 SplashScreenManager.Default.SetWaitFormDescription("Downloading items managed by user...");
                 ////Process price update file////
                 SplashScreenManager.Default.SetWaitFormDescription("Processing the update file...");
-                FileStream fs = File.OpenRead(fileUniqueName);
+                using FileStream fs = File.OpenRead(fileUniqueName);
 
                 // Every entry is extracted into memory under its entry name. A duplicate entry
                 // name would make Add throw.
@@ -189,11 +189,11 @@ namespace BraleVel.Modules
                 Dictionary<string, ReadOnlyCollection<ProductEntry>> selectedPriceLists = new Dictionary<string, ReadOnlyCollection<ProductEntry>>();
                 ReadOnlyCollection<PriceListBase> priceLists = selectedSupplierGroup.PriceLists;
                 ReadOnlyCollection<ProductEntry> priceListProducts = null;
-                // "ALL" takes every price list in the group, and each one is read as a PriceList.
-                // Names are dictionary keys, so two lists with the same name would throw.
+                // "ALL" takes every price list in the group; price tables of other kinds are
+                // skipped. Names are dictionary keys, so two lists with the same name would throw.
                 if (MainViewModel.CurrentUserInformation.PriceList == "ALL")
                 {
-                    foreach (PriceListBase pl in priceLists.ToList<PriceListBase>())
+                    foreach (PriceListBase pl in priceLists.OfType<PriceList>())
                     {
                         priceListProducts = (pl as PriceList).Products;
                         selectedPriceLists.Add(pl.Name, priceListProducts);
@@ -254,18 +254,14 @@ namespace BraleVel.Modules
         /// </summary>
         private void repositoryItemButtonEditReapply_Click(object sender, EventArgs e)
         {
-            // On the Global profile, the permission is checked only when ShouldAllowGlobalSync is
-            // true; otherwise the run goes ahead. Any other profile always needs
-            // UPDATE_OTHER_PROFILE_PRICES.
+            // The Global profile needs global sync allowed and UPDATE_GLOBAL_PROFILE_PRICES; any
+            // other profile needs UPDATE_OTHER_PROFILE_PRICES.
             if (Autodesk.Fabrication.ApplicationServices.Application.CurrentProfile == "Global")
             {
-                if (MainViewModel.CurrentUserInformation.ShouldAllowGlobalSync)
+                if (!MainViewModel.CurrentUserInformation.ShouldAllowGlobalSync || !MainViewModel.HasPermission(MainViewModel.LocalSettings.Username, "UPDATE_GLOBAL_PROFILE_PRICES"))
                 {
-                    if(!MainViewModel.HasPermission(MainViewModel.LocalSettings.Username, "UPDATE_GLOBAL_PROFILE_PRICES"))
-                    {
-                        MessageBox.Show("You don't have the required permission for this operation");
-                        return;
-                    }
+                    MessageBox.Show("You don't have the required permission for this operation");
+                    return;
                 }
             }
             else
@@ -302,13 +298,10 @@ namespace BraleVel.Modules
         {
             if (Autodesk.Fabrication.ApplicationServices.Application.CurrentProfile == "Global")
             {
-                if (MainViewModel.CurrentUserInformation.ShouldAllowGlobalSync)
+                if (!MainViewModel.CurrentUserInformation.ShouldAllowGlobalSync || !MainViewModel.HasPermission(MainViewModel.LocalSettings.Username, "UPDATE_GLOBAL_PROFILE_PRICES"))
                 {
-                    if(!MainViewModel.HasPermission(MainViewModel.LocalSettings.Username, "UPDATE_GLOBAL_PROFILE_PRICES"))
-                    {
-                        MessageBox.Show("You don't have the required permission for this operation");
-                        return;
-                    }
+                    MessageBox.Show("You don't have the required permission for this operation");
+                    return;
                 }
             }
             else
@@ -356,17 +349,27 @@ namespace BraleVel.Modules
             string updateId = grvPriceUpdates.GetRowCellValue(grvPriceUpdates.FocusedRowHandle, "garraren_guid").ToString();
             // The bulletin URL takes the token, application GUID and update id, in that order.
             string url = string.Format(api.Url("DOWNLOAD_BULLETIN"), this.MainViewModel.LocalSettings.ApiToken, this.MainViewModel.LocalSettings.ApplicationGuid, updateId);
-            WebClient webClient = new WebClient();
+            using WebClient webClient = new WebClient();
             webClient.Credentials = new NetworkCredential(this.MainViewModel.LocalSettings.Username, this.MainViewModel.LocalSettings.Password);
-            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            using SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Excel Files|*.xls";
             saveFileDialog.ShowDialog();
             // FileName stays empty when the dialog is cancelled, so nothing is downloaded.
             if (saveFileDialog.FileName != string.Empty)
             {
                 SplashScreenManager.ShowForm(this.ParentForm, typeof(BusyScreen), true, true, false);
-                webClient.DownloadFile(url, saveFileDialog.FileName);
-                SplashScreenManager.CloseForm(false);
+                try
+                {
+                    webClient.DownloadFile(url, saveFileDialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                finally
+                {
+                    SplashScreenManager.CloseForm(false);
+                }
             }
         }
 

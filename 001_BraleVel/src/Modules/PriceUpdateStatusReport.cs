@@ -44,7 +44,8 @@ namespace BraleVel.Modules
         {
             var orgId = grvPriceUpdateStatusReport.GetRowCellValue(grvPriceUpdateStatusReport.FocusedRowHandle, "OrgId").ToString();
             // The ITEM_HISTORY template is filled with token, profile id and OrgId, in that order.
-            new Forms.ItemHistoryForm(api.Get<BraneNo.Models.ItemUpdateHistory>(string.Format(api.Url("ITEM_HISTORY"), Utils.AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, Utils.AppProvider.MainForm.ViewModel.CurrentUserInformation.CurrentProfileId, orgId), (Dictionary<string, string>)null).Rows).ShowDialog();
+            using var history = new Forms.ItemHistoryForm(api.Get<BraneNo.Models.ItemUpdateHistory>(string.Format(api.Url("ITEM_HISTORY"), Utils.AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, Utils.AppProvider.MainForm.ViewModel.CurrentUserInformation.CurrentProfileId, orgId), (Dictionary<string, string>)null).Rows);
+            history.ShowDialog();
         }
     }
 }

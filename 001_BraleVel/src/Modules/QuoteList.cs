@@ -79,7 +79,7 @@ namespace BraleVel.Modules
 
         private void btnPdfLink_Click(object sender, EventArgs e)
         {
-            var client = new System.Net.WebClient();
+            using var client = new System.Net.WebClient();
 
             // The cell button has no row argument, so the link is read from the focused row.
             var link = grvQuoteList.GetRowCellValue(grvQuoteList.FocusedRowHandle, "pdf_link");
@@ -99,7 +99,7 @@ namespace BraleVel.Modules
 
             client.Credentials = new System.Net.NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
 
-            var saveFileDialog = new SaveFileDialog();
+            using var saveFileDialog = new SaveFileDialog();
 
             saveFileDialog.Filter = "PDF Files|*.pdf";
             saveFileDialog.ShowDialog();
@@ -110,15 +110,24 @@ namespace BraleVel.Modules
                 // The download runs synchronously on the UI thread, and the busy screen covers the
                 // wait.
                 SplashScreenManager.ShowForm(this.ParentForm, typeof(BusyScreen), true, true, false);
-
-                client.DownloadFile(currentFile, saveFileDialog.FileName);
-                SplashScreenManager.CloseForm(false);
+                try
+                {
+                    client.DownloadFile(currentFile, saveFileDialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                finally
+                {
+                    SplashScreenManager.CloseForm(false);
+                }
             }
         }
 
         private void btnXlsLink_Click(object sender, EventArgs e)
         {
-            var client = new System.Net.WebClient();
+            using var client = new System.Net.WebClient();
 
             var link = grvQuoteList.GetRowCellValue(grvQuoteList.FocusedRowHandle, "excel_link");
 
@@ -137,7 +146,7 @@ namespace BraleVel.Modules
 
             client.Credentials = new System.Net.NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
 
-            var saveFileDialog = new SaveFileDialog();
+            using var saveFileDialog = new SaveFileDialog();
 
             saveFileDialog.Filter = "XLS Files|*.xls";
             saveFileDialog.ShowDialog();
@@ -145,9 +154,18 @@ namespace BraleVel.Modules
             if (saveFileDialog.FileName != String.Empty)
             {
                 SplashScreenManager.ShowForm(this.ParentForm, typeof(BusyScreen), true, true, false);
-
-                client.DownloadFile(currentFile, saveFileDialog.FileName);
-                SplashScreenManager.CloseForm(false);
+                try
+                {
+                    client.DownloadFile(currentFile, saveFileDialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                finally
+                {
+                    SplashScreenManager.CloseForm(false);
+                }
             }
         }
 

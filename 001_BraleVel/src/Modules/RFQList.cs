@@ -78,7 +78,7 @@ namespace BraleVel.Modules
 
         private void btnPdfLink_Click(object sender, EventArgs e)
         {
-            WebClient Client = new WebClient();
+            using WebClient Client = new WebClient();
             var link = grvRfqList.GetRowCellValue(grvRfqList.FocusedRowHandle, "pdf_link");
 
             var linkString = string.Empty;
@@ -98,7 +98,7 @@ namespace BraleVel.Modules
             // The download sends the user's stored username and password.
             Client.Credentials = new NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
 
-            var saveFileDialog = new SaveFileDialog();
+            using var saveFileDialog = new SaveFileDialog();
 
             saveFileDialog.Filter = "PDF Files|*.pdf";
             saveFileDialog.ShowDialog();
@@ -110,14 +110,24 @@ namespace BraleVel.Modules
                 // DownloadFile blocks the UI thread until it finishes, so the busy screen covers
                 // that wait.
                 SplashScreenManager.ShowForm(base.ParentForm, typeof(BusyScreen), true, true, false);
-                Client.DownloadFile(linkString, saveFileDialog.FileName);
-                SplashScreenManager.CloseForm(false);
+                try
+                {
+                    Client.DownloadFile(linkString, saveFileDialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                finally
+                {
+                    SplashScreenManager.CloseForm(false);
+                }
             }
         }
 
         private void btnXlsLink_Click(object sender, EventArgs e)
         {
-            WebClient Client = new WebClient();
+            using WebClient Client = new WebClient();
             var link = grvRfqList.GetRowCellValue(grvRfqList.FocusedRowHandle, "excel_link");
             var linkString = string.Empty;
             if (link != null) {
@@ -133,7 +143,7 @@ namespace BraleVel.Modules
 
             Client.Credentials = new NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
 
-            var saveFileDialog = new SaveFileDialog();
+            using var saveFileDialog = new SaveFileDialog();
 
             saveFileDialog.Filter = "XLS Files|*.xls";
             saveFileDialog.ShowDialog();
@@ -142,8 +152,18 @@ namespace BraleVel.Modules
             if (saveFileDialog.FileName != string.Empty)
             {
                 SplashScreenManager.ShowForm(base.ParentForm, typeof(BusyScreen), true, true, false);
-                Client.DownloadFile(linkString, saveFileDialog.FileName);
-                SplashScreenManager.CloseForm(false);
+                try
+                {
+                    Client.DownloadFile(linkString, saveFileDialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                finally
+                {
+                    SplashScreenManager.CloseForm(false);
+                }
             }
         }
 

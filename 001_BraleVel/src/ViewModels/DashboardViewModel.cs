@@ -80,11 +80,11 @@ namespace BraleVel.ViewModels
             NewUpdates = ApiClient.GetWithModel<CatalogUpdate>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PriceUpdateListApiPath"), MainViewModel.LocalSettings.ApiToken, MainViewModel.LocalSettings.ApplicationGuid), queryParameters).rows;
             NewUpdates = NewUpdates.OrderByDescending<CatalogUpdate, DateTime>(x => x.published).ToList(); ;
 
-            // The job is fetched only when a job guid is set. The request assumes at least one row
-            // comes back.
+            // The job is fetched only when a job guid is set. With no row back, Job stays null as
+            // it does with no job guid.
             if(!string.IsNullOrEmpty(MainViewModel.JobGuid))
             {
-                Job = ApiClient.GetWithModel<Job>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetJob"), MainViewModel.LocalSettings.ApiToken, MainViewModel.JobGuid), null).rows[0];
+                Job = ApiClient.GetWithModel<Job>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetJob"), MainViewModel.LocalSettings.ApiToken, MainViewModel.JobGuid), null).rows.FirstOrDefault();
             }
 
             UserAlerts = ApiClient.GetWithModel<UserAlerts>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("UserAlertsListApiPath"), MainViewModel.LocalSettings.ApiToken), null).rows;
@@ -149,15 +149,15 @@ namespace BraleVel.ViewModels
                     ProductDatabase.ProductDefinitions.ToList().ForEach(delegate (ProductDefinition definition)
                     {
                         // The code comes from Id when id_as_hph_code is set, otherwise from
-                        // the supplier column. Index 0 is treated the same as not found.
-                        bratenexCode = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.id_as_hph_code ? definition.Id : bratenexIndex > 0 ? definition.SupplierIds[bratenexIndex].Id : string.Empty;
+                        // the supplier column. An index of -1 means the column was not found.
+                        bratenexCode = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.id_as_hph_code ? definition.Id : bratenexIndex >= 0 ? definition.SupplierIds[bratenexIndex].Id : string.Empty;
                         bratenexCode = rgx.IsMatch(bratenexCode) ? bratenexCode : string.Empty;
-                        upcIdString = upcIndex > 0 ? definition.SupplierIds[upcIndex].Id : string.Empty;
+                        upcIdString = upcIndex >= 0 ? definition.SupplierIds[upcIndex].Id : string.Empty;
                         upcIdString = upcRegex.IsMatch(upcIdString) ? upcIdString : string.Empty;
                         // A single "-" marks an empty value. It is mapped to an empty string in
                         // each column.
                         string id = definition.Id == "-" ? string.Empty : definition.Id;
-                        string str = oemIndex > 0 ? definition.SupplierIds[oemIndex].Id : string.Empty;
+                        string str = oemIndex >= 0 ? definition.SupplierIds[oemIndex].Id : string.Empty;
                         string oem = str == "-" ? string.Empty : str;
                         string str2 = definition.Group == null ? string.Empty : definition.Group.Name;
                         string group = str2 == "-" ? string.Empty : str2;

@@ -205,10 +205,9 @@ namespace BraleVel.ViewModels
                     //if we didnt find an existing profile for this profile, we need to add it
                     if (!profilePosted)
                     {
-                        // The profile name is placed into the JSON text as is, so a name
-                        // containing a double quote or backslash produces invalid JSON. A profile
-                        // named Main gives {"name":"Main"}.
-                        var values = @"{""name"":""" + Autodesk.Fabrication.ApplicationServices.Application.CurrentProfile + @"""}";
+                        // The profile name is written as a JSON string, so quotes and backslashes
+                        // in it are escaped. A profile named Main gives {"name":"Main"}.
+                        var values = @"{""name"":" + JsonConvert.ToString(Autodesk.Fabrication.ApplicationServices.Application.CurrentProfile) + "}";
                         // The new profile is sent through a GET with the JSON in the "values"
                         // query parameter.
                         var postedProfile = ApiClient.Get(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PostProfileApiPath"), LocalSettings.ApiToken), new Dictionary<string, string> { { "values", values } });

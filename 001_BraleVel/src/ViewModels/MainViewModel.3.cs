@@ -38,6 +38,9 @@ namespace BraleVel.ViewModels
                     // foreach item in the supplier group update the cost
                     for (int i = 0; i < supplierGroup.PriceLists.Count; i++)
                     {
+                        // Price tables of other kinds hold no product entries and are skipped.
+                        if (!(supplierGroup.PriceLists[i] is PriceList))
+                            continue;
                         var prodEntries = ((PriceList)supplierGroup.PriceLists[i]).Products;
                         var dataSet = DatabaseClient.GetApplyUpdateDataSet(priceUpdateId, supplierGroup.PriceLists[i].Name);
                         SplashScreenManager.Default.SetWaitFormDescription("Updating prices...");
@@ -53,9 +56,10 @@ namespace BraleVel.ViewModels
                             {
                                 // The column read is chosen at run time by the price_type_to_use
                                 // setting, so that setting must name a column of the update
-                                // dataset. Parsing uses the current culture, and an empty or
-                                // non-numeric cell throws and stops the whole update.
-                                item.Value = double.Parse(dr[CurrentUserInformation.Settings.price_type_to_use].ToString());
+                                // dataset. Parsing uses the current culture; an empty or
+                                // non-numeric cell keeps the current value.
+                                if (double.TryParse(dr[CurrentUserInformation.Settings.price_type_to_use].ToString(), out double value))
+                                    item.Value = value;
                                 item.Date = DateTime.Parse(dr["DateEffective"].ToString());
                                 // Only the codes A, D and P change the status; any other code
                                 // keeps the old status but still takes the new value and date set
@@ -109,7 +113,8 @@ namespace BraleVel.ViewModels
 
                         if (dr != null)
                         {
-                            item.Value = double.Parse(dr[CurrentUserInformation.Settings.price_type_to_use].ToString());
+                            if (double.TryParse(dr[CurrentUserInformation.Settings.price_type_to_use].ToString(), out double value))
+                                item.Value = value;
                             item.Date = DateTime.Parse(dr["DateEffective"].ToString());
                             switch (dr["Status"].ToString())
                             {
@@ -272,16 +277,17 @@ namespace BraleVel.ViewModels
                     int appliedItems = DatabaseClient.GetScalarInt($"SELECT COUNT(*) AS Applied FROM T_PRICE_UPDATES_ITEMS WHERE PriceUpdateId = '{safePriceUpdateId}' AND UpdateStatusCode IN (0,4,6,7,8,10) AND IsHphItem = 1");
                     int excludedItems = DatabaseClient.GetScalarInt($"SELECT COUNT(*) AS Excluded FROM T_PRICE_UPDATES_ITEMS WHERE PriceUpdateId = '{safePriceUpdateId}' AND UpdateStatusCode IN (1,2,3)");
                     // The dates are built as yyyy-MM-dd with zero padding, for example 2024-03-07.
-                    // The applied and download dates are always the same day. The supplier group,
-                    // price list and profile id are inserted without JSON escaping.
+                    // The applied and download dates are always the same day. The supplier group
+                    // and price list are written as JSON strings, so quotes in their names are
+                    // escaped.
                     string jsonParams = $@"{{""applied_date"":""{currentDate.Year}-{currentDate.Month.ToString().PadLeft(2, '0')}-{currentDate.Day.ToString().PadLeft(2, '0')}""," +
                                         $@"""download_date"":""{currentDate.Year}-{currentDate.Month.ToString().PadLeft(2, '0')}-{currentDate.Day.ToString().PadLeft(2, '0')}""," +
                                         $@"""attributes"":[{{""name"":""profile_guid"", ""value"":""{CurrentUserInformation.CurrentProfileId}""}}," +
                                         $@"{{""name"":""total"", ""value"":{totalItems}}}," +
                                         $@"{{""name"":""applied"", ""value"":{appliedItems}}}," +
                                         $@"{{""name"":""excluded"", ""value"":{excludedItems}}}," +
-                                        $@"{{""name"":""supplier_group"", ""value"":""{CurrentUserInformation.SupplierGroup}""}}," +
-                                        $@"{{""name"":""price_list"", ""value"":""{CurrentUserInformation.PriceList}""}}]}}";
+                                        $@"{{""name"":""supplier_group"", ""value"":{JsonConvert.ToString(CurrentUserInformation.SupplierGroup)}}}," +
+                                        $@"{{""name"":""price_list"", ""value"":{JsonConvert.ToString(CurrentUserInformation.PriceList)}}}]}}";
                     var parameters = new Dictionary<string, string>() { { "values", jsonParams } };
 
                     // send report to api

@@ -142,8 +142,8 @@ namespace BraleVel.ViewModels {
 
         #region MyRegion
         /// <summary>
-        /// A failure while resolving the module leaves the previous module selected and raises no
-        /// event.
+        /// A failure while resolving the module is shown, and the previous module type is selected
+        /// again with its module.
         /// </summary>
         protected virtual void OnSelectedModuleTypeChanged(ModuleType oldType) {
             try
@@ -151,8 +151,10 @@ namespace BraleVel.ViewModels {
                 SelectedModule = GetModule(SelectedModuleType);
                 RaiseSelectedModuleTypeChanged();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                MessageBoxService.ShowMessage(ex.Message, "Error", MessageButton.OK, MessageIcon.Error);
+                SelectedModuleType = oldType;
             }
            
         }

@@ -174,10 +174,8 @@ namespace BraleVel.ViewModels
                     {
                         count = count + 1;
                     }
-                   // Set inside the loop, so with no quote rows VendorQuotes is never assigned and
-                   // stays null rather than "0".
-                   VendorQuotes = !string.IsNullOrEmpty(count.ToString())? count.ToString() : "0";
                 }
+                VendorQuotes = !string.IsNullOrEmpty(count.ToString())? count.ToString() : "0";
             }          
         }
     }

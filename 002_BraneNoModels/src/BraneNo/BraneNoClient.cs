@@ -86,7 +86,8 @@ namespace BraneNo
         /// </summary>
         /// <param name="url">The URL.</param>
         /// <param name="parameters">The query parameters.</param>
-        public void Post(string url, Dictionary<string, string> parameters = null)
+        /// <returns>The response, with its status, so a failed post can be told.</returns>
+        public IRestResponse Post(string url, Dictionary<string, string> parameters = null)
         {
             // A new client is built per call around the full address plus the query string from
             // ParseParams, so the request resource stays empty.
@@ -96,7 +97,7 @@ namespace BraneNo
             // calls.
             request.AddHeader("Authorization", $"Basic {digest}");
             // This blocks the calling thread until the request completes.
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            return client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -105,14 +106,15 @@ namespace BraneNo
         /// <param name="url">The URL.</param>
         /// <param name="body">The body of the request.</param>
         /// <param name="parameters">The query parameters.</param>
-        public void Post(string url, string body, Dictionary<string, string> parameters = null)
+        /// <returns>The response, with its status, so a failed post can be told.</returns>
+        public IRestResponse Post(string url, string body, Dictionary<string, string> parameters = null)
         {
             var client = new RestClient(url + ParseParams(parameters));
             var request = new RestRequest(string.Empty, Method.POST);
             // The body goes out raw with content type text/plain.
             request.AddParameter("text/plain", body, ParameterType.RequestBody);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            return client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -121,7 +123,8 @@ namespace BraneNo
         /// <param name="url">The URL.</param>
         /// <param name="body">The body of the request.</param>
         /// <param name="parameters">The query parameters.</param>
-        public void PostModifyProject(string url, string body, Dictionary<string, string> parameters = null)
+        /// <returns>The response, with its status, so a failed post can be told.</returns>
+        public IRestResponse PostModifyProject(string url, string body, Dictionary<string, string> parameters = null)
         {
             var client = new RestClient(url + ParseParams(parameters));
             var request = new RestRequest(string.Empty, Method.POST);
@@ -129,7 +132,7 @@ namespace BraneNo
             // The body goes out raw as JSON, matching the explicit Content-Type header above.
             request.AddParameter("application/json", body, ParameterType.RequestBody);
             request.AddHeader("Authorization", $"Basic {digest}");
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            return client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -138,7 +141,8 @@ namespace BraneNo
         /// <param name="url">The URL.</param>
         /// <param name="body">The body of the request.</param>
         /// <param name="parameters">The query parameters.</param>
-        public void PostPriceProfileChange(string url, string body, Dictionary<string, string> parameters = null)
+        /// <returns>The response, with its status, so a failed post can be told.</returns>
+        public IRestResponse PostPriceProfileChange(string url, string body, Dictionary<string, string> parameters = null)
         {
             var client = new RestClient(url + ParseParams(parameters));
             var request = new RestRequest(string.Empty, Method.POST);
@@ -147,7 +151,7 @@ namespace BraneNo
             // URL-encoded body.
             request.AlwaysMultipartFormData = true;
             request.AddParameter("values", body);
-            var response = client.ExecuteAsync(request).GetAwaiter().GetResult();
+            return client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
         /// <summary>
