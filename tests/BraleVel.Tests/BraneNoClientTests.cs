@@ -38,6 +38,24 @@ public class BraneNoClientTests
         Assert.Equal(HttpStatusCode.NotFound, result.StatusCode());
     }
 
+    [Fact]
+    public void PostGivesTheAnswerSoARefusedPostCanBeTold()
+    {
+        using var server = new OneShotServer(HttpStatusCode.BadRequest, "{\"response\":{\"status_code\":400}}");
+        var client = new BraneNoClient("ab", "cd", server.Prefix.TrimEnd('/'));
+
+        Assert.Equal(HttpStatusCode.BadRequest, client.Post(server.Prefix + "x", "{}").StatusCode);
+    }
+
+    [Fact]
+    public void AFacetedSearchPayloadReadsItsBidGroupOfNamedListsLikeTheOtherGroups()
+    {
+        var data = Newtonsoft.Json.JsonConvert.DeserializeObject<FacetedSearch.FacetedSearchData>(
+            "{\"bid\":{\"Floor\":[\"L1\",\"L2\"],\"Item Type\":[\"Pipe\"]},\"design\":{\"System\":[\"DCW\"]}}");
+
+        Assert.Equal(("L1,L2", "Pipe", "DCW"), (string.Join(",", data.bid.Floor), data.bid.ItemType.Single(), data.design.System.Single()));
+    }
+
     /// <summary>A loopback listener that answers one request with a fixed body and records it.</summary>
     private sealed class OneShotServer : IDisposable
     {

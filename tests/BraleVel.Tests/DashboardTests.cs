@@ -60,6 +60,20 @@ public class DashboardTests
     }
 
     [Fact]
+    public void AScreenThatCannotLoadSaysWhyAndTheScreenBeforeStaysSelected()
+    {
+        using var own = new OwnServer(paid: true);
+        var form = Addin.Start();
+        var dashboard = Assert.IsType<AddinDashboard>(form.ViewModel.SelectedModule);
+        own.Server.Stop();   // the service can no longer be reached
+
+        form.ViewModel.SelectModule(ModuleType.MaterialVendorsDashboard);
+
+        Assert.Equal((ModuleType.AddinDashboard, (object)dashboard), (form.ViewModel.SelectedModuleType, form.ViewModel.SelectedModule));
+        Assert.NotEmpty(Assert.Single(Addin.Messages.Shown));
+    }
+
+    [Fact]
     public void TheAddinDashboardCountsAlertsAndQuotesSinceTheLastLogin()
     {
         SetLastLogin("December 3, 2025");

@@ -150,23 +150,30 @@ public class SettingsTests : IDisposable
     {
         var module = Open<ProfileSettings>(ModuleType.ProfileSettings);
         List<string> listed = null;
-        using var timer = new System.Windows.Forms.Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
+        void Clone(string source = null)
         {
-            var clone = Application.OpenForms.OfType<ProfileCloneForm>().FirstOrDefault();
-            if (clone == null || !clone.Visible) return;
-            timer.Stop();
-            var profiles = Ui.Field<GridView>(clone, "grvProfiles");
-            listed = Enumerable.Range(0, profiles.RowCount).Select(i => (string)profiles.GetRowCellValue(i, "name")).ToList();
-            profiles.FocusedRowHandle = 0;
-            Ui.Field<SimpleButton>(clone, "btnCloneProfile").PerformClick();
-        };
-        timer.Start();
-        Ui.Field<SimpleButton>(module, "btnCloneProfile").PerformClick();
+            using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var clone = Application.OpenForms.OfType<ProfileCloneForm>().FirstOrDefault();
+                if (clone == null || !clone.Visible) return;
+                timer.Stop();
+                var profiles = Ui.Field<GridView>(clone, "grvProfiles");
+                listed = Enumerable.Range(0, profiles.RowCount).Select(i => (string)profiles.GetRowCellValue(i, "name")).ToList();
+                profiles.FocusedRowHandle = 0;
+                if (source != null) profiles.SetRowCellValue(0, "garraren_guid", source);
+                Ui.Field<SimpleButton>(clone, "btnCloneProfile").PerformClick();
+            };
+            timer.Start();
+            Ui.Field<SimpleButton>(module, "btnCloneProfile").PerformClick();
+        }
 
+        Clone("prof-removed");   // a profile the service no longer has
+        Assert.Equal("Profile Clone Failed", Addin.Boxes.Last());
+        Clone();
         Assert.Equal(new[] { "Global" }, listed);
         var history = server.Store.ItemHistory(Org, "prof-0000-global", "ANC-HGR-050", null).Select(x => (string)x["action"] + " " + x["status"]);
-        Assert.Equal(new[] { "Profile Sync P", "Profile Sync A", "CLONE A" }, history);
+        Assert.Equal(new[] { "Profile Sync P", "Profile Sync A", "Profile Sync P", "Profile Sync A", "CLONE A" }, history);   // each run uploads the prices first
 
         Ui.Field<SimpleButton>(module, "btnSyncPriceLists").PerformClick();
         Assert.Equal(10, DatabaseClient.GetScalarInt("SELECT COUNT(*) FROM T_PRODUCT_ENTRIES_TEMP"));

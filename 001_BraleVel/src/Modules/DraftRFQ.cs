@@ -143,16 +143,15 @@ public partial class DraftRFQ : BaseModule
                     {
                         item.quantity = item.initial_quantity;
                     }
-                    // An increase over the members' saved quantities is added as one extra row
-                    // holding only the difference. For example, members with quantities 4 and 6
-                    // give 10; entering 14 appends a row with quantity 4.
-                    var membersQuantity = item.individual_items.Sum(x => x.quantity);
-                    if (item.quantity > membersQuantity)
+                    // An increase is added as one extra row holding only the difference. For
+                    // example, members with initial quantities 4 and 6 give 10; entering 14
+                    // appends a row with quantity 4.
+                    if (item.quantity > item.initial_quantity)
                     {
                         var newJobItem = new JobItemDetailView();
-                        newJobItem.quantity = (item.quantity - membersQuantity);
-                        newJobItem.original_quantity = (item.quantity - membersQuantity);
-                        newJobItem.initial_quantity = item.quantity - membersQuantity;
+                        newJobItem.quantity = (item.quantity - item.initial_quantity);
+                        newJobItem.original_quantity = (item.quantity - item.initial_quantity);
+                        newJobItem.initial_quantity = item.quantity - item.initial_quantity;
                         newJobItem.ad_size = item.ad_size;
                         newJobItem.mfr_name = item.mfr_name;
                         newJobItem.description = item.description;

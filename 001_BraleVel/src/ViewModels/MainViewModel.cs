@@ -153,7 +153,7 @@ namespace BraleVel.ViewModels {
             }
             catch (System.Exception ex)
             {
-                MessageBoxService.ShowMessage(ex.Message, "Error", MessageButton.OK, MessageIcon.Error);
+                MessageBoxService.ShowMessage(ex.GetBaseException().Message, "Error", MessageButton.OK, MessageIcon.Error);
                 SelectedModuleType = oldType;
             }
            
