@@ -104,6 +104,11 @@ public class RfqTests
         try { Header(draft, "Send"); }
         finally { Sql("DROP TRIGGER save_fails"); }
         Assert.Equal(rfqId, DatabaseClient.GetRfq(job.Guid).id);   // the edit could not be saved: nothing sent
+        var settings = Main.ViewModel.LocalSettings;
+        settings.ApiToken = "tok-renewed";   // a token the service no longer knows: the RFQ is refused
+        try { Header(draft, "Send"); }
+        finally { settings.ApiToken = "tok-brale-0001"; }
+        Assert.Equal((rfqId, "The RFQ was not accepted by GARRAREN"), (DatabaseClient.GetRfq(job.Guid).id, Addin.Boxes.Last()));
         Header(draft, "Send");
         Assert.Equal(0, DatabaseClient.GetRfq(job.Guid).id);
 

@@ -87,6 +87,8 @@ public partial class DraftRFQ : BaseModule
                 // Deleting a group removes every underlying database row, then removes the group
                 // row from the grid.
                 var detailRow = (JobItemDetailView)grvJobItems.GetRow(grvJobItems.FocusedRowHandle);
+                if (detailRow == null)
+                    return;
                 foreach (var o in detailRow.individual_items)
                 {
                     DatabaseClient.DeleteDraftRfqItem(o.row_id);
@@ -379,9 +381,13 @@ public partial class DraftRFQ : BaseModule
                         queryParams.Add("auto_submit", "1");
                     }
                     var body = JsonConvert.SerializeObject(draftRFQ, Formatting.None, new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore });
-                    ApiClient.Post(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PostRfq"), command), body, queryParams);
-                    // Reached only after Post returns without throwing; an exception leaves the
-                    // RFQ unmarked and shows its message.
+                    // Post gives null when the service refuses the RFQ; that, like an exception,
+                    // leaves the RFQ unmarked and shows a message.
+                    if (ApiClient.Post(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PostRfq"), command), body, queryParams) == null)
+                    {
+                        System.Windows.Forms.MessageBox.Show("The RFQ was not accepted by GARRAREN");
+                        return;
+                    }
                     DatabaseClient.MarkRFQSent(rfqId);
                     System.Windows.Forms.MessageBox.Show("RFQ submitted to GARRAREN");
                     AppProvider.MainForm.ViewModel.SelectModule(ModuleType.ProjectDashboard);
