@@ -574,9 +574,9 @@ namespace BraleVel.Modules
 					// Rows merge only when every key field matches, the prices and is_in_rfq2
 					// included, so an item already in an RFQ never shares a row with one that is
 					// not. Quantities and extended prices add up; unit_price is a key field, so the
-					// group keeps the rows' shared unit price. individual_items keeps the source rows so btnRFQ_ItemClick can
-					// expand the group. selected is false on every rebuilt group, so each rebind
-					// clears grouped selections.
+					// group keeps the rows' shared unit price. individual_items keeps the source
+					// rows so btnRFQ_ItemClick can expand the group. selected is false on every
+					// rebuilt group, so each rebind clears grouped selections.
 					var groupedItems = this.gridDataSource
 						.GroupBy(x => new
 						{
