@@ -56,6 +56,18 @@ public static class Addin
         DatabaseClient.SetLocalSettings(settings);
     }
 
+    /// <summary>Runs one statement on the add-in's database, with its parameters.</summary>
+    public static void Sql(string sql, params (string Name, object Value)[] parameters)
+    {
+        using var cn = new System.Data.SQLite.SQLiteConnection("URI=file:" + Path.Combine(DataRoot, "GARRAREN", "cinxad.db"));
+        cn.Open();
+        using var cmd = cn.CreateCommand();
+        cmd.CommandText = sql;
+        foreach (var p in parameters)
+            cmd.Parameters.AddWithValue(p.Name, p.Value);
+        cmd.ExecuteNonQuery();
+    }
+
     /// <summary>A new main form, as the add-in's command makes it.</summary>
     public static MainForm Start(bool signedIn = true, bool paid = true)
     {

@@ -1,4 +1,3 @@
-using System.Data.SQLite;
 using System.Text;
 using BraleVel.Database;
 using BraleVel.Modules;
@@ -170,16 +169,8 @@ public class DashboardTests
     }
 
     // The previous login as the add-in stores it (Login reads it, then stores today).
-    static void SetLastLogin(string date)
-    {
-        using var cn = new SQLiteConnection("URI=file:" + Path.Combine(Addin.DataRoot, "GARRAREN", "cinxad.db"));
-        cn.Open();
-        using var cmd = cn.CreateCommand();
-        cmd.CommandText = "INSERT OR REPLACE INTO T_LOGINS (USERNAME, LAST_LOGIN) VALUES (@Username, @LastLogin)";
-        cmd.Parameters.AddWithValue("@Username", UserGuid);
-        cmd.Parameters.AddWithValue("@LastLogin", date);
-        cmd.ExecuteNonQuery();
-    }
+    static void SetLastLogin(string date) =>
+        Addin.Sql("INSERT OR REPLACE INTO T_LOGINS (USERNAME, LAST_LOGIN) VALUES (@Username, @LastLogin)", ("@Username", UserGuid), ("@LastLogin", date));
 
     // Signs in on the Account screen with the seed's user, chooses its only organization and application, and saves.
     static void SignIn(Login account)

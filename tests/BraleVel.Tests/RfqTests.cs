@@ -32,15 +32,6 @@ public class RfqTests
         return (DraftRFQ)Main.ViewModel.SelectedModule;
     }
 
-    static void Sql(string sql)
-    {
-        using var cn = new System.Data.SQLite.SQLiteConnection("URI=file:" + Path.Combine(Addin.DataRoot, "GARRAREN", "cinxad.db"));
-        cn.Open();
-        using var cmd = cn.CreateCommand();
-        cmd.CommandText = sql;
-        cmd.ExecuteNonQuery();
-    }
-
     /// <summary>A download the service refuses (the stored password no longer taken) ends in a message, not an exception.</summary>
     internal static void RefusedDownload(Action click, string fileName)
     {
@@ -100,9 +91,9 @@ public class RfqTests
         grid.SetRowCellValue(0, "quantity", 1.0);
         Header(draft, "Save");
         grid.SetRowCellValue(0, "quantity", 3.0);
-        Sql("CREATE TRIGGER save_fails BEFORE UPDATE ON T_DRAFT_RFQ_ITEMS BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END");
+        Addin.Sql("CREATE TRIGGER save_fails BEFORE UPDATE ON T_DRAFT_RFQ_ITEMS BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END");
         try { Header(draft, "Send"); }
-        finally { Sql("DROP TRIGGER save_fails"); }
+        finally { Addin.Sql("DROP TRIGGER save_fails"); }
         Assert.Equal(rfqId, DatabaseClient.GetRfq(job.Guid).id);   // the edit could not be saved: nothing sent
         var settings = Main.ViewModel.LocalSettings;
         settings.ApiToken = "tok-renewed";   // a token the service no longer knows: the RFQ is refused

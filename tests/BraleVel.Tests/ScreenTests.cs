@@ -1,4 +1,3 @@
-using System.Data.SQLite;
 using BraleVel.Database;
 using BraleVel.Modules;
 using DevExpress.XtraGrid.Columns;
@@ -14,14 +13,7 @@ public class ScreenTests
     {
         var form = Addin.Start();
         var priceUpdateId = Guid.NewGuid().ToString();
-        using (var connection = new SQLiteConnection("URI=file:" + Path.Combine(Addin.DataRoot, "GARRAREN", "cinxad.db")))
-        using (var command = connection.CreateCommand())
-        {
-            connection.Open();
-            command.CommandText = "INSERT INTO T_PRICE_UPDATES_ITEMS (PriceUpdateId, OrgId, BratenexCode, ADStatus, Status, UpdateStatusCode) VALUES (@Id, 'A', 'H1', 'A', 'D', 4), (@Id, 'B', 'H2', 'A', 'P', 4)";
-            command.Parameters.AddWithValue("@Id", priceUpdateId);
-            command.ExecuteNonQuery();
-        }
+        Addin.Sql("INSERT INTO T_PRICE_UPDATES_ITEMS (PriceUpdateId, OrgId, BratenexCode, ADStatus, Status, UpdateStatusCode) VALUES (@Id, 'A', 'H1', 'A', 'D', 4), (@Id, 'B', 'H2', 'A', 'P', 4)", ("@Id", priceUpdateId));
         var report = new PriceUpdateStatusReport(priceUpdateId, "pu-0001", "FULL", DateTime.Today);
         form.AddUserControlToContainer(report);
         form.Show();
