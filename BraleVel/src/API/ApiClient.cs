@@ -121,9 +121,9 @@ namespace BraleVel.API
 
                 using (HttpWebResponse resp = (HttpWebResponse)request.GetResponse())
                 {
-                    using (System.IO.Stream sr = resp.GetResponseStream())
+                    using (Stream responseStream = resp.GetResponseStream())
                     {
-                        using (StreamReader reader = new StreamReader(sr))
+                        using (StreamReader reader = new StreamReader(responseStream))
                         {
                             json = reader.ReadToEnd();
                         }
@@ -174,7 +174,7 @@ namespace BraleVel.API
             request.AlwaysMultipartFormData = true;
             request.AddParameter("values", body);
 
-            var response = client.Execute(request);
+            client.Execute(request);
             return new ExpandoObject();
         }
 
@@ -209,7 +209,7 @@ namespace BraleVel.API
             request.AlwaysMultipartFormData = true;
             request.AddParameter("values", body);
 
-            var response = client.Execute(request);
+            client.Execute(request);
             return new ExpandoObject();
         }
 
@@ -225,9 +225,7 @@ namespace BraleVel.API
             client.Credentials = new NetworkCredential(username, password);
             var response = client.UploadFile(fullUrl.ToString(), filename);
 
-            var tempObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<PigJobResponse>>(Encoding.UTF8.GetString(response));
-
-            return tempObj.rows[0].job_id;
+            return JsonConvert.DeserializeObject<Response<PigJobResponse>>(Encoding.UTF8.GetString(response)).rows[0].job_id;
         }
 
         /// <summary>
@@ -242,9 +240,7 @@ namespace BraleVel.API
             client.Credentials = new NetworkCredential(username, password);
             var response = client.UploadFile(fullUrl.ToString(), filename);
 
-            var tempObj = (PigJobResponse)Newtonsoft.Json.JsonConvert.DeserializeObject(Encoding.ASCII.GetString(response), typeof(PigJobResponse));
-
-            return tempObj.job_id;
+            return JsonConvert.DeserializeObject<PigJobResponse>(Encoding.ASCII.GetString(response)).job_id;
         }
 
         /// <summary>
@@ -262,7 +258,7 @@ namespace BraleVel.API
             request.AddFile("file", filename);
             request.AddParameter("profile", profileGuid);
 
-            var response = client.Execute(request);
+            client.Execute(request);
             return new ExpandoObject();
         }
 
@@ -270,7 +266,6 @@ namespace BraleVel.API
         {
             var fullUrl = new Uri(url + ParseParams(parameters));
 
-            dynamic responseDynamic = null;
             var client = new WebClient();
 
             // These query values are added to the uploaded file's URL on top of any in parameters.
@@ -280,9 +275,7 @@ namespace BraleVel.API
             client.Credentials = new NetworkCredential(username, password);
             var response = client.UploadFile(fullUrl.ToString(), filename);
 
-            responseDynamic = JsonConvert.DeserializeObject<JToken>(Encoding.ASCII.GetString(response)).ToDynamic();
-
-            return responseDynamic;
+            return JsonConvert.DeserializeObject<JToken>(Encoding.ASCII.GetString(response)).ToDynamic();
         }
 
         public static void DownloadFile(string url, string savePath, string username, string password, Dictionary<string, string> parameters = null)
@@ -316,9 +309,7 @@ namespace BraleVel.API
             var res = httpClient.PostAsync(fullUrl.ToString(), request).Result;
 
             var responseString = res.Content.ReadAsStringAsync().Result;
-            var responseModel = JsonConvert.DeserializeObject<Response<Email>>(responseString);
-
-            return responseModel;
+            return JsonConvert.DeserializeObject<Response<Email>>(responseString);
         }
 
         /// <summary>

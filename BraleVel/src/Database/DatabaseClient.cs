@@ -27,7 +27,7 @@ namespace BraleVel.Database
         #region Dictionaries
         public static Dictionary<string, string> queriesDictionary = new Dictionary<string, string>();
 
-        #region Mannaged By User Reports
+        #region Managed By User Reports
         /// <summary>
         /// Lists items of an update that the user manages: code 5 (forced by
         /// InsertPriceUpdateItems) or 6. {0} is replaced by the name of the price column chosen in
@@ -168,8 +168,8 @@ namespace BraleVel.Database
                     {
                         while (rdr.Read())
                         {
-                            var loaclSettings = JsonConvert.DeserializeObject<LocalSettings>(rdr[0].ToString());
-                            if (loaclSettings != null) { return loaclSettings; }
+                            var localSettings = JsonConvert.DeserializeObject<LocalSettings>(rdr[0].ToString());
+                            if (localSettings != null) { return localSettings; }
                         }
                     }
                 }
@@ -289,7 +289,7 @@ namespace BraleVel.Database
                                 // OrgId is typed as a string so the stored value compares as text
                                 // against the OrgSystemId text from the supplier XML in the UPDATE
                                 // below.
-                                cmd.Parameters.Add("@OrgId", System.Data.DbType.String);
+                                cmd.Parameters.Add("@OrgId", DbType.String);
                                 cmd.Parameters["@OrgId"].Value = pe.DatabaseId;
                                 cmd.Parameters.AddWithValue("@ADDate", pe.Date);
                                 // Only Active and Discontinued have their own codes. Every other
@@ -320,7 +320,7 @@ namespace BraleVel.Database
                         {
                             // Counts only elements that explicitly carry "1". An element without
                             // IsBratenexItem is stored as true below but is not counted here.
-                            if (itemXml.Element("IsBratenexItem") != null && itemXml.Element("IsBratenexItem").Value.ToString() == "1")
+                            if (itemXml.Element("IsBratenexItem") != null && itemXml.Element("IsBratenexItem").Value == "1")
                             {
                                 counter++;
                             }
@@ -465,7 +465,7 @@ namespace BraleVel.Database
             using (var cn = new SQLiteConnection(cns))
             {
                 cn.Open();
-                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(string.Format(priceUpdatePriceChange, AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.price_type_to_use) ?? "", cn))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(string.Format(priceUpdatePriceChange, AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.price_type_to_use), cn))
                 {
                     adapter.SelectCommand.Parameters.AddWithValue("@PriceUpdateId", priceUpdateId);
                     adapter.Fill(dt);
@@ -481,7 +481,7 @@ namespace BraleVel.Database
             using (var cn = new SQLiteConnection(cns))
             {
                 cn.Open();
-                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(string.Format(priceUpdateManufacturerReport, AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.price_type_to_use) ?? "", cn))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(string.Format(priceUpdateManufacturerReport, AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.price_type_to_use), cn))
                 {
                     adapter.SelectCommand.Parameters.AddWithValue("@PriceUpdateId", priceUpdateId);
                     adapter.Fill(dt);
@@ -497,7 +497,7 @@ namespace BraleVel.Database
             using (var cn = new SQLiteConnection(cns))
             {
                 cn.Open();
-                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(string.Format(priceUpdateManagedByUserReport, AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.price_type_to_use) ?? "", cn))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(string.Format(priceUpdateManagedByUserReport, AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.price_type_to_use), cn))
                 {
                     adapter.SelectCommand.Parameters.AddWithValue("@PriceUpdateId", priceUpdateId);
                     adapter.Fill(dt);
@@ -1084,8 +1084,7 @@ namespace BraleVel.Database
                                 rfq.comment = rdr["COMMENT"].ToString();
                                 rfq.auto_submit = bool.Parse(rdr["AUTO_SUBMIT"].ToString());
 
-                                List<Vendor> jvendor = JsonConvert.DeserializeObject<List<Vendor>>(rdr["VENDOR"].ToString());
-                                rfq.vendors = jvendor;
+                                rfq.vendors = JsonConvert.DeserializeObject<List<Vendor>>(rdr["VENDOR"].ToString());
                             }
                         }
                     }
@@ -1498,7 +1497,6 @@ namespace BraleVel.Database
         {
             RFQ rfq = new RFQ();
             RFQProject project = new RFQProject();
-            List<Vendor> vendors = new List<Vendor>();
             RFQDelivery delivery = new RFQDelivery();
             RFQDates dates = new RFQDates();
             List<RFQItem> rfqitems = new List<RFQItem>();
@@ -1524,9 +1522,7 @@ namespace BraleVel.Database
                                 project.garraren_guid = rdr["JOB_GUID"].ToString();
                                 rfq.project = project;
 
-                                List<Vendor> jvendor = JsonConvert.DeserializeObject<List<Vendor>>(rdr["VENDOR"].ToString());
-                                vendors = jvendor;
-                                rfq.vendors = vendors;
+                                rfq.vendors = JsonConvert.DeserializeObject<List<Vendor>>(rdr["VENDOR"].ToString());
 
                                 rfq.description = rdr["DESCRIPTION"].ToString();
 
@@ -1830,9 +1826,8 @@ namespace BraleVel.Database
                 cn.Open();
                 using (SQLiteCommand cmd = cn.CreateCommand())
                 {
-                    #region j 
-                    var q = @"SELECT DISTINCT SYSTEM FROM T_JOB_DETAILS_TEMP WHERE SYSTEM IS NOT NULL ORDER BY SYSTEM";
-                    cmd.CommandText = q;
+                    #region Filter levels
+                    cmd.CommandText = @"SELECT DISTINCT SYSTEM FROM T_JOB_DETAILS_TEMP WHERE SYSTEM IS NOT NULL ORDER BY SYSTEM";
                     using (var rdr = cmd.ExecuteReader())
                     {
                         filter.Level = 1;
@@ -1847,8 +1842,7 @@ namespace BraleVel.Database
                         }
                         filters.Add(filter);
                     }
-                    q = @"SELECT DISTINCT SERVICE_TYPE FROM T_JOB_DETAILS_TEMP WHERE SERVICE_TYPE IS NOT NULL ORDER BY SERVICE_TYPE";
-                    cmd.CommandText = q;
+                    cmd.CommandText = @"SELECT DISTINCT SERVICE_TYPE FROM T_JOB_DETAILS_TEMP WHERE SERVICE_TYPE IS NOT NULL ORDER BY SERVICE_TYPE";
                     using (var rdr = cmd.ExecuteReader())
                     {
                         filter = new ItemFilter();
@@ -1862,8 +1856,7 @@ namespace BraleVel.Database
                         }
                         filters.Add(filter);
                     }
-                    q = @"SELECT DISTINCT SOURCE FROM T_JOB_DETAILS_TEMP WHERE SOURCE IS NOT NULL ORDER BY SOURCE";
-                    cmd.CommandText = q;
+                    cmd.CommandText = @"SELECT DISTINCT SOURCE FROM T_JOB_DETAILS_TEMP WHERE SOURCE IS NOT NULL ORDER BY SOURCE";
                     using (var rdr = cmd.ExecuteReader())
                     {
                         filter = new ItemFilter();
@@ -1877,8 +1870,7 @@ namespace BraleVel.Database
                         }
                         filters.Add(filter);
                     }
-                    q = @"SELECT DISTINCT MATERIAL FROM T_JOB_DETAILS_TEMP WHERE MATERIAL IS NOT NULL ORDER BY MATERIAL";
-                    cmd.CommandText = q;
+                    cmd.CommandText = @"SELECT DISTINCT MATERIAL FROM T_JOB_DETAILS_TEMP WHERE MATERIAL IS NOT NULL ORDER BY MATERIAL";
                     using (var rdr = cmd.ExecuteReader())
                     {
                         filter = new ItemFilter();
@@ -1892,8 +1884,7 @@ namespace BraleVel.Database
                         }
                         filters.Add(filter);
                     }
-                    q = @"SELECT DISTINCT SPOOL FROM T_JOB_DETAILS_TEMP WHERE SPOOL IS NOT NULL ORDER BY SPOOL";
-                    cmd.CommandText = q;
+                    cmd.CommandText = @"SELECT DISTINCT SPOOL FROM T_JOB_DETAILS_TEMP WHERE SPOOL IS NOT NULL ORDER BY SPOOL";
                     using (var rdr = cmd.ExecuteReader())
                     {
                         filter = new ItemFilter();
@@ -1907,8 +1898,7 @@ namespace BraleVel.Database
                         }
                         filters.Add(filter);
                     }
-                    q = @"SELECT DISTINCT ZONE FROM T_JOB_DETAILS_TEMP WHERE ZONE IS NOT NULL ORDER BY ZONE";
-                    cmd.CommandText = q;
+                    cmd.CommandText = @"SELECT DISTINCT ZONE FROM T_JOB_DETAILS_TEMP WHERE ZONE IS NOT NULL ORDER BY ZONE";
                     using (var rdr = cmd.ExecuteReader())
                     {
                         filter = new ItemFilter();
@@ -1943,163 +1933,163 @@ namespace BraleVel.Database
         public static List<ItemFilter> GetItemFilters(List<ItemFilter> filter)
         {
             List<ItemFilter> filters = new List<ItemFilter>();
-            ItemFilter filter1 = new ItemFilter();
+            ItemFilter itemFilter = new ItemFilter();
 
             using (var cn = new SQLiteConnection(cns))
             {
                 cn.Open();
                 using (SQLiteCommand cmd = cn.CreateCommand())
                 {
-                    #region j 
-                    var q = @"SELECT DISTINCT SYSTEM FROM T_JOB_DETAILS_TEMP WHERE SYSTEM IS NOT NULL {0}";
-                    string whrfilter = " ";
+                    #region Filter levels
+                    var serviceQuery = @"SELECT DISTINCT SYSTEM FROM T_JOB_DETAILS_TEMP WHERE SYSTEM IS NOT NULL {0}";
+                    string serviceTypeCondition = " ";
                     if (filter[1].Values != null && filter[1].Values.Count > 0)
                     {
                         foreach (var item in filter[1].Values)
                         {
-                            whrfilter += "'" + item?.Replace("'", "''") + "',";
+                            serviceTypeCondition += "'" + item?.Replace("'", "''") + "',";
                         }
                     }
                     // The string still ends in the leading space when nothing was selected, so no
                     // comma means no condition.
-                    if (whrfilter.Substring(whrfilter.Length - 1, 1) == ",")
+                    if (serviceTypeCondition.Substring(serviceTypeCondition.Length - 1, 1) == ",")
                     {
-                        whrfilter = " AND SERVICE_TYPE IN (" + whrfilter.Substring(0, whrfilter.Length - 1) + ")";
+                        serviceTypeCondition = " AND SERVICE_TYPE IN (" + serviceTypeCondition.Substring(0, serviceTypeCondition.Length - 1) + ")";
                     }
                     else
                     {
-                        whrfilter = string.Empty;
+                        serviceTypeCondition = string.Empty;
                     }
-                    q = string.Format(q, new object[] { whrfilter }) + " ORDER BY SYSTEM";
+                    serviceQuery = string.Format(serviceQuery, serviceTypeCondition) + " ORDER BY SYSTEM";
 
-                    var q2 = @"SELECT DISTINCT SERVICE_TYPE FROM T_JOB_DETAILS_TEMP WHERE SERVICE_TYPE IS NOT NULL {0}";
-                    string whrfilter2 = " ";
+                    var serviceTypeQuery = @"SELECT DISTINCT SERVICE_TYPE FROM T_JOB_DETAILS_TEMP WHERE SERVICE_TYPE IS NOT NULL {0}";
+                    string serviceCondition = " ";
                     foreach (var item in filter[0].Values)
                     {
-                        whrfilter2 += "'" + item?.Replace("'", "''") + "',";
+                        serviceCondition += "'" + item?.Replace("'", "''") + "',";
                     }
-                    if (whrfilter2.Substring(whrfilter2.Length - 1, 1) == ",")
+                    if (serviceCondition.Substring(serviceCondition.Length - 1, 1) == ",")
                     {
-                        whrfilter2 = "AND SYSTEM IN (" + whrfilter2.Substring(0, whrfilter2.Length - 1) + ")";
+                        serviceCondition = "AND SYSTEM IN (" + serviceCondition.Substring(0, serviceCondition.Length - 1) + ")";
                     }
                     else
                     {
-                        whrfilter2 = string.Empty;
+                        serviceCondition = string.Empty;
                     }
-                    q2 = string.Format(q2, new object[] { whrfilter2 }) + " ORDER BY SERVICE_TYPE";
+                    serviceTypeQuery = string.Format(serviceTypeQuery, serviceCondition) + " ORDER BY SERVICE_TYPE";
 
                     // This is a complete SELECT that is used as the subquery inside "SERVICE_TYPE
                     // IN (...)" for the four lists below. With no service type selected, it
                     // returns every non-null service type.
-                    var whrfilter3 = @"SELECT DISTINCT SERVICE_TYPE FROM T_JOB_DETAILS_TEMP WHERE SERVICE_TYPE IS NOT NULL {0}";
-                    string whrfilter3a = " ";
+                    var serviceTypeSubquery = @"SELECT DISTINCT SERVICE_TYPE FROM T_JOB_DETAILS_TEMP WHERE SERVICE_TYPE IS NOT NULL {0}";
+                    string subqueryCondition = " ";
                     foreach (var item in filter[1].Values)
                     {
-                        whrfilter3a += "'" + item?.Replace("'", "''") + "',";
+                        subqueryCondition += "'" + item?.Replace("'", "''") + "',";
                     }
-                    if (whrfilter3a.Substring(whrfilter3a.Length - 1, 1) == ",")
+                    if (subqueryCondition.Substring(subqueryCondition.Length - 1, 1) == ",")
                     {
-                        whrfilter3a = "AND SERVICE_TYPE IN (" + whrfilter3a.Substring(0, whrfilter3a.Length - 1) + ")";
+                        subqueryCondition = "AND SERVICE_TYPE IN (" + subqueryCondition.Substring(0, subqueryCondition.Length - 1) + ")";
                     }
                     else
                     {
-                        whrfilter3a = string.Empty;
+                        subqueryCondition = string.Empty;
                     }
-                    whrfilter3 = string.Format(whrfilter3, new object[] { whrfilter3a });
+                    serviceTypeSubquery = string.Format(serviceTypeSubquery, subqueryCondition);
 
 
-                    var q3 = @"SELECT DISTINCT SOURCE FROM T_JOB_DETAILS_TEMP WHERE SOURCE IS NOT NULL AND SERVICE_TYPE IN (" + whrfilter3 + ") ORDER BY SOURCE";
-                    var q4 = @"SELECT DISTINCT MATERIAL FROM T_JOB_DETAILS_TEMP WHERE MATERIAL IS NOT NULL AND SERVICE_TYPE IN (" + whrfilter3 + ") ORDER BY MATERIAL";
-                    var q5 = @"SELECT DISTINCT SPOOL FROM T_JOB_DETAILS_TEMP WHERE SPOOL IS NOT NULL AND SERVICE_TYPE IN (" + whrfilter3 + ") ORDER BY SPOOL";
-                    var q6 = @"SELECT DISTINCT ZONE FROM T_JOB_DETAILS_TEMP WHERE ZONE IS NOT NULL AND SERVICE_TYPE IN (" + whrfilter3 + ") ORDER BY ZONE";
+                    var sourceQuery = @"SELECT DISTINCT SOURCE FROM T_JOB_DETAILS_TEMP WHERE SOURCE IS NOT NULL AND SERVICE_TYPE IN (" + serviceTypeSubquery + ") ORDER BY SOURCE";
+                    var materialQuery = @"SELECT DISTINCT MATERIAL FROM T_JOB_DETAILS_TEMP WHERE MATERIAL IS NOT NULL AND SERVICE_TYPE IN (" + serviceTypeSubquery + ") ORDER BY MATERIAL";
+                    var spoolQuery = @"SELECT DISTINCT SPOOL FROM T_JOB_DETAILS_TEMP WHERE SPOOL IS NOT NULL AND SERVICE_TYPE IN (" + serviceTypeSubquery + ") ORDER BY SPOOL";
+                    var zoneQuery = @"SELECT DISTINCT ZONE FROM T_JOB_DETAILS_TEMP WHERE ZONE IS NOT NULL AND SERVICE_TYPE IN (" + serviceTypeSubquery + ") ORDER BY ZONE";
 
-                    cmd.CommandText = q;
+                    cmd.CommandText = serviceQuery;
                     using (var rdr = cmd.ExecuteReader())
                     {
-                        filter1.Level = 1;
-                        filter1.Header = "Service";
-                        if (rdr.HasRows) { filter1.Values = new List<string>(); }
+                        itemFilter.Level = 1;
+                        itemFilter.Header = "Service";
+                        if (rdr.HasRows) { itemFilter.Values = new List<string>(); }
                         while (rdr.Read())
                         {
                             //rdr[0] is the value
-                            filter1.Values.Add(rdr[0].ToString());
+                            itemFilter.Values.Add(rdr[0].ToString());
                         }
-                        filters.Add(filter1);
+                        filters.Add(itemFilter);
                     }
 
-                    cmd.CommandText = q2;
+                    cmd.CommandText = serviceTypeQuery;
                     using (var rdr = cmd.ExecuteReader())
                     {
-                        filter1 = new ItemFilter();
-                        filter1.Level = 2;
-                        filter1.Header = "Service Type";
-                        if (rdr.HasRows) { filter1.Values = new List<string>(); }
+                        itemFilter = new ItemFilter();
+                        itemFilter.Level = 2;
+                        itemFilter.Header = "Service Type";
+                        if (rdr.HasRows) { itemFilter.Values = new List<string>(); }
                         while (rdr.Read())
                         {
                             //rdr[0] is the value
-                            filter1.Values.Add(rdr[0].ToString());
+                            itemFilter.Values.Add(rdr[0].ToString());
                         }
-                        filters.Add(filter1);
+                        filters.Add(itemFilter);
                     }
 
-                    cmd.CommandText = q3;
+                    cmd.CommandText = sourceQuery;
                     using (var rdr = cmd.ExecuteReader())
                     {
-                        filter1 = new ItemFilter();
-                        filter1.Level = 3;
-                        filter1.Header = "Source";
-                        if (rdr.HasRows) { filter1.Values = new List<string>(); }
+                        itemFilter = new ItemFilter();
+                        itemFilter.Level = 3;
+                        itemFilter.Header = "Source";
+                        if (rdr.HasRows) { itemFilter.Values = new List<string>(); }
                         while (rdr.Read())
                         {
                             //rdr[0] is the value
-                            filter1.Values.Add(rdr[0].ToString());
+                            itemFilter.Values.Add(rdr[0].ToString());
                         }
-                        filters.Add(filter1);
+                        filters.Add(itemFilter);
                     }
 
-                    cmd.CommandText = q4;
+                    cmd.CommandText = materialQuery;
                     using (var rdr = cmd.ExecuteReader())
                     {
-                        filter1 = new ItemFilter();
-                        filter1.Level = 4;
-                        filter1.Header = "Material";
-                        if (rdr.HasRows) { filter1.Values = new List<string>(); }
+                        itemFilter = new ItemFilter();
+                        itemFilter.Level = 4;
+                        itemFilter.Header = "Material";
+                        if (rdr.HasRows) { itemFilter.Values = new List<string>(); }
                         while (rdr.Read())
                         {
                             //rdr[0] is the value
-                            filter1.Values.Add(rdr[0].ToString());
+                            itemFilter.Values.Add(rdr[0].ToString());
                         }
-                        filters.Add(filter1);
+                        filters.Add(itemFilter);
                     }
 
-                    cmd.CommandText = q5;
+                    cmd.CommandText = spoolQuery;
                     using (var rdr = cmd.ExecuteReader())
                     {
-                        filter1 = new ItemFilter();
-                        filter1.Level = 5;
-                        filter1.Header = "Spool";
-                        if (rdr.HasRows) { filter1.Values = new List<string>(); }
+                        itemFilter = new ItemFilter();
+                        itemFilter.Level = 5;
+                        itemFilter.Header = "Spool";
+                        if (rdr.HasRows) { itemFilter.Values = new List<string>(); }
                         while (rdr.Read())
                         {
                             //rdr[0] is the value
-                            filter1.Values.Add(rdr[0].ToString());
+                            itemFilter.Values.Add(rdr[0].ToString());
                         }
-                        filters.Add(filter1);
+                        filters.Add(itemFilter);
                     }
 
-                    cmd.CommandText = q6;
+                    cmd.CommandText = zoneQuery;
                     using (var rdr = cmd.ExecuteReader())
                     {
-                        filter1 = new ItemFilter();
-                        filter1.Level = 6;
-                        filter1.Header = "Zone";
-                        if (rdr.HasRows) { filter1.Values = new List<string>(); }
+                        itemFilter = new ItemFilter();
+                        itemFilter.Level = 6;
+                        itemFilter.Header = "Zone";
+                        if (rdr.HasRows) { itemFilter.Values = new List<string>(); }
                         while (rdr.Read())
                         {
                             //rdr[0] is the value
-                            filter1.Values.Add(rdr[0].ToString());
+                            itemFilter.Values.Add(rdr[0].ToString());
                         }
-                        filters.Add(filter1);
+                        filters.Add(itemFilter);
                     }
                     #endregion
                 }
@@ -2123,12 +2113,12 @@ namespace BraleVel.Database
         {
             var whereClause = " WHERE ";
 
-            var filter1 = filter[0];
-            if (filter1.Values.Count > 0)
+            var itemFilter = filter[0];
+            if (itemFilter.Values.Count > 0)
             {
                 whereClause += "SYSTEM IN ({0}) AND";
                 string system = " ";
-                foreach (var item in filter1.Values)
+                foreach (var item in itemFilter.Values)
                 {
                     // Single quotes inside a value are doubled so that the value stays one SQL
                     // string literal.
@@ -2148,12 +2138,12 @@ namespace BraleVel.Database
                 whereClause = string.Format(whereClause, system);
             }
 
-            filter1 = filter[1];
-            if (filter1.Values.Count > 0)
+            itemFilter = filter[1];
+            if (itemFilter.Values.Count > 0)
             {
                 whereClause += " SERVICE_TYPE IN ({0}) AND";
                 string type = " ";
-                foreach (var item in filter1.Values)
+                foreach (var item in itemFilter.Values)
                 {
                     type += "'" + item?.Replace("'", "''") + "',";
                 }
@@ -2169,16 +2159,16 @@ namespace BraleVel.Database
                 whereClause = string.Format(whereClause, type);
             }
 
-            var braket = " ({0})";
+            var bracket = " ({0})";
             var orBlock = "";
 
-            filter1 = filter[2];
-            if (filter1.Values.Count > 0)
+            itemFilter = filter[2];
+            if (itemFilter.Values.Count > 0)
             {
                 orBlock += " SOURCE IN ({0}) OR";
 
                 string source = " ";
-                foreach (var item in filter1.Values)
+                foreach (var item in itemFilter.Values)
                 {
                     source += "'" + item?.Replace("'", "''") + "',";
                 }
@@ -2194,70 +2184,70 @@ namespace BraleVel.Database
                 orBlock = string.Format(orBlock, source);
             }
 
-            filter1 = filter[3];
-            if (filter1.Values.Count > 0)
+            itemFilter = filter[3];
+            if (itemFilter.Values.Count > 0)
             {
                 orBlock += " MATERIAL IN ({0}) OR";
 
-                string source = " ";
-                foreach (var item in filter1.Values)
+                string material = " ";
+                foreach (var item in itemFilter.Values)
                 {
-                    source += "'" + item?.Replace("'", "''") + "',";
+                    material += "'" + item?.Replace("'", "''") + "',";
                 }
-                if (source.Substring(source.Length - 1, 1) == ",")
+                if (material.Substring(material.Length - 1, 1) == ",")
                 {
-                    source = source.Substring(0, source.Length - 1);
+                    material = material.Substring(0, material.Length - 1);
                 }
                 else
                 {
-                    source = string.Empty;
+                    material = string.Empty;
                 }
 
-                orBlock = string.Format(orBlock, source);
+                orBlock = string.Format(orBlock, material);
             }
 
-            filter1 = filter[4];
-            if (filter1.Values.Count > 0)
+            itemFilter = filter[4];
+            if (itemFilter.Values.Count > 0)
             {
                 orBlock += " SPOOL IN ({0}) OR";
 
-                string source = " ";
-                foreach (var item in filter1.Values)
+                string spool = " ";
+                foreach (var item in itemFilter.Values)
                 {
-                    source += "'" + item?.Replace("'", "''") + "',";
+                    spool += "'" + item?.Replace("'", "''") + "',";
                 }
-                if (source.Substring(source.Length - 1, 1) == ",")
+                if (spool.Substring(spool.Length - 1, 1) == ",")
                 {
-                    source = source.Substring(0, source.Length - 1);
+                    spool = spool.Substring(0, spool.Length - 1);
                 }
                 else
                 {
-                    source = string.Empty;
+                    spool = string.Empty;
                 }
 
-                orBlock = string.Format(orBlock, source);
+                orBlock = string.Format(orBlock, spool);
             }
 
-            filter1 = filter[5];
-            if (filter1.Values.Count > 0)
+            itemFilter = filter[5];
+            if (itemFilter.Values.Count > 0)
             {
                 orBlock += " ZONE IN ({0}) OR";
 
-                string source = " ";
-                foreach (var item in filter1.Values)
+                string zone = " ";
+                foreach (var item in itemFilter.Values)
                 {
-                    source += "'" + item?.Replace("'", "''") + "',";
+                    zone += "'" + item?.Replace("'", "''") + "',";
                 }
-                if (source.Substring(source.Length - 1, 1) == ",")
+                if (zone.Substring(zone.Length - 1, 1) == ",")
                 {
-                    source = source.Substring(0, source.Length - 1);
+                    zone = zone.Substring(0, zone.Length - 1);
                 }
                 else
                 {
-                    source = string.Empty;
+                    zone = string.Empty;
                 }
 
-                orBlock = string.Format(orBlock, source);
+                orBlock = string.Format(orBlock, zone);
             }
 
             // Removes the trailing "OR" left by the last appended block. The space before it stays
@@ -2268,14 +2258,14 @@ namespace BraleVel.Database
             }
             if (orBlock != "")
             {
-                braket = string.Format(braket, orBlock);
+                bracket = string.Format(bracket, orBlock);
             }
             else
             {
-                braket = "";
+                bracket = "";
             }
 
-            whereClause += braket;
+            whereClause += bracket;
             // A trailing "AND" is left when no OR block was added, so it is cut here.
             if (whereClause.Substring(whereClause.Length - 3, 3) == "AND")
             {
@@ -2571,7 +2561,7 @@ namespace BraleVel.Database
                 cn.Open();
                 using (SQLiteCommand cmd = cn.CreateCommand())
                 {
-                    string newDate = System.DateTime.Now.ToString("MMMM d, yyyy");
+                    string newDate = DateTime.Now.ToString("MMMM d, yyyy");
                     cmd.CommandText = @"INSERT OR REPLACE INTO T_LOGINS (USERNAME, LAST_LOGIN) VALUES (@Username, @LastLogin)";
                     cmd.Parameters.AddWithValue("@Username", username);
                     cmd.Parameters.AddWithValue("@LastLogin", newDate);
@@ -2589,7 +2579,7 @@ namespace BraleVel.Database
         /// "_P" queries filter on. Finally it runs the named query from queriesDictionary. A name
         /// that is not found gives a null query text.
         /// </summary>
-        public static DataTable PrepareItemsList(string p_sessionId, Dictionary<string, ReadOnlyCollection<ProductEntry>> p_autodekProductEntries, ObservableCollection<ProductDefinition> p_productDefinitions, List<ManagedByUserItems> p_managedByUserItems, List<JobItemDetailView> p_projectItems, string p_ReturnQueryName)
+        public static DataTable PrepareItemsList(string p_sessionId, Dictionary<string, ReadOnlyCollection<ProductEntry>> p_autodeskProductEntries, ObservableCollection<ProductDefinition> p_productDefinitions, List<ManagedByUserItems> p_managedByUserItems, List<JobItemDetailView> p_projectItems, string p_ReturnQueryName)
         {
             var dt = new DataTable();
             using (var cn = new SQLiteConnection(cns))
@@ -2603,7 +2593,7 @@ namespace BraleVel.Database
                     {
                         cmd.CommandText = @"INSERT INTO T_PRICE_UPDATES_ITEMS (PriceUpdateId, OrgId, ADDate, ADStatus, ADValue, PriceListName) 
                                                                        VALUES (@PriceUpdateId, @OrgId, @ADDate, @ADStatus, @ADValue, @PriceListName)";
-                        foreach (var pricelist in p_autodekProductEntries)
+                        foreach (var pricelist in p_autodeskProductEntries)
                         {
                             foreach (ProductEntry pe in pricelist.Value)
                             {

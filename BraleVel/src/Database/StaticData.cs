@@ -5,8 +5,6 @@ namespace BraleVel.Database
 {
     public class StaticData
     {
-        public StaticData() { }
-
         /// <summary>
         /// Fixed list of permission keys paired with the caption shown for each; the key strings
         /// are what get matched, so renaming one changes which right it grants. The list is static
