@@ -14,7 +14,7 @@ namespace BraneNo
     {
         private string username;
         private string password;
-        private string digest;
+        private string basicCredential;
         private Dictionary<string, string> endpoints = new Dictionary<string, string>();
         private string apiPath = "https://api.garraren.com/2.0";
 
@@ -32,7 +32,7 @@ namespace BraneNo
             // The Basic credential is the Base64 of "username:password" in ASCII, built once here.
             // Every request reuses it, so changing the username or password fields later has no
             // effect on it. For example, "ab" and "cd" give "ab:cd", which encodes to "YWI6Y2Q=".
-            this.digest = System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes($"{this.username}:{this.password}"));
+            this.basicCredential = System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes($"{this.username}:{this.password}"));
             // Each template uses composite-format slots {0}, {1} and {2} that callers fill with
             // string.Format. Add throws on a duplicate key, so every key in this table must stay
             // unique.
@@ -66,7 +66,7 @@ namespace BraneNo
         {
             var client = new RestClient(url + ParseParams(parameters));
             var request = new RestRequest(string.Empty, Method.GET);
-            request.AddHeader("Authorization", $"Basic {digest}");
+            request.AddHeader("Authorization", $"Basic {basicCredential}");
             var response = client.Execute(request);
             var result = JsonConvert.DeserializeObject<Response<T>>(response.Content ?? string.Empty) ?? new Response<T>();
             result.Rows = result.Rows ?? new List<T>();
@@ -95,7 +95,7 @@ namespace BraneNo
             var request = new RestRequest(string.Empty, Method.POST);
             // The header is attached to each request because the client object is not kept between
             // calls.
-            request.AddHeader("Authorization", $"Basic {digest}");
+            request.AddHeader("Authorization", $"Basic {basicCredential}");
             // This blocks the calling thread until the request completes.
             return client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
@@ -113,7 +113,7 @@ namespace BraneNo
             var request = new RestRequest(string.Empty, Method.POST);
             // The body goes out raw with content type text/plain.
             request.AddParameter("text/plain", body, ParameterType.RequestBody);
-            request.AddHeader("Authorization", $"Basic {digest}");
+            request.AddHeader("Authorization", $"Basic {basicCredential}");
             return client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
@@ -131,7 +131,7 @@ namespace BraneNo
             request.AddHeader("Content-Type", "application/json");
             // The body goes out raw as JSON, matching the explicit Content-Type header above.
             request.AddParameter("application/json", body, ParameterType.RequestBody);
-            request.AddHeader("Authorization", $"Basic {digest}");
+            request.AddHeader("Authorization", $"Basic {basicCredential}");
             return client.ExecuteAsync(request).GetAwaiter().GetResult();
         }
 
@@ -146,7 +146,7 @@ namespace BraneNo
         {
             var client = new RestClient(url + ParseParams(parameters));
             var request = new RestRequest(string.Empty, Method.POST);
-            request.AddHeader("Authorization", $"Basic {digest}");
+            request.AddHeader("Authorization", $"Basic {basicCredential}");
             // Forcing multipart makes the single "values" field travel as a form part instead of a
             // URL-encoded body.
             request.AlwaysMultipartFormData = true;
@@ -157,13 +157,13 @@ namespace BraneNo
         /// <summary>
         /// Gets the URL for the given endpoint.
         /// </summary>
-        /// <param name="url">The endpoint.</param>
+        /// <param name="endpointKey">The endpoint's key, e.g. "NEWS".</param>
         /// <returns>The URL of the endpoint.</returns>
-        public string Url(string url)
+        public string Url(string endpointKey)
         {
             // Lookup is exact and case-sensitive. An unknown key throws KeyNotFoundException
             // instead of returning null.
-            return endpoints[url];
+            return endpoints[endpointKey];
         }
 
         /// <summary>
@@ -171,20 +171,14 @@ namespace BraneNo
         /// </summary>
         /// <param name="url">The URL.</param>
         /// <returns>An Image type.</returns>
-        public System.Drawing.Image GetImageFromUrl(string url)
+        public Image GetImageFromUrl(string url)
         {
             var client = new RestClient(url);
             var request = new RestRequest(string.Empty, Method.GET);
             // The whole image is read into memory first. Image.FromStream needs its stream to stay
             // open for the image's lifetime, and this MemoryStream is never disposed here. Data
             // that is not an image makes FromStream throw ArgumentException.
-            var image = System.Drawing.Image.FromStream(new MemoryStream(client.DownloadData(request)));
-            if (image != null)
-            {
-                return image;
-            }
-
-            return null;
+            return Image.FromStream(new MemoryStream(client.DownloadData(request)));
         }
 
         private string ParseParams(Dictionary<string, string> parameters = null)

@@ -17,6 +17,6 @@ namespace BraneNo.Models
         /// Gets or sets the MFR list price.
         /// </summary>
         [JsonProperty("mfr_list_price")]
-        public CatalogItemMfrListPrice mfr_list__price { get; set; }
+        public CatalogItemMfrListPrice mfr_list_price { get; set; }
     }
 }

@@ -1,109 +1,64 @@
 namespace BraneNo.Models
 {
-    using System.Collections.Generic;
-    using System.Net;
     using Newtonsoft.Json;
 
     /// <summary>
-    /// The response container.
+    /// The response model.
     /// </summary>
-    /// <typeparam name="T">The type.</typeparam>
-    public class Response<T> : BasicModel
+    public class Response
     {
         /// <summary>
-        /// Gets or sets the API response.
+        /// Gets or sets the format.
         /// </summary>
-        [JsonProperty("response")]
-        public Response ApiResponse { get; set; }
+        [JsonProperty("format")]
+        public string Format { get; set; }
 
         /// <summary>
-        /// Gets or sets the rows.
+        /// Gets or sets the message.
         /// </summary>
-        [JsonProperty("rows")]
-        public List<T> Rows { get; set; }
-    }
-
-    /// <summary>
-    /// The response container.
-    /// </summary>
-    /// <typeparam name="T">The type.</typeparam>
-    public class ClassResponse<T> : BasicModel
-    {
-        /// <summary>
-        /// Gets or sets the API response.
-        /// </summary>
-        [JsonProperty("response")]
-        public Response ApiResponse { get; set; }
+        [JsonProperty("message")]
+        public string Message { get; set; }
 
         /// <summary>
-        /// Gets or sets the rows.
+        /// Gets or sets the method.
         /// </summary>
-        [JsonProperty("rows")]
-        public T Rows { get; set; }
-    }
-
-    /// <summary>
-    /// The response container.
-    /// </summary>
-    /// <typeparam name="T">The type.</typeparam>
-    public class ListResponse<T> : BasicModel
-    {
-        /// <summary>
-        /// Without a JsonProperty, this binds to a JSON member named "List". Newtonsoft matches
-        /// member names case-insensitively.
-        /// </summary>
-        public List<T> List { get; set; }
-    }
-
-    /// <summary>
-    /// The basic model.
-    /// </summary>
-    public abstract class BasicModel
-    {
-        /// <summary>
-        /// Gets or sets the error.
-        /// </summary>
-        [JsonProperty("error")]
-        public Error Error { get; set; }
+        [JsonProperty("method")]
+        public string Method { get; set; }
 
         /// <summary>
-        /// Gets a value indicating whether this instance has an error.
+        /// Gets or sets the record count.
         /// </summary>
-        /// <returns>A value indicating whether there is an error.</returns>
-        public bool HasError() => Error != null;
+        [JsonProperty("record_count")]
+        public int RecordCount { get; set; }
 
         /// <summary>
-        /// This is not part of the JSON. It is attached after deserialization through
-        /// AddResponseInfo.
+        /// Gets or sets the start time.
         /// </summary>
-        private ResponseInfo responseInfo;
-
-        internal void AddResponseInfo(ResponseInfo info)
-        {
-            this.responseInfo = info;
-        }
+        [JsonProperty("start_time")]
+        public double StartTime { get; set; }
 
         /// <summary>
-        /// This returns null when no headers were recorded. It needs AddResponseInfo to have been
-        /// called first, otherwise responseInfo is null and this throws.
+        /// Gets or sets the status code.
         /// </summary>
-        public string Header(string key)
-        {
-            return this.responseInfo.Headers?.Get(key);
-        }
-
-        public WebHeaderCollection Headers()
-        {
-            return this.responseInfo.Headers;
-        }
+        [JsonProperty("status_code")]
+        public int StatusCode { get; set; }
 
         /// <summary>
-        /// AddResponseInfo must have been called first. With ResponseInfo.Empty, this returns the
-        /// default status code value, 0.
+        /// Gets or sets the total count.
         /// </summary>
-        public HttpStatusCode StatusCode()
-        {
-            return this.responseInfo.StatusCode;
-        }
+        [JsonProperty("total_count")]
+        public int TotalCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets the total time.
+        /// </summary>
+        [JsonProperty("total_time")]
+        public double TotalTime { get; set; }
+
+        /// <summary>
+        /// Gets or sets the URI.
+        /// </summary>
+        [JsonProperty("uri")]
+        public string Uri { get; set; }
     }
 }

@@ -16,18 +16,8 @@ namespace BraneNo.Models
         public CatalogUpdate()
         {
             // Both chart lists start empty so callers can add slices straight away without a null
-            // check. They carry no JsonProperty, so they are filled by code after the update is
-            // loaded, and values from the service do not land here. The same holds for Meta,
-            // Applied, the formatted strings, SupplierGroup, TotalItems, ReportUrl, ReportCaption
-            // and Report: they are derived fields that the mapping code fills in, not fields that
-            // come from the service. Replacing either list with a new one is allowed, since the
-            // setters are public, but setting it to null brings back the need for checks wherever
-            // the lists are read.
+            // check; the view models fill them after the update is loaded.
             this.AppliedItems = new List<GarrarenPieChart>();
-            // Status counts are kept as chart slices alongside the applied items so both can be
-            // bound the same way. Keep the two initializations together, so an instance built with
-            // new CatalogUpdate() has both lists ready before any code reads Meta or Downloads to
-            // fill them.
             this.StatusCounts = new List<GarrarenPieChart>();
         }
 
@@ -171,7 +161,7 @@ namespace BraneNo.Models
     }
 
     /// <summary>
-    /// The catalog update downlaod container.
+    /// The catalog update download container.
     /// </summary>
     public class CatalogUpdateDownload
     {
