@@ -1,4 +1,4 @@
--- BraleVel local database (%AppData%\GARRAREN\cinxad.db): tables and views used by DatabaseClient.cs and MainViewModel.3.cs; safe to run on every start.
+-- BraleVel local database (%AppData%\GARRAREN\cinxad.db): tables and views used by DatabaseClient.cs and MainViewModel.ApplyPriceUpdate.cs; safe to run on every start.
 CREATE TABLE IF NOT EXISTS T_CONFIGURATION (
     CONFIG_KEY   TEXT PRIMARY KEY,
     CONFIG_VALUE TEXT

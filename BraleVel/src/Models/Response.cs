@@ -1,81 +1,37 @@
 using Newtonsoft.Json;
-using System.Collections.Generic;
-using System.Net;
 
 namespace BraleVel.Models
 {
     /// <summary>
-    /// A list envelope: response metadata plus rows.
+    /// Metadata about a call. record_count is the rows in this page, and total_count is the rows
+    /// across all pages.
     /// </summary>
-    public class Response<T> : BasicModel
+    public class Response
     {
-        [JsonProperty("response")]
-        public Response response { get; set; }
-        [JsonProperty("rows")]
-        public List<T> rows { get; set; }
-    }
-
-    /// <summary>
-    /// The same envelope, but rows holds a single object of type T rather than a list.
-    /// </summary>
-    public class ClassResponse<T> : BasicModel
-    {
-        [JsonProperty("response")]
-        public Response response { get; set; }
-        [JsonProperty("rows")]
-        public T rows { get; set; }
-    }
-
-    /// <summary>
-    /// A list with no JSON mapping; it is filled in code.
-    /// </summary>
-    public class ListResponse<T> : BasicModel
-    {
-        public List<T> List { get; set; }
-    }
-
-    /// <summary>
-    /// The base for every response model. It carries a possible service error and the HTTP details
-    /// of the call.
-    /// </summary>
-    public abstract class BasicModel
-    {
-        [JsonProperty("error")]
-        public Error Error { get; set; }
-
-        private ResponseInfo responseInfo;
-
+        [JsonProperty("format")]
+        public string format { get; set; }
+        [JsonProperty("message")]
+        public string message { get; set; }
+        [JsonProperty("method")]
+        public string method { get; set; }
+        [JsonProperty("record_count")]
+        public int record_count { get; set; }
         /// <summary>
-        /// A response counts as an error only when the error object is present. The HTTP status is
-        /// not checked here.
+        /// The times are doubles, so fractional seconds are kept.
         /// </summary>
-        public bool HasError() => Error != null;
-
+        [JsonProperty("start_time")]
+        public double start_time { get; set; }
         /// <summary>
-        /// This must be called before Header, Headers or StatusCode, which all dereference
-        /// responseInfo.
+        /// This is the status the service reports in the body, which is separate from the HTTP
+        /// StatusCode.
         /// </summary>
-        internal void AddResponseInfo(ResponseInfo info)
-        {
-            this.responseInfo = info;
-        }
-
-        public string Header(string key)
-        {
-
-            // The null-conditional operator covers missing headers but not a missing responseInfo.
-            // Get returns null for an absent key.
-            return responseInfo.Headers?.Get(key);
-        }
-
-        public WebHeaderCollection Headers()
-        {
-            return responseInfo.Headers;
-        }
-
-        public HttpStatusCode StatusCode()
-        {
-            return responseInfo.StatusCode;
-        }
+        [JsonProperty("status_code")]
+        public int status_code { get; set; }
+        [JsonProperty("total_count")]
+        public int total_count { get; set; }
+        [JsonProperty("total_time")]
+        public double total_time { get; set; }
+        [JsonProperty("uri")]
+        public string uri { get; set; }
     }
 }
