@@ -50,7 +50,7 @@ namespace BraleVel.ViewModels
                 lastLoginDate = DateTime.Parse(AppProvider.MainForm.ViewModel.LastLogin);
             }
 
-            var prms = new Dictionary<string, string>();
+            var queryParameters = new Dictionary<string, string>();
 
 
             #region News
@@ -58,8 +58,8 @@ namespace BraleVel.ViewModels
             // dashboard carries on.
             try
             {
-                prms.Add("view", "details");
-                Response<News> newsResponse = api.Get<News>(string.Format(api.Url("NEWS"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), prms);
+                queryParameters.Add("view", "details");
+                Response<News> newsResponse = api.Get<News>(string.Format(api.Url("NEWS"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), queryParameters);
 
                 if (newsResponse != null)
                 {
@@ -77,19 +77,19 @@ namespace BraleVel.ViewModels
             catch (Exception) { }
             #endregion
 
-            // prms is reused, so it must be cleared before each request or view=details would be
+            // queryParameters is reused, so it must be cleared before each request or view=details would be
             // sent with alerts.
-            prms.Clear();
-            prms.Add("limit", "10");
-            prms.Add("shown", "0");
+            queryParameters.Clear();
+            queryParameters.Add("limit", "10");
+            queryParameters.Add("shown", "0");
 
             #region Alerts
-            Response<Alert> alerts = api.Get<Alert>(string.Format(api.Url("ALERTS"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), prms);
+            Response<Alert> alerts = api.Get<Alert>(string.Format(api.Url("ALERTS"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), queryParameters);
 
             if (alerts != null)
             {
                 Alerts = alerts.Rows;
-                int cc = 0;
+                int newAlertCount = 0;
                 foreach (Alert a in Alerts)
                 {
                     a.FormattedDate = a.Date.ToString("MMMM d, yyyy");
@@ -97,27 +97,27 @@ namespace BraleVel.ViewModels
                     // the last login counts.
                     if (a.Date >= lastLoginDate)
                     {
-                        cc++;
+                        newAlertCount++;
                     }
                 }
-                AlertsSinceLastLogin = cc.ToString();
+                AlertsSinceLastLogin = newAlertCount.ToString();
             }
             #endregion
 
 
 
-            prms.Clear();
-            prms.Add("status", "NEW");
-            Response<CatalogUpdate> updates = api.Get<CatalogUpdate>(string.Format(api.Url("PU"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.LocalSettings.ApplicationGuid), prms);
+            queryParameters.Clear();
+            queryParameters.Add("status", "NEW");
+            Response<CatalogUpdate> updates = api.Get<CatalogUpdate>(string.Format(api.Url("PU"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.LocalSettings.ApplicationGuid), queryParameters);
 
             if (updates != null)
             {
                 UnAppliedUpdates = updates.Rows.Count.ToString();
             }
 
-            prms.Clear();
-            prms.Add("delivery", "FABRICATION-SHOP");
-            Response<BackOrder> backorders = api.Get<BackOrder>(string.Format(api.Url("BO"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), prms);
+            queryParameters.Clear();
+            queryParameters.Add("delivery", "FABRICATION-SHOP");
+            Response<BackOrder> backorders = api.Get<BackOrder>(string.Format(api.Url("BO"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), queryParameters);
             if (backorders != null)
             {
                 CurrentFabShopBackOrders = backorders.Rows.Count.ToString();
@@ -128,15 +128,15 @@ namespace BraleVel.ViewModels
 
             if (quotes != null)
             {
-                int cc = 0;
+                int newQuoteCount = 0;
                 foreach (var q in quotes.Rows)
                 {
                     if (q.DateReceived >= lastLoginDate)
                     {
-                        cc++;
+                        newQuoteCount++;
                     }
                 }
-                QuotesSinceLastLogin = cc.ToString();
+                QuotesSinceLastLogin = newQuoteCount.ToString();
             }
         }
     }

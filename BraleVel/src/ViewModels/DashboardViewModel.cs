@@ -71,14 +71,14 @@ namespace BraleVel.ViewModels
                 }
             }
             // Sorts newest first by the applied time chosen in the loop above.
-            AppliedUpdates = AppliedUpdates.OrderByDescending<CatalogUpdate, DateTime>(x => x.applied).ToList(); ;
+            AppliedUpdates = AppliedUpdates.OrderByDescending(x => x.applied).ToList();
 
             // The same dictionary is reused for the second request, so it must be cleared before
             // the status changes to NEW.
             queryParameters.Clear();
             queryParameters.Add("status", "NEW");
             NewUpdates = ApiClient.GetWithModel<CatalogUpdate>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PriceUpdateListApiPath"), MainViewModel.LocalSettings.ApiToken, MainViewModel.LocalSettings.ApplicationGuid), queryParameters).rows;
-            NewUpdates = NewUpdates.OrderByDescending<CatalogUpdate, DateTime>(x => x.published).ToList(); ;
+            NewUpdates = NewUpdates.OrderByDescending(x => x.published).ToList();
 
             // The job is fetched only when a job guid is set. With no row back, Job stays null as
             // it does with no job guid.
@@ -123,7 +123,7 @@ namespace BraleVel.ViewModels
             {
                 // A new GUID per run gives each export its own file name, so earlier exports in
                 // the same folder are not overwritten.
-                string fileName = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\GARRAREN\\{System.Guid.NewGuid().ToString()}.csv";
+                string fileName = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\GARRAREN\\{Guid.NewGuid()}.csv";
                 // The settings are read before Task.Run, so the background work uses the values as
                 // they stood when the command started.
                 var supplierName = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.supplier_name;
@@ -157,13 +157,12 @@ namespace BraleVel.ViewModels
                         // A single "-" marks an empty value. It is mapped to an empty string in
                         // each column.
                         string id = definition.Id == "-" ? string.Empty : definition.Id;
-                        string str = oemIndex >= 0 ? definition.SupplierIds[oemIndex].Id : string.Empty;
-                        string oem = str == "-" ? string.Empty : str;
-                        string str2 = definition.Group == null ? string.Empty : definition.Group.Name;
-                        string group = str2 == "-" ? string.Empty : str2;
-                        // From here on, str holds the "-" placeholder used by the Attributes
-                        // comparisons.
-                        str = "-";
+                        string oemId = oemIndex >= 0 ? definition.SupplierIds[oemIndex].Id : string.Empty;
+                        string oem = oemId == "-" ? string.Empty : oemId;
+                        string groupName = definition.Group == null ? string.Empty : definition.Group.Name;
+                        string group = groupName == "-" ? string.Empty : groupName;
+                        // The "-" placeholder used by the Attributes comparisons.
+                        string noDataMessage = "-";
                         // The assignments inside the Attributes string write back to the
                         // definition itself, so a "-" in those fields becomes empty in the catalog
                         // too.
@@ -182,7 +181,7 @@ namespace BraleVel.ViewModels
                             Material = (definition.Material == "-" ? string.Empty : definition.Material),
                             InstallType = (definition.InstallType == "-" ? string.Empty : definition.InstallType),
                             Line4Description = (definition.Description == "-" ? string.Empty : definition.Description),
-                            Attributes = $"Autodesk ID:{id} | Product Name:{definition.ProductName = ((definition.ProductName == str) ? string.Empty : definition.ProductName)} | Material:{definition.Material = ((definition.Material == str) ? string.Empty : definition.Material)} | Specification:{definition.Specification = ((definition.Specification == str) ? string.Empty : definition.Specification)}|Install Type:{definition.InstallType = ((definition.InstallType == str) ? string.Empty : definition.InstallType)}|Source:{definition.Source = ((definition.Source == str) ? string.Empty : definition.Source)}|Range:{definition.Range = ((definition.Range == str) ? string.Empty : definition.Range)}|Finish:{definition.Finish = ((definition.Finish == str) ? string.Empty : definition.Finish)}"
+                            Attributes = $"Autodesk ID:{id} | Product Name:{definition.ProductName = ((definition.ProductName == noDataMessage) ? string.Empty : definition.ProductName)} | Material:{definition.Material = ((definition.Material == noDataMessage) ? string.Empty : definition.Material)} | Specification:{definition.Specification = ((definition.Specification == noDataMessage) ? string.Empty : definition.Specification)}|Install Type:{definition.InstallType = ((definition.InstallType == noDataMessage) ? string.Empty : definition.InstallType)}|Source:{definition.Source = ((definition.Source == noDataMessage) ? string.Empty : definition.Source)}|Range:{definition.Range = ((definition.Range == noDataMessage) ? string.Empty : definition.Range)}|Finish:{definition.Finish = ((definition.Finish == noDataMessage) ? string.Empty : definition.Finish)}"
                         });
                     });
                     // Written as ASCII, so characters outside ASCII do not survive into the CSV.
@@ -194,7 +193,7 @@ namespace BraleVel.ViewModels
                         TextEncoding = Encoding.ASCII
                     };
                     CsvContext cc = new CsvContext();
-                    cc.Write<ProductDefinitionExport>(exportItems, fileName, outputFileDescription);
+                    cc.Write(exportItems, fileName, outputFileDescription);
 
                     using (var zip = new ZipFile())
                     {
@@ -244,7 +243,7 @@ namespace BraleVel.ViewModels
 
             try
             {
-                string fileName = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\GARRAREN\\{System.Guid.NewGuid().ToString()}.csv";
+                string fileName = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\GARRAREN\\{Guid.NewGuid()}.csv";
                 List<PriceProfileExport> profileItems = new List<PriceProfileExport>();
                 foreach (var supplierGroup in Autodesk.Fabrication.DB.Database.SupplierGroups.ToList())
                 {                   
@@ -254,8 +253,7 @@ namespace BraleVel.ViewModels
                         // PriceList instances.
                         foreach (var item in (priceList as PriceList).Products.ToList())
                         {
-                            PriceProfileExport profileItem;
-                            profileItem = new PriceProfileExport()
+                            profileItems.Add(new PriceProfileExport()
                             {
                                 SystemId = item.DatabaseId,
                                 HphCode = string.Empty,
@@ -268,9 +266,7 @@ namespace BraleVel.ViewModels
                                 PriceSource = "Fabrication Price List",
                                 SourceName = "Fabrication Price List",
                                 SourceNumber = "Fabrication Price List"
-                            };
-                          
-                            profileItems.Add(profileItem);
+                            });
                         }
                     }
                 }
@@ -283,7 +279,7 @@ namespace BraleVel.ViewModels
                     TextEncoding = Encoding.ASCII
                 };
                 CsvContext cc = new CsvContext();
-                cc.Write<PriceProfileExport>(profileItems, fileName, outputFileDescription);
+                cc.Write(profileItems, fileName, outputFileDescription);
 
                 using (var zip = new ZipFile())
                 {
@@ -321,7 +317,7 @@ namespace BraleVel.ViewModels
 
             try
             {
-                string fileName = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\GARRAREN\\{System.Guid.NewGuid().ToString()}.csv";
+                string fileName = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}\\GARRAREN\\{Guid.NewGuid()}.csv";
                 List<PriceProfileExport> profileItems = new List<PriceProfileExport>();
                 foreach (var supplierGroup in Autodesk.Fabrication.DB.Database.SupplierGroups.ToList())
                 {
@@ -330,8 +326,7 @@ namespace BraleVel.ViewModels
                     {
                         foreach (var item in (priceList as PriceList).Products.ToList())
                         {
-                            PriceProfileExport profileItem;
-                            profileItem = new PriceProfileExport()
+                            profileItems.Add(new PriceProfileExport()
                             {
                                 SystemId = item.DatabaseId,
                                 HphCode = string.Empty,
@@ -345,9 +340,7 @@ namespace BraleVel.ViewModels
                                 SourceName = "Fabrication Price List",
                                 SourceNumber = "Fabrication Price List",
                                 MfrList = 0
-                            };
-
-                            profileItems.Add(profileItem);
+                            });
                         }
                     }
                 }
@@ -360,7 +353,7 @@ namespace BraleVel.ViewModels
                     TextEncoding = Encoding.ASCII
                 };
                 CsvContext cc = new CsvContext();
-                cc.Write<PriceProfileExport>(profileItems, fileName, outputFileDescription);
+                cc.Write(profileItems, fileName, outputFileDescription);
 
                 using (var zip = new ZipFile())
                 {

@@ -140,14 +140,14 @@ namespace BraleVel.ViewModels
             SelectedOrganization = args.NewValue;
 
             ApplicationList.Clear();
-            foreach (var subscription in SelectedOrganization.subscription.apps)
+            foreach (var app in SelectedOrganization.subscription.apps)
             {
-                if (subscription.garraren_app_guid == "YOUR_APP_GUID")
+                if (app.garraren_app_guid == "YOUR_APP_GUID")
                 {
                     dynamic application = new ExpandoObject();
-                    application.garraren_app_id = subscription.garraren_app_id;
-                    application.name = subscription.name;
-                    application.data_source = subscription.data_source;
+                    application.garraren_app_id = app.garraren_app_id;
+                    application.name = app.name;
+                    application.data_source = app.data_source;
                     ApplicationList.Add(application);
                 }
             }

@@ -15,7 +15,6 @@ using BraleVel.Modules;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using BraleVel.Models;
 using Autodesk.Fabrication.ApplicationServices;
 using Autodesk.Fabrication.DB;
 
@@ -27,7 +26,7 @@ namespace BraleVel.ViewModels
         {
             try
             {
-                SplashScreenManager.ShowForm((System.Windows.Forms.Form)Utils.AppProvider.MainForm, typeof(Modules.BusyScreen), true, true, false);
+                SplashScreenManager.ShowForm(Utils.AppProvider.MainForm, typeof(Modules.BusyScreen), true, true, false);
                 SplashScreenManager.Default.SetWaitFormDescription("Getting list of product entries...");
                 SupplierGroup supplierGroup = Autodesk.Fabrication.DB.Database.SupplierGroups.Where(x => x.Name == CurrentUserInformation.SupplierGroup).FirstOrDefault();
                 // connect to database and do the work
@@ -323,13 +322,13 @@ namespace BraleVel.ViewModels
                     if (CurrentUserInformation.Settings.notify_list != null &&
                         CurrentUserInformation.Settings.notify_list.Count > 0 &&
                         !String.IsNullOrEmpty(CurrentUserInformation.Settings.notify_list[0].Email) &&
-                        IsValid(CurrentUserInformation.Settings.notify_list[0].Email))
+                        IsValidEmail(CurrentUserInformation.Settings.notify_list[0].Email))
                     {
                         email.to = CurrentUserInformation.Settings.notify_list[0].Email;
                         string cc = String.Empty;
                         foreach (NameEmailPair pair in CurrentUserInformation.Settings.notify_list)
                         {
-                            if (!String.IsNullOrEmpty(pair.Email) && IsValid(pair.Email))
+                            if (!String.IsNullOrEmpty(pair.Email) && IsValidEmail(pair.Email))
                             {
                                 cc += pair.Email + ",";
                             }
@@ -431,7 +430,7 @@ namespace BraleVel.ViewModels
             }
             finally
             {
-                DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm(false);
+                SplashScreenManager.CloseForm(false);
             }
             // Every error is shown to the user and swallowed here, so the method returns true even
             // when saving, reporting or uploading failed, and callers cannot use the result to

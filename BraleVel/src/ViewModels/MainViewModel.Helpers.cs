@@ -15,7 +15,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Mail;
 using System.Runtime.CompilerServices;
-using static BraneNo.BraneNoClient;
 
 namespace BraleVel.ViewModels
 {
@@ -55,25 +54,25 @@ namespace BraleVel.ViewModels
             // If user not found or permission not found, return false
             return false;
         }
-        public void SaveGridLayout(GridView view, string name)
+        public void SaveGridLayout(GridView view, string filePath)
         {
             // Overwrites any existing layout file at this path.
-            view.SaveLayoutToXml(name);
+            view.SaveLayoutToXml(filePath);
         }
-        public void RestoreGridLayout(GridView view, string name)
+        public void RestoreGridLayout(GridView view, string filePath)
         {
             // A missing file leaves the grid at its designer layout instead of throwing, so the
             // first run works before any layout is saved.
-            if (File.Exists(name))
+            if (File.Exists(filePath))
             {
-                view.RestoreLayoutFromXml(name);
+                view.RestoreLayoutFromXml(filePath);
             }
         }
         /// <summary>
         /// Counts an address as valid when MailAddress parses it; only FormatException is caught,
         /// so a null or empty string throws instead of returning false.
         /// </summary>
-        private bool IsValid(string email)
+        private bool IsValidEmail(string email)
         {
             try
             {

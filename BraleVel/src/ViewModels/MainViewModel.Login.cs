@@ -106,15 +106,15 @@ namespace BraleVel.ViewModels
 
                         // Without stored settings a fresh Settings is built so later steps can
                         // still read and add to services and user_permissions.
-                        var tSettings = new Settings();
+                        var defaultSettings = new Settings();
                         foreach (var st in Autodesk.Fabrication.DB.Database.ServiceTypes.ToList())
                         {
-                            if (tSettings.services.Where(x => x.Name == st.Name).FirstOrDefault() == null)
+                            if (defaultSettings.services.Where(x => x.Name == st.Name).FirstOrDefault() == null)
                             {
-                                tSettings.services.Add(new Models.Services { Name = st.Name, IsSelected = false });
+                                defaultSettings.services.Add(new Models.Services { Name = st.Name, IsSelected = false });
                             }
                         }
-                        CurrentUserInformation.Settings = tSettings;
+                        CurrentUserInformation.Settings = defaultSettings;
                     }
 
                     var usersResult = ApiClient.GetWithModel<GarrarenUsers>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("UsersApiPath"), LocalSettings.ApiToken), null);
@@ -140,14 +140,14 @@ namespace BraleVel.ViewModels
                             //sync users from the api into the settings
                             foreach (var user in usersResult.rows)
                             {
-                                var uPerm = CurrentUserInformation.Settings.user_permissions.Where(x => x.email == user.email).FirstOrDefault();
-                                if (uPerm == null)
+                                var knownUser = CurrentUserInformation.Settings.user_permissions.Where(x => x.email == user.email).FirstOrDefault();
+                                if (knownUser == null)
                                 {
                                     CurrentUserInformation.Settings.user_permissions.Add(user);
                                 }
                                 else
                                 {
-                                    uPerm.garraren_role = user.garraren_role;
+                                    knownUser.garraren_role = user.garraren_role;
                                 }
                             }
                         }

@@ -62,39 +62,39 @@ namespace BraleVel.ViewModels {
             ////Init Guid
             var  jobCustomData = Autodesk.Fabrication.Job.Info.Custom;
            
-            var _maxId = 0;
-            var _garrarenGuidExist = false;
+            var maxId = 0;
+            var garrarenGuidExists = false;
                  
                 try
                 {
-                    // The scan stops at the "GARRAREN Guid" entry, so _maxId is complete only when no
+                    // The scan stops at the "GARRAREN Guid" entry, so maxId is complete only when no
                     // such entry exists, which is the only case that reads it.
-                    foreach (var customData1 in jobCustomData)
+                    foreach (var customData in jobCustomData)
                     {                       
-                        var data = customData1.Data;
-                        if (data.Id > _maxId)
+                        var data = customData.Data;
+                        if (data.Id > maxId)
                         {
-                            _maxId = data.Id;
+                            maxId = data.Id;
                         }
 
                         // The field is matched by its description text, so this string must equal
                         // the one passed to AddCustomJobData below.
                         if (data.Description == "GARRAREN Guid")
                         {
-                        var jobCustomDataStringValue = customData1 as CustomJobDataStringValue;
+                        var jobCustomDataStringValue = customData as CustomJobDataStringValue;
 
-                            _garrarenGuidExist = true;
+                            garrarenGuidExists = true;
                             JobGuid = jobCustomDataStringValue.Value;
                             break;
                         }
                     }
 
-                    if (!_garrarenGuidExist)
+                    if (!garrarenGuidExists)
                     {
                         // The new field takes the next free id after the highest existing one,
                         // e.g. ids 1, 4 and 7 give 8; a job with no custom data gives 1. It starts
                         // with an empty value, so JobGuid stays unset in this case.
-                        if (Autodesk.Fabrication.DB.Database.AddCustomJobData(_maxId+1, CustomDataType.String, CustomDataAddMode.AddOrUpdateValue, "GARRAREN Guid", string.Empty).Status == Autodesk.Fabrication.Results.ResultStatus.OK)
+                        if (Autodesk.Fabrication.DB.Database.AddCustomJobData(maxId+1, CustomDataType.String, CustomDataAddMode.AddOrUpdateValue, "GARRAREN Guid", string.Empty).Status == Autodesk.Fabrication.Results.ResultStatus.OK)
                         {
                             if (Autodesk.Fabrication.DB.Database.SaveCustomData().Status == Autodesk.Fabrication.Results.ResultStatus.OK)
                             {
@@ -140,7 +140,7 @@ namespace BraleVel.ViewModels {
         public event EventHandler SelectedModuleChanged;
         public event EventHandler CurrentTagChanged;
 
-        #region MyRegion
+        #region Module selection handlers
         /// <summary>
         /// A failure while resolving the module is shown, and the previous module type is selected
         /// again with its module.
@@ -151,7 +151,7 @@ namespace BraleVel.ViewModels {
                 SelectedModule = GetModule(SelectedModuleType);
                 RaiseSelectedModuleTypeChanged();
             }
-            catch (System.Exception ex)
+            catch (Exception ex)
             {
                 MessageBoxService.ShowMessage(ex.GetBaseException().Message, "Error", MessageButton.OK, MessageIcon.Error);
                 SelectedModuleType = oldType;
@@ -231,11 +231,11 @@ namespace BraleVel.ViewModels {
         
         public string GridLayoutPath { get; set; }
         
-        public virtual String LoggedInUser { get; set; }
-        public virtual String LastLoginDate { get; set; }
-        public virtual String JobNumber { get; set; }
+        public virtual string LoggedInUser { get; set; }
+        public virtual string LastLoginDate { get; set; }
+        public virtual string JobNumber { get; set; }
        
-        public virtual String JobName { get; set; }
+        public virtual string JobName { get; set; }
 
 
        
@@ -282,7 +282,7 @@ namespace BraleVel.ViewModels {
             this.GetService<IModuleLocator>().ReleaseModule(oldModule);
         }
         
-        private void ExecuteApplicationExeption(ModuleType oldType, Exception e) {
+        private void ThrowApplicationException(ModuleType oldType, Exception e) {
 
             Assembly assembly = Assembly.GetEntryAssembly();
             throw new ApplicationException("Error: [" + oldType.ToString() + "=>" + SelectedModuleType.ToString() + Environment.NewLine

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
 using System.Net.Http;
-using static BraneNo.BraneNoClient;
 
 namespace BraleVel.ViewModels
 {

@@ -6,7 +6,6 @@ using BraleVel.Utils;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using System.Net.Http;
-using static BraneNo.BraneNoClient;
 
 namespace BraleVel.ViewModels
 {

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Net.Http;
-using static BraneNo.BraneNoClient;
 
 namespace BraleVel.ViewModels
 {
@@ -77,7 +76,7 @@ namespace BraleVel.ViewModels
         protected PriceManagementDashboardViewModel() { }
         public void Init()
         {
-            ProfileItemStatuses = new List<BraneNo.Charts.GarrarenPieChart>();
+            ProfileItemStatuses = new List<GarrarenPieChart>();
             // N0 adds group separators, so 12345 shows as "12,345".
             CurrentProfileItems = "Total Profile Items Loaded in GARRAREN: " + AppProvider.MainForm.ViewModel.CurrentUserInformation.CurrentProfileItemCount.ToString("N0");
             // With no stored last login, lastLoginDate stays DateTime.MinValue, so every received
@@ -90,56 +89,56 @@ namespace BraleVel.ViewModels
 
             LastProfileSync = AppProvider.MainForm.ViewModel.CurrentUserInformation.LastProfileSyncDate.ToString("MMMM d, yyyy");
             // Get applied catalog updates
-            var _filters = new Dictionary<string, string>();
+            var queryParameters = new Dictionary<string, string>();
             // Slice colors here line up with the per-update status charts below: green active,
             // pink price on application, yellow discontinued.
             ProfileItemStatuses.Add(new GarrarenPieChart() { Argument = "Active and Priced", Value = AppProvider.MainForm.ViewModel.CurrentUserInformation.Active, Color = Color.Green });
             ProfileItemStatuses.Add(new GarrarenPieChart() { Argument = "Price-On-Application", Value = AppProvider.MainForm.ViewModel.CurrentUserInformation.POA, Color = Color.Pink });
             ProfileItemStatuses.Add(new GarrarenPieChart() { Argument = "User Managed", Value = AppProvider.MainForm.ViewModel.CurrentUserInformation.UserManager, Color = Color.Blue });
             ProfileItemStatuses.Add(new GarrarenPieChart() { Argument = "Discontinued", Value = AppProvider.MainForm.ViewModel.CurrentUserInformation.Discontinued, Color = Color.Yellow });
-            _filters.Add("status", "APPLIED");
-            AppliedUpdates = api.Get<CatalogUpdate>(string.Format(api.Url("PU"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.LocalSettings.ApplicationGuid), _filters).Rows;
-            foreach (CatalogUpdate obj in AppliedUpdates)
+            queryParameters.Add("status", "APPLIED");
+            AppliedUpdates = api.Get<CatalogUpdate>(string.Format(api.Url("PU"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.LocalSettings.ApplicationGuid), queryParameters).Rows;
+            foreach (CatalogUpdate update in AppliedUpdates)
             {
                 // Keeps the most recently applied download, taking its date, first report and meta
                 // in place of the update's own.
-                foreach (CatalogUpdateDownload download in obj.Downloads)
+                foreach (CatalogUpdateDownload download in update.Downloads)
                 {
-                    if (download.Applied > obj.Applied)
+                    if (download.Applied > update.Applied)
                     {
-                        obj.Applied = download.Applied;
+                        update.Applied = download.Applied;
                         // An empty report stands in when the download has none, so bindings on
                         // Report get an object rather than null.
-                        obj.Report = download.Reports.Count > 0 ? download.Reports[0] : new Reports();
-                        obj.ReportUrl = obj.Report.Url;
-                        obj.Meta = download.Meta;
+                        update.Report = download.Reports.Count > 0 ? download.Reports[0] : new Reports();
+                        update.ReportUrl = update.Report.Url;
+                        update.Meta = download.Meta;
                     }
                 }
 
-                string appliedDate = obj.Applied.ToString("MMMM d, yyyy");
-                string publishedDate = obj.Published.ToString("MMMM d, yyyy");
+                string appliedDate = update.Applied.ToString("MMMM d, yyyy");
+                string publishedDate = update.Published.ToString("MMMM d, yyyy");
 
-                obj.AppliedFormatted = "Date Applied: " + appliedDate;
-                obj.PublishedFormatted = "Date Published: " + publishedDate;
+                update.AppliedFormatted = "Date Applied: " + appliedDate;
+                update.PublishedFormatted = "Date Published: " + publishedDate;
                 // The label prefix is written onto the Type field itself, so running this loop
                 // again on the same objects would add it twice.
-                obj.Type = "Update File Type: " + obj.Type;
+                update.Type = "Update File Type: " + update.Type;
                 
                 // SupplierGroup is copied to the update after the prefix is added, so both show
                 // the labeled text.
-                obj.Meta.SupplierGroup = "Supplier Group: " + obj.Meta.SupplierGroup;
-                obj.Meta.TotalFormatted = obj.Meta.Total.ToString("N0");
-                obj.SupplierGroup = obj.Meta.SupplierGroup;
-                obj.TotalItems = obj.Meta.Total;
-                obj.TotalFormatted = obj.Meta.TotalFormatted;
+                update.Meta.SupplierGroup = "Supplier Group: " + update.Meta.SupplierGroup;
+                update.Meta.TotalFormatted = update.Meta.Total.ToString("N0");
+                update.SupplierGroup = update.Meta.SupplierGroup;
+                update.TotalItems = update.Meta.Total;
+                update.TotalFormatted = update.Meta.TotalFormatted;
                 // The applied, excluded and skipped counts feed each update's own pie chart.
-                obj.AppliedItems.Add(new GarrarenPieChart() { Argument = "Applied", Value = obj.Meta.Applied});
-                obj.AppliedItems.Add(new GarrarenPieChart() { Argument = "Excluded", Value = obj.Meta.Excluded});
-                obj.AppliedItems.Add(new GarrarenPieChart() { Argument = "Skipped - User Managed Items", Value = obj.Meta.Skipped});
+                update.AppliedItems.Add(new GarrarenPieChart() { Argument = "Applied", Value = update.Meta.Applied});
+                update.AppliedItems.Add(new GarrarenPieChart() { Argument = "Excluded", Value = update.Meta.Excluded});
+                update.AppliedItems.Add(new GarrarenPieChart() { Argument = "Skipped - User Managed Items", Value = update.Meta.Skipped});
 
-                obj.StatusCounts.Add(new GarrarenPieChart() { Argument = "Active/Priced", Value = obj.Meta.Active, Color = Color.Green });
-                obj.StatusCounts.Add(new GarrarenPieChart() { Argument = "Price-On-Application", Value = obj.Meta.POA, Color = Color.Pink });
-                obj.StatusCounts.Add(new GarrarenPieChart() { Argument = "Discontinued", Value = obj.Meta.Discontinued, Color = Color.Yellow });
+                update.StatusCounts.Add(new GarrarenPieChart() { Argument = "Active/Priced", Value = update.Meta.Active, Color = Color.Green });
+                update.StatusCounts.Add(new GarrarenPieChart() { Argument = "Price-On-Application", Value = update.Meta.POA, Color = Color.Pink });
+                update.StatusCounts.Add(new GarrarenPieChart() { Argument = "Discontinued", Value = update.Meta.Discontinued, Color = Color.Yellow });
             }
 
             // Sorted after the loop because the loop can move Applied forward to a later download
@@ -147,10 +146,10 @@ namespace BraleVel.ViewModels
             AppliedUpdates = AppliedUpdates.OrderByDescending(x => x.Applied).ToList();
 
             // Get new updates available but not applied
-            _filters.Clear();
-            _filters.Add("status", "NEW");
+            queryParameters.Clear();
+            queryParameters.Add("status", "NEW");
             // Uses the same endpoint as applied updates; only the status filter differs.
-            NewUpdates = api.Get<CatalogUpdate>(string.Format(api.Url("PU"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.LocalSettings.ApplicationGuid), _filters).Rows;
+            NewUpdates = api.Get<CatalogUpdate>(string.Format(api.Url("PU"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.LocalSettings.ApplicationGuid), queryParameters).Rows;
             
             //Order the list of updates by updated date, starting with the most recent updates.
             NewUpdates = NewUpdates.OrderByDescending(x => x.Published).ToList();
@@ -159,10 +158,10 @@ namespace BraleVel.ViewModels
             UnappliedPriceUpdates = NewUpdates.Count.ToString();
 
             //Grab active token to determine all quotes that haven't been applied/reviewed yet.
-            _filters.Clear();
+            queryParameters.Clear();
             // This filter is not passed on; the quotes request below sends null, so every quote is
             // fetched and filtered by date here.
-            _filters.Add("status", "NEW");
+            queryParameters.Add("status", "NEW");
             Response<Quote> quoteResult = api.Get<Quote>(string.Format(api.Url("QUOTES"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), null);
             if (quoteResult != null)
             {
@@ -175,7 +174,7 @@ namespace BraleVel.ViewModels
                         count = count + 1;
                     }
                 }
-                VendorQuotes = !string.IsNullOrEmpty(count.ToString())? count.ToString() : "0";
+                VendorQuotes = count.ToString();
             }          
         }
     }

@@ -171,7 +171,7 @@ namespace BraleVel.ViewModels
                         formContent);
                 }); //await task finish
 
-                MessageBoxService.ShowMessage($"Catalog was successfully synchronized", "Success", MessageButton.OK, MessageIcon.Information);
+                MessageBoxService.ShowMessage("Catalog was successfully synchronized", "Success", MessageButton.OK, MessageIcon.Information);
             }
             catch (Exception ex)
             {
@@ -251,7 +251,7 @@ namespace BraleVel.ViewModels
                     LocalSettings.Password,
                     CurrentUserInformation.CurrentProfileId);
 
-                MessageBoxService.ShowMessage($"Profile Prices exported successfully", "Success", MessageButton.OK, MessageIcon.Information);
+                MessageBoxService.ShowMessage("Profile Prices exported successfully", "Success", MessageButton.OK, MessageIcon.Information);
             }
             catch (Exception ex)
             {
@@ -336,7 +336,7 @@ namespace BraleVel.ViewModels
                 }
 
 
-                MessageBoxService.ShowMessage($"Profile Prices exported successfully", "Success", MessageButton.OK, MessageIcon.Information);
+                MessageBoxService.ShowMessage("Profile Prices exported successfully", "Success", MessageButton.OK, MessageIcon.Information);
                 new ProfileCloneForm(API.ApiClient.GetWithModel<FabricationProfile>(API.ApiClient.RootApiPath + string.Format(Database.DatabaseClient.GetConfigValue("ProfilesApiPath"), LocalSettings.ApiToken)).rows, CurrentUserInformation.CurrentProfileId, CurrentUserInformation.CurrentProfileName).ShowDialog();
             }
             catch (Exception ex)

@@ -70,7 +70,6 @@ namespace BraleVel.ViewModels
             }
             //Backorders for Job
             Dictionary<string, string> parameters = new Dictionary<string, string>();
-            parameters.Clear();
             parameters.Add("delivery", "FABRICATION-SHOP");
             parameters.Add("project", JobGarrarenGuid);
             var backOrderResult = api.Get<BackOrder>(string.Format(api.Url("BO"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken), parameters);
@@ -96,10 +95,10 @@ namespace BraleVel.ViewModels
                         // The sync date is carried in the reference Type field and the details in
                         // Value as four semicolon-separated parts; fewer parts throw an index
                         // exception.
-                        DateTime currentDate = DateTime.Parse(item.Type);
-                        if (currentDate > lastDateSent)
+                        DateTime syncDate = DateTime.Parse(item.Type);
+                        if (syncDate > lastDateSent)
                         {
-                            lastDateSent = currentDate;
+                            lastDateSent = syncDate;
                         }
                         string[] syncInfo = item.Value.Split(';');
 

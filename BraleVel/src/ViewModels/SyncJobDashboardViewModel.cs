@@ -102,7 +102,7 @@ namespace BraleVel.ViewModels
             }
 
             AutodeskJobItems = (Autodesk.Fabrication.Job.Items.Count + AncillariesCount).ToString();
-            AutodeskJobServices = (AutodeskServicesList.Count).ToString();
+            AutodeskJobServices = AutodeskServicesList.Count.ToString();
 
             if (!string.IsNullOrEmpty(AppProvider.MainForm.ViewModel.LastLogin))
             {
@@ -123,8 +123,7 @@ namespace BraleVel.ViewModels
                     if (response.Rows.Count > 0)
                     {
 
-                        if (response.Rows.Count > 0)
-                            GarrarenAddinJobItems = $"{response.Rows[0].ItemCount}";
+                        GarrarenAddinJobItems = $"{response.Rows[0].ItemCount}";
 
                         foreach (var extRef in response.Rows[0].ExternalReferences)
                         {
