@@ -38,7 +38,6 @@ public partial class DraftRFQ : BaseModule
     void InitBindings()
     {
         mvvmContext.ViewModelType = typeof(DraftRFQViewModel);
-        var fluent = mvvmContext.OfType<DraftRFQViewModel>();
         lblTitle.Text = "Draft RFQ";
 
         IsBindingInitialized = true;
@@ -54,15 +53,15 @@ public partial class DraftRFQ : BaseModule
 
         // The API token is put into the path templates read from config for addresses, vendors and
         // posting.
-        var command = $"{AppProvider.MainForm.ViewModel.LocalSettings.ApiToken}";
-        dynamic resultAddresses = ApiClient.Get(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("AddressesApiPath"), command), null);
+        var apiToken = AppProvider.MainForm.ViewModel.LocalSettings.ApiToken;
+        dynamic resultAddresses = ApiClient.Get(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("AddressesApiPath"), apiToken), null);
 
         txtDeliverTo.Properties.DataSource = resultAddresses.rows;
 
         var queryParams = new Dictionary<string, string>();
         // The vendor lookup requests up to 1000 vendors.
         queryParams.Add("limit", "1000");
-        var resultVendors = ApiClient.GetWithModel<Vendor>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("VendorsApiPath"), command), queryParams);
+        var resultVendors = ApiClient.GetWithModel<Vendor>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("VendorsApiPath"), apiToken), queryParams);
 
 
         lkpVendors.Properties.DataSource = resultVendors.rows;
@@ -89,9 +88,9 @@ public partial class DraftRFQ : BaseModule
                 var detailRow = (JobItemDetailView)grvJobItems.GetRow(grvJobItems.FocusedRowHandle);
                 if (detailRow == null)
                     return;
-                foreach (var o in detailRow.individual_items)
+                foreach (var member in detailRow.individual_items)
                 {
-                    DatabaseClient.DeleteDraftRfqItem(o.row_id);
+                    DatabaseClient.DeleteDraftRfqItem(member.row_id);
                 }
                 gridDataSource.RemoveAll(x => detailRow.individual_items.Contains(x));
                 grvJobItems.DeleteRow(grvJobItems.FocusedRowHandle);
@@ -125,18 +124,18 @@ public partial class DraftRFQ : BaseModule
             }
             else
             {
-                var combinedList = grdJobItems.DataSource as List<JobItemDetailView>;
-                var gridItems = new List<JobItemDetailView>();
+                var groupRows = grdJobItems.DataSource as List<JobItemDetailView>;
+                var addedItems = new List<JobItemDetailView>();
                 // Each grid row here is a group built in rgpGrouped_SelectedIndexChanged, and
                 // individual_items holds the underlying rows that were merged into it.
-                foreach (var item in combinedList)
+                foreach (var item in groupRows)
                 {
-                    foreach (var o in item.individual_items)
+                    foreach (var member in item.individual_items)
                     {
                         // Substitutes and cost code edited on the group are copied to every member
                         // row before saving, so all members keep the same values.
-                        o.allow_substitutes = item.allow_substitutes;
-                        o.material_cost_code_name = item.material_cost_code_name;
+                        member.allow_substitutes = item.allow_substitutes;
+                        member.material_cost_code_name = item.material_cost_code_name;
                     }
                     DatabaseClient.UpdateDraftRfqItems(item.individual_items);
                     // A group's quantity can't go below the sum of its members' initial
@@ -169,11 +168,11 @@ public partial class DraftRFQ : BaseModule
                         newJobItem.model_item_guid = "GENERATED";
                         newJobItem.service_type = item.service_type;
                         newJobItem.system = item.system;
-                        gridItems.Add(newJobItem);
+                        addedItems.Add(newJobItem);
                     }
                 }
                 var rfq = new RFQ();
-                rfq.job_items = gridItems;
+                rfq.job_items = addedItems;
                 DatabaseClient.AppendDraftRfqItems(rfqId, rfq);
                 DatabaseClient.UpdateDraftRfq(dbRfq);
                 System.Windows.Forms.MessageBox.Show("Changes have been saved.", "Information", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -222,38 +221,28 @@ public partial class DraftRFQ : BaseModule
         switch (description)
         {
             case "Pipe":
-                var c1 = new BinaryOperator("service_type", "Pipework");
-                var c2 = new BinaryOperator("is_straight", true);
                 // GroupOperator defaults to And, so only Pipework rows with is_straight true are
                 // kept. Fittings is the same test with is_straight false.
-                grvJobItems.ActiveFilterCriteria = new GroupOperator(c1, c2);
+                grvJobItems.ActiveFilterCriteria = new GroupOperator(new BinaryOperator("service_type", "Pipework"), new BinaryOperator("is_straight", true));
                 break;
             case "Fittings":
-                var c3 = new BinaryOperator("service_type", "Pipework");
-                var c4 = new BinaryOperator("is_straight", false);
-                grvJobItems.ActiveFilterCriteria = new GroupOperator(c3, c4);
+                grvJobItems.ActiveFilterCriteria = new GroupOperator(new BinaryOperator("service_type", "Pipework"), new BinaryOperator("is_straight", false));
                 break;
             case "Valves":
-                var c5 = new BinaryOperator("service_type", "Valve");
-                grvJobItems.ActiveFilterCriteria = c5;
+                grvJobItems.ActiveFilterCriteria = new BinaryOperator("service_type", "Valve");
                 break;
             case "Hangers":
-                var c6 = new BinaryOperator("service_type", "Hanger");
-                grvJobItems.ActiveFilterCriteria = c6;
+                grvJobItems.ActiveFilterCriteria = new BinaryOperator("service_type", "Hanger");
                 break;
             case "Pipe Accesories":
-                var c7 = new BinaryOperator("service_type", "Pipe Accessory");
-                var c8 = new BinaryOperator("service_type", "Bolts");
-                var c9 = new BinaryOperator("service_type", "Gaskets");
                 // Or is given explicitly because any one of the three service types should match.
-                grvJobItems.ActiveFilterCriteria = new GroupOperator(GroupOperatorType.Or, c7 , c8, c9);
+                grvJobItems.ActiveFilterCriteria = new GroupOperator(GroupOperatorType.Or, new BinaryOperator("service_type", "Pipe Accessory"), new BinaryOperator("service_type", "Bolts"), new BinaryOperator("service_type", "Gaskets"));
                 break;
             case "All":
                 grvJobItems.ActiveFilter.Clear();
                 break;
             case "Ancillaries":
-                var c10 = new BinaryOperator("service_type", "Ancillary");
-                grvJobItems.ActiveFilterCriteria = c10;
+                grvJobItems.ActiveFilterCriteria = new BinaryOperator("service_type", "Ancillary");
                 break;
 
         }
@@ -276,7 +265,7 @@ public partial class DraftRFQ : BaseModule
                 colsize.Visible = false;
                 // Rows that match on every key field become one grid row with summed quantities.
                 // weight_uom is one of the keys, so it has to be filled in before this runs.
-                var filteredDataSource = gridDataSource.GroupBy(x => new
+                var groupedItems = gridDataSource.GroupBy(x => new
                 {
                     x.ad_size,
                     x.description,
@@ -316,7 +305,7 @@ public partial class DraftRFQ : BaseModule
                     is_straight = g.First().is_straight,
                     individual_items = g.ToList()
                 }).ToList();
-                grdJobItems.DataSource = filteredDataSource;
+                grdJobItems.DataSource = groupedItems;
                 grdJobItems.RefreshDataSource();
                 break;
             case "Ungrouped":
@@ -330,11 +319,7 @@ public partial class DraftRFQ : BaseModule
     private void btnSendToGARRAREN_Click(object sender, EventArgs e)
     {
 
-        DbRfq rfq = null;
-        if (bsRfq.Current != null)
-        {
-            rfq = bsRfq.Current as DbRfq;
-        }
+        var rfq = bsRfq.Current as DbRfq;
 
         if (string.IsNullOrEmpty(rfq.name) || string.IsNullOrEmpty(rfq.number) || grvVendors.DataRowCount == 0 || string.IsNullOrEmpty(rfq.deliver_to))
         {
@@ -360,7 +345,7 @@ public partial class DraftRFQ : BaseModule
                     // values out of the body.
                     v.name = string.Empty;
                 }
-                var command = $"{AppProvider.MainForm.ViewModel.LocalSettings.ApiToken}";
+                var apiToken = AppProvider.MainForm.ViewModel.LocalSettings.ApiToken;
                 if (draftRFQ.items.Count > 0)
                 {
 
@@ -383,7 +368,7 @@ public partial class DraftRFQ : BaseModule
                     var body = JsonConvert.SerializeObject(draftRFQ, Formatting.None, new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore });
                     // Post gives null when the service refuses the RFQ; that, like an exception,
                     // leaves the RFQ unmarked and shows a message.
-                    if (ApiClient.Post(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PostRfq"), command), body, queryParams) == null)
+                    if (ApiClient.Post(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PostRfq"), apiToken), body, queryParams) == null)
                     {
                         System.Windows.Forms.MessageBox.Show("The RFQ was not accepted by GARRAREN");
                         return;
@@ -418,11 +403,11 @@ public partial class DraftRFQ : BaseModule
         Vendor vendor = (Vendor)lkpVendors.GetSelectedDataRow();
         // Vendors are treated as duplicates when garraren_commerce_guid matches, so adding the same
         // vendor twice does nothing.
-        var vendorExists = dbRfq.vendors.Where(x => (x as Vendor).garraren_commerce_guid == vendor.garraren_commerce_guid).FirstOrDefault();
-        if (vendorExists == null)
+        var existingVendor = dbRfq.vendors.Where(x => x.garraren_commerce_guid == vendor.garraren_commerce_guid).FirstOrDefault();
+        if (existingVendor == null)
         {
             // Only the guid and name are copied into the RFQ's vendor list.
-            dbRfq.vendors.Add(new Vendor() { garraren_commerce_guid = ((Vendor)lkpVendors.GetSelectedDataRow()).garraren_commerce_guid, name = ((Vendor)lkpVendors.GetSelectedDataRow()).name });
+            dbRfq.vendors.Add(new Vendor() { garraren_commerce_guid = vendor.garraren_commerce_guid, name = vendor.name });
             grvVendors.RefreshData();
         }
     }

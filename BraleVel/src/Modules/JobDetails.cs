@@ -30,7 +30,7 @@ namespace BraleVel.Modules
         private Dictionary<string, string> activeFilters = new Dictionary<string, string>();
         string currentFacetedSearchFilter = "[";
         List<JobItemsExport> projectItemsExport = new List<JobItemsExport>();
-        List<Models.Services> srvcs = new List<Models.Services>();
+        List<Models.Services> services = new List<Models.Services>();
         int modelItemsNo = 0;
         bool loadItems = true;
         LayoutControlGroup accService;
@@ -73,17 +73,17 @@ namespace BraleVel.Modules
             // Looks for the job's custom entry described "GARRAREN Guid". When there is none, garrarenGuid
             // stays empty, and the rest of the module treats the job as never synced with GARRAREN.
             int counter = 0;
-            foreach (Autodesk.Fabrication.CustomJobData par in Autodesk.Fabrication.Job.Info.Custom)
+            foreach (Autodesk.Fabrication.CustomJobData entry in Autodesk.Fabrication.Job.Info.Custom)
             {
-                var custom = par.Data;
+                var custom = entry.Data;
                 if (custom.Id > counter)
                 {
                     counter = custom.Id;
                 }
                 if (custom.Description == "GARRAREN Guid")
                 {
-                    var myOb = par as Autodesk.Fabrication.CustomJobDataStringValue;
-                    garrarenGuid = myOb.Value;
+                    var guidEntry = entry as Autodesk.Fabrication.CustomJobDataStringValue;
+                    garrarenGuid = guidEntry.Value;
                     break;
                 }
             }
@@ -155,11 +155,11 @@ namespace BraleVel.Modules
 
 					var projectItems = ApiClient.GetCompressedWithModel<JobItemDetailView>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetProjectItems"), MainViewModel.LocalSettings.ApiToken, garrarenGuid), MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password, projectItemsParameters);
 
-					foreach (JobItemDetailView jtemp in projectItems.rows)
+					foreach (JobItemDetailView row in projectItems.rows)
 					{
 						// SetNestedProperties runs on every row before the rows are stored
 						// locally.
-						jtemp.SetNestedProperties();
+						row.SetNestedProperties();
 					}
 
 					// The local store is cleared before this job's rows go in; the item list and
@@ -176,7 +176,7 @@ namespace BraleVel.Modules
 					var costCodes = ApiClient.GetWithModel<MaterialCostCode>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetMaterialCostCodes"), MainViewModel.LocalSettings.ApiToken), null);
 					// The cost-code lookup uses the name as both value and display, so
 					// material_cost_code_name holds a name.
-					lkpMaterialCostCodes.DataSource = (List<MaterialCostCode>)costCodes.rows;
+					lkpMaterialCostCodes.DataSource = costCodes.rows;
 				}
 
 				// Setting SelectedIndex fires SelectedIndexChanged only when the index changes;
@@ -198,7 +198,7 @@ namespace BraleVel.Modules
         void btnSyncProject_Click(object sender, EventArgs e)
         {
             // Cleared on every sync so an earlier selection does not carry over.
-            this.srvcs.Clear();
+            this.services.Clear();
             try
             {
                 // A job already linked to GARRAREN only has its deleted items synced. The return still
@@ -218,13 +218,13 @@ namespace BraleVel.Modules
 
                 if (frmCreateJob.DialogResult == DialogResult.OK)
                 {
-					// When the services form is not shown, srvcs stays empty and
+					// When the services form is not shown, services stays empty and
 					// UploadProjectItems exports no items.
 					if (MainViewModel.CurrentUserInformation.Settings.always_show_services == true)
                     {
                         var frmServices = new ServiceTypesForm();
                         frmServices.ShowDialog();
-                        this.srvcs = frmServices.services;
+                        this.services = frmServices.services;
                     }
 
                     SplashScreenManager.ShowForm(AppProvider.MainForm, typeof(BusyScreen), true, true, false);
@@ -240,19 +240,19 @@ namespace BraleVel.Modules
 					job.external_references = new List<JobExternalReference>();
 					// ToShortDateString follows the current culture, so the date text depends on
 					// the machine's settings.
-					job.external_references.Add(new JobExternalReference() { type = "Custom", description = "AddinLastSyncDate", value = DateTime.Now.ToShortDateString() ?? "" });
+					job.external_references.Add(new JobExternalReference() { type = "Custom", description = "AddinLastSyncDate", value = DateTime.Now.ToShortDateString() });
 
 					// Selected service names, each followed by ';', e.g. "A;B;".
-					var vstemp = string.Empty;
-					foreach (var sr in this.srvcs)
+					var selectedServiceNames = string.Empty;
+					foreach (var service in this.services)
                     {
-						if (sr.IsSelected == true)
+						if (service.IsSelected == true)
                         {
-							vstemp += sr.Name + ";";
+							selectedServiceNames += service.Name + ";";
                         }
                     }
 
-					job.external_references.Add(new JobExternalReference() { type = "Services", description = "JobSyncServices", value = vstemp });
+					job.external_references.Add(new JobExternalReference() { type = "Services", description = "JobSyncServices", value = selectedServiceNames });
 
 
 					var parameters = new Dictionary<string, string>();
@@ -267,12 +267,12 @@ namespace BraleVel.Modules
 					// the constructor finds it next time. Only the first such entry is updated. If
 					// none exists, the id is not kept with the job, though the items below are
 					// still uploaded under it.
-					foreach (Autodesk.Fabrication.CustomJobData par in Autodesk.Fabrication.Job.Info.Custom.ToList<Autodesk.Fabrication.CustomJobData>())
+					foreach (Autodesk.Fabrication.CustomJobData entry in Autodesk.Fabrication.Job.Info.Custom.ToList<Autodesk.Fabrication.CustomJobData>())
 					{
-						if (par.Data.Description == "GARRAREN Guid")
+						if (entry.Data.Description == "GARRAREN Guid")
 						{
-							var myOb = par as Autodesk.Fabrication.CustomJobDataStringValue;
-							myOb.Value = response.rows[0].garraren_id;
+							var guidEntry = entry as Autodesk.Fabrication.CustomJobDataStringValue;
+							guidEntry.Value = response.rows[0].garraren_id;
 							this.garrarenGuid =  response.rows[0].garraren_id;
 							this.MainViewModel.JobGuid = this.garrarenGuid;
 							(this.MainViewModel.JobNumber, this.MainViewModel.JobName) = (job.number, job.name);
@@ -299,19 +299,19 @@ namespace BraleVel.Modules
         {
 			// Work files go to %AppData%\GARRAREN\ under a fresh GUID name. Nothing here creates that
 			// folder, so it must already exist.
-			var irootPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\GARRAREN\\";
+			var workFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\GARRAREN\\";
 
 			var guid = Guid.NewGuid().ToString();
 			// Default line separator uses \n, supply a CsvFileDescription to override
-			var fileNameCsv = irootPath + guid + ".csv";
+			var fileNameCsv = workFolder + guid + ".csv";
 
 			// Each upload exports the job's items afresh, so rows of an earlier upload are dropped.
 			projectItemsExport.Clear();
 			foreach (Autodesk.Fabrication.Item item in Autodesk.Fabrication.Job.Items.ToList<Autodesk.Fabrication.Item>())
 			{
 				// Only items whose service type name matches a service ticked in the services form
-				// are exported; with srvcs empty, none are.
-				if (srvcs.Where(x => x.Name == item.ServiceType.Name && x.IsSelected == true).FirstOrDefault() != null)
+				// are exported; with services empty, none are.
+				if (services.Where(x => x.Name == item.ServiceType.Name && x.IsSelected == true).FirstOrDefault() != null)
 				{
 					double dimensionLength = 0;
 
@@ -328,21 +328,21 @@ namespace BraleVel.Modules
 					string strSize = string.Empty;
 					string strMfName = string.Empty;
 					string strHph = string.Empty;
-					bool isMattrialAnc = false;
+					bool hasAncillaries = false;
 
 					if (item.Ancillaries.Count > 0)
 					{
-						isMattrialAnc = true;
+						hasAncillaries = true;
 					}
 
 					// Straight pipework is measured in feet: the Length dimension is divided by 12
 					// and rounded to 4 places, e.g. 100 gives 8.3333. Every other item keeps
 					// item.Quantity with UOM "Each".
 					string strUom = item.IsStraight && item.ServiceType.Name == "Pipework" ? "Feet" : "Each"; // "Feet" || "Each"
-					double dmzQuantity = item.IsStraight && item.ServiceType.Name == "Pipework" ? Math.Round(dimensionLength / 12, 4) : item.Quantity;
+					double exportQuantity = item.IsStraight && item.ServiceType.Name == "Pipework" ? Math.Round(dimensionLength / 12, 4) : item.Quantity;
 					string strPriceList = item.PriceList != null ? item.PriceList.Name : string.Empty;
 
-					// Weight is item.Weight times dmzQuantity, e.g. 2.5 over 8.3333 feet gives
+					// Weight is item.Weight times exportQuantity, e.g. 2.5 over 8.3333 feet gives
 					// 20.83. Quantity turns any positive length into feet whatever the service
 					// type, while Qty does so only for straight pipework. Attributes is a
 					// pipe-separated list of key:value pairs; top-level items leave AD_Parent_Item
@@ -356,7 +356,7 @@ namespace BraleVel.Modules
 						SourceName = item.SourceName,
 						Material = item.Material != null ? item.Material.Name : string.Empty,
 						Material1 = item.Material != null ? item.Material.Abreviation : string.Empty,
-						Weight = item.Weight * dmzQuantity,
+						Weight = item.Weight * exportQuantity,
 						Size = strSize,
 						Quantity = dimensionLength > 0 ? Math.Round(dimensionLength / 12, 4) : dimensionLength,
 						Qty = item.IsStraight && item.ServiceType.Name == "Pipework" ? Math.Round(dimensionLength / 12, 4) : item.Quantity,
@@ -405,7 +405,7 @@ namespace BraleVel.Modules
 						Taxable = string.Empty,
 						TaxGroupGarrarenGuid = string.Empty,
 						IsDeleted = string.Empty,
-						Attributes = "AD_Parent_Item:|AD_Size:" + strSize + "|AD_UOM:" + strUom + "|AD_PriceList:" + strPriceList + "|AD_Ancillaries:" + isMattrialAnc.ToString() + "|AD_Parent:"
+						Attributes = "AD_Parent_Item:|AD_Size:" + strSize + "|AD_UOM:" + strUom + "|AD_PriceList:" + strPriceList + "|AD_Ancillaries:" + hasAncillaries.ToString() + "|AD_Parent:"
 					});
 
 					// Ancillary rows go in right after their parent row.
@@ -420,7 +420,7 @@ namespace BraleVel.Modules
 			}
 
 			// ASCII encoding turns any non-ASCII character in names or descriptions into '?'.
-			var cc = new CsvFileDescription
+			var csvDescription = new CsvFileDescription
 			{
 				SeparatorChar = ',', // or any other Char
 				FirstLineHasColumnNames = true, // or false
@@ -429,8 +429,8 @@ namespace BraleVel.Modules
 			};
 
 			// Write
-			CsvContext ccx = new CsvContext();
-			ccx.Write(projectItemsExport, fileNameCsv, cc);
+			CsvContext csvContext = new CsvContext();
+			csvContext.Write(projectItemsExport, fileNameCsv, csvDescription);
 
 			using (ZipFile zipFile = new ZipFile())
 			{
@@ -441,11 +441,10 @@ namespace BraleVel.Modules
 
 			var auth_token = MainViewModel.LocalSettings.ApiToken;
 			var client_organization = MainViewModel.LocalSettings.OrganizationGuid;
-			var pod = p_garrarenProjectId;
 			var profileGuid = MainViewModel.LocalSettings.UserGuid;
 
 			// The format string takes token, organization, job id and profile, in that order.
-			ApiClient.UploadFile(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PostJobItemsFile"), auth_token, client_organization, pod, profileGuid), fileNameCsv + ".zip", MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
+			ApiClient.UploadFile(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PostJobItemsFile"), auth_token, client_organization, p_garrarenProjectId, profileGuid), fileNameCsv + ".zip", MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
 		}
 
 		void ProcessAncillary(Autodesk.Fabrication.AncillaryUsage ancillary, Autodesk.Fabrication.Item item)
@@ -522,22 +521,22 @@ namespace BraleVel.Modules
 
 			var projectItems = ApiClient.GetCompressedWithModel<JobItemDetailView>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetProjectItems"), MainViewModel.LocalSettings.ApiToken, garrarenGuid), MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password, projectItemsParameters);
 
-			foreach (JobItemDetailView jtemp in projectItems.rows)
+			foreach (JobItemDetailView row in projectItems.rows)
             {
-				allModelItemsList.Add(jtemp.model_item_guid);
+				allModelItemsList.Add(row.model_item_guid);
             }
 
 			DatabaseClient.InsertTempJobCompare(allModelItemsList, garrarenGuid, "GARRAREN");
 
 			deletedItemsList = DatabaseClient.GetDeletedJobItemsDataSet();
 
-			var irootPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\GARRAREN\\";
+			var workFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\GARRAREN\\";
 
 			var guid = Guid.NewGuid().ToString();
 			// Default line separator uses \n, supply a CsvFileDescription to override
-			var fileNameCsv = irootPath + guid + ".csv";
+			var fileNameCsv = workFolder + guid + ".csv";
 
-			var cc = new CsvFileDescription
+			var csvDescription = new CsvFileDescription
 			{
 				SeparatorChar = ',', // or any other Char
 				FirstLineHasColumnNames = true, // or false
@@ -546,8 +545,8 @@ namespace BraleVel.Modules
 			};
 
 			// Write
-			CsvContext ccx = new CsvContext();
-			ccx.Write(deletedItemsList, fileNameCsv, cc);
+			CsvContext csvContext = new CsvContext();
+			csvContext.Write(deletedItemsList, fileNameCsv, csvDescription);
 
 			using (ZipFile zipFile = new ZipFile())
 			{
@@ -1059,8 +1058,7 @@ namespace BraleVel.Modules
 			// Index 1 is Ungrouped: the selected rows go in as they are.
 			if (rgpGrouped.SelectedIndex == 1)
 			{
-				var test = (this.grdJobItems.DataSource as List<JobItemDetailView>).Where(x => x.selected == true).ToList();
-				rfq.job_items = test;
+				rfq.job_items = (this.grdJobItems.DataSource as List<JobItemDetailView>).Where(x => x.selected == true).ToList();
 			} else
             {
 				// Each selected group expands into its source rows, which take the group's edited
@@ -1104,7 +1102,7 @@ namespace BraleVel.Modules
 							newItem.weight = parentItem.weight;
 							newItem.material_cost_code_name = parentItem.material_cost_code_name;
 							newItem.allow_substitutes = parentItem.allow_substitutes;
-							newItem.model_item_guid = Guid.NewGuid().ToString() +"-"+"GENERATED";
+							newItem.model_item_guid = Guid.NewGuid().ToString() + "-GENERATED";
 							newItem.service_type = parentItem.service_type;
 							newItem.system = parentItem.system;
 							rfq.job_items.Add(newItem);
@@ -1159,8 +1157,8 @@ namespace BraleVel.Modules
         private void repositoryItemButtonEdit1_Click(object sender, EventArgs e)
         {
 			// The focused row's org_system_id is the item key passed into the history URL.
-			var guid = grvJobItems.GetRowCellValue(grvJobItems.FocusedRowHandle, "org_system_id").ToString();
-			var frmItemHistory = new Forms.ItemHistoryForm(api.Get<BraneNo.Models.ItemUpdateHistory>(String.Format(api.Url("ITEM_HISTORY"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.CurrentUserInformation.CurrentProfileId, guid)).Rows);
+			var systemId = grvJobItems.GetRowCellValue(grvJobItems.FocusedRowHandle, "org_system_id").ToString();
+			var frmItemHistory = new Forms.ItemHistoryForm(api.Get<BraneNo.Models.ItemUpdateHistory>(String.Format(api.Url("ITEM_HISTORY"), AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, AppProvider.MainForm.ViewModel.CurrentUserInformation.CurrentProfileId, systemId)).Rows);
 			frmItemHistory.ShowDialog();
 		}
 
