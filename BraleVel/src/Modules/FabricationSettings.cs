@@ -301,7 +301,6 @@ namespace BraleVel.Modules
         private void InitBindings()
         {
             mvvmContext.ViewModelType = typeof(FabricationSettingsViewModel);
-            var fluentAPiView = mvvmContext.OfType<FabricationSettingsViewModel>();
             IsBindingInitialized = true;
         }
 

@@ -36,7 +36,7 @@ namespace BraleVel.Modules
             pnlDetails.Controls.Add(vendorDetails);
         }
 
-        public ViewModels.MaterialVendorsDashboardViewModel ViewModel { get { return (ViewModels.MaterialVendorsDashboardViewModel)GetViewModel<ViewModels.MaterialVendorsDashboardViewModel>(); } }
+        public ViewModels.MaterialVendorsDashboardViewModel ViewModel { get { return GetViewModel<ViewModels.MaterialVendorsDashboardViewModel>(); } }
 
         public override void InitViewModel()
         {
@@ -64,19 +64,19 @@ namespace BraleVel.Modules
 
             // Vendors are matched by garraren_commerce_guid, and picking one already in the list does
             // nothing.
-            var hasVendor = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.vendors.Where(x => x.garraren_commerce_guid == vendor.garraren_commerce_guid).FirstOrDefault();
+            var existingVendor = AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.vendors.Where(x => x.garraren_commerce_guid == vendor.garraren_commerce_guid).FirstOrDefault();
 
-            if (hasVendor == null)
+            if (existingVendor == null)
             {
                 // Only these five fields are kept in settings. Logo, phone numbers and reps are
                 // fetched again whenever a row is focused.
                 AppProvider.MainForm.ViewModel.CurrentUserInformation.Settings.vendors.Add(new Vendor()
                 {
-                    garraren_commerce_guid = ((Vendor)lkpVendors.GetSelectedDataRow()).garraren_commerce_guid,
-                    name = ((Vendor)lkpVendors.GetSelectedDataRow()).name,
-                    address = ((Vendor)lkpVendors.GetSelectedDataRow()).address,
-                    number = ((Vendor)lkpVendors.GetSelectedDataRow()).number,
-                    type = ((Vendor)lkpVendors.GetSelectedDataRow()).type
+                    garraren_commerce_guid = vendor.garraren_commerce_guid,
+                    name = vendor.name,
+                    address = vendor.address,
+                    number = vendor.number,
+                    type = vendor.type
                 });
                 // The list was changed outside the binding source, so the grid is told to reread
                 // it.

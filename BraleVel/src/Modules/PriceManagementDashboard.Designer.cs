@@ -16,17 +16,17 @@ namespace BraleVel.Modules
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            DevExpress.XtraCharts.Series series1D = new DevExpress.XtraCharts.Series();
-            DevExpress.XtraCharts.DoughnutSeriesLabel doughnutSeriesLabelD = new DevExpress.XtraCharts.DoughnutSeriesLabel();
-            DevExpress.XtraCharts.DoughnutSeriesView doughnutSeriesViewD = new DevExpress.XtraCharts.DoughnutSeriesView();
-            DevExpress.XtraCharts.SideBySideBarSeriesLabel sideBySideBarSeriesLabelD = new DevExpress.XtraCharts.SideBySideBarSeriesLabel();
-            DevExpress.XtraCharts.SeriesDataSourceColorizer simpleSeriesView1D = new DevExpress.XtraCharts.SeriesDataSourceColorizer();
-            DevExpress.XtraCharts.Series series2D = new DevExpress.XtraCharts.Series();
-            DevExpress.XtraCharts.DoughnutSeriesLabel doughnutSeriesLabel2D = new DevExpress.XtraCharts.DoughnutSeriesLabel();
-            DevExpress.XtraCharts.DoughnutSeriesView doughnutSeriesView2D = new DevExpress.XtraCharts.DoughnutSeriesView();
-            DevExpress.XtraCharts.Series series3D = new DevExpress.XtraCharts.Series();
-            DevExpress.XtraCharts.PieSeriesLabel pieSeriesLabelD = new DevExpress.XtraCharts.PieSeriesLabel();
-            DevExpress.XtraCharts.PieSeriesView pieSeriesViewD = new DevExpress.XtraCharts.PieSeriesView();
+            DevExpress.XtraCharts.Series series1 = new DevExpress.XtraCharts.Series();
+            DevExpress.XtraCharts.DoughnutSeriesLabel doughnutSeriesLabel1 = new DevExpress.XtraCharts.DoughnutSeriesLabel();
+            DevExpress.XtraCharts.DoughnutSeriesView doughnutSeriesView1 = new DevExpress.XtraCharts.DoughnutSeriesView();
+            DevExpress.XtraCharts.SideBySideBarSeriesLabel sideBySideBarSeriesLabel1 = new DevExpress.XtraCharts.SideBySideBarSeriesLabel();
+            DevExpress.XtraCharts.SeriesDataSourceColorizer seriesDataSourceColorizer1 = new DevExpress.XtraCharts.SeriesDataSourceColorizer();
+            DevExpress.XtraCharts.Series series2 = new DevExpress.XtraCharts.Series();
+            DevExpress.XtraCharts.DoughnutSeriesLabel doughnutSeriesLabel2 = new DevExpress.XtraCharts.DoughnutSeriesLabel();
+            DevExpress.XtraCharts.DoughnutSeriesView doughnutSeriesView2 = new DevExpress.XtraCharts.DoughnutSeriesView();
+            DevExpress.XtraCharts.Series series3 = new DevExpress.XtraCharts.Series();
+            DevExpress.XtraCharts.PieSeriesLabel pieSeriesLabel1 = new DevExpress.XtraCharts.PieSeriesLabel();
+            DevExpress.XtraCharts.PieSeriesView pieSeriesView1 = new DevExpress.XtraCharts.PieSeriesView();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PriceManagementDashboard));
             DevExpress.Utils.Layout.TablePanelColumn tablePanelColumn1 = new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 50F);
             DevExpress.Utils.Layout.TablePanelColumn tablePanelColumn2 = new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 55F);
@@ -53,8 +53,8 @@ namespace BraleVel.Modules
             // main layout
             this.tblContent = new DevExpress.Utils.Layout.TablePanel();
 
-            // alerts
-            this.grpGarrarenUserAlerts = new DevExpress.XtraEditors.GroupControl();
+            // profile item statuses
+            this.grpProfileItemStatuses = new DevExpress.XtraEditors.GroupControl();
 
             // chart panel
             this.tablePanel2 = new DevExpress.Utils.Layout.TablePanel();
@@ -62,8 +62,8 @@ namespace BraleVel.Modules
             this.chartControl1 = new DevExpress.XtraCharts.ChartControl();
             this.garrarenPieChartBindingSource = new System.Windows.Forms.BindingSource(this.components);
 
-            // garraren news
-            this.grpGarrarenNews = new DevExpress.XtraEditors.GroupControl();
+            // applied updates
+            this.grpAppliedUpdates = new DevExpress.XtraEditors.GroupControl();
             this.tablePanel1 = new DevExpress.Utils.Layout.TablePanel();
             this.hlDownloadReport = new DevExpress.XtraEditors.HyperLinkEdit();
             this.catalogUpdateBindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -98,31 +98,31 @@ namespace BraleVel.Modules
             ((System.ComponentModel.ISupportInitialize)(this.mvvmContext)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.tblContent)).BeginInit();
             this.tblContent.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.grpGarrarenUserAlerts)).BeginInit();
-            this.grpGarrarenUserAlerts.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grpProfileItemStatuses)).BeginInit();
+            this.grpProfileItemStatuses.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tablePanel2)).BeginInit();
             this.tablePanel2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.chartControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(series1D)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabelD)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesViewD)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(sideBySideBarSeriesLabelD)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(series1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabel1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(sideBySideBarSeriesLabel1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.garrarenPieChartBindingSource)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.grpGarrarenNews)).BeginInit();
-            this.grpGarrarenNews.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.grpAppliedUpdates)).BeginInit();
+            this.grpAppliedUpdates.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tablePanel1)).BeginInit();
             this.tablePanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.hlDownloadReport.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.catalogUpdateBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartStatus)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(series2D)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabel2D)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesView2D)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(series2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabel2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesView2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.statusCountsBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartApplied)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(series3D)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(pieSeriesLabelD)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(pieSeriesViewD)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(series3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(pieSeriesLabel1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(pieSeriesView1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.appliedItemsBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grpKeyAddinStats)).BeginInit();
             this.grpKeyAddinStats.SuspendLayout();
@@ -144,8 +144,8 @@ namespace BraleVel.Modules
             tablePanelColumn8,
             tablePanelColumn9,
             tablePanelColumn10});
-            this.tblContent.Controls.Add(this.grpGarrarenUserAlerts);
-            this.tblContent.Controls.Add(this.grpGarrarenNews);
+            this.tblContent.Controls.Add(this.grpProfileItemStatuses);
+            this.tblContent.Controls.Add(this.grpAppliedUpdates);
             this.tblContent.Controls.Add(this.grpKeyAddinStats);
             this.tblContent.Controls.Add(this.btnViewReports);
             this.tblContent.Controls.Add(this.btnApplyQuote);
@@ -167,20 +167,20 @@ namespace BraleVel.Modules
             this.tblContent.Size = new System.Drawing.Size(1492, 684);
             this.tblContent.TabIndex = 2;
 
-            // grpGarrarenUserAlerts
-            this.grpGarrarenUserAlerts.AppearanceCaption.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.grpGarrarenUserAlerts.AppearanceCaption.Options.UseFont = true;
-            this.tblContent.SetColumn(this.grpGarrarenUserAlerts, 0);
-            this.tblContent.SetColumnSpan(this.grpGarrarenUserAlerts, 5);
-            this.grpGarrarenUserAlerts.Controls.Add(this.tablePanel2);
-            this.grpGarrarenUserAlerts.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.grpGarrarenUserAlerts.Location = new System.Drawing.Point(3, 321);
-            this.grpGarrarenUserAlerts.Name = "grpGarrarenUserAlerts";
-            this.tblContent.SetRow(this.grpGarrarenUserAlerts, 5);
-            this.tblContent.SetRowSpan(this.grpGarrarenUserAlerts, 5);
-            this.grpGarrarenUserAlerts.Size = new System.Drawing.Size(748, 360);
-            this.grpGarrarenUserAlerts.TabIndex = 6;
-            this.grpGarrarenUserAlerts.Text = "GARRAREN Profile Item Statuses";
+            // grpProfileItemStatuses
+            this.grpProfileItemStatuses.AppearanceCaption.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.grpProfileItemStatuses.AppearanceCaption.Options.UseFont = true;
+            this.tblContent.SetColumn(this.grpProfileItemStatuses, 0);
+            this.tblContent.SetColumnSpan(this.grpProfileItemStatuses, 5);
+            this.grpProfileItemStatuses.Controls.Add(this.tablePanel2);
+            this.grpProfileItemStatuses.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grpProfileItemStatuses.Location = new System.Drawing.Point(3, 321);
+            this.grpProfileItemStatuses.Name = "grpProfileItemStatuses";
+            this.tblContent.SetRow(this.grpProfileItemStatuses, 5);
+            this.tblContent.SetRowSpan(this.grpProfileItemStatuses, 5);
+            this.grpProfileItemStatuses.Size = new System.Drawing.Size(748, 360);
+            this.grpProfileItemStatuses.TabIndex = 6;
+            this.grpProfileItemStatuses.Text = "GARRAREN Profile Item Statuses";
 
             // tablePanel2
             this.tablePanel2.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] {
@@ -223,42 +223,42 @@ namespace BraleVel.Modules
             this.chartControl1.Location = new System.Drawing.Point(3, 29);
             this.chartControl1.Name = "chartControl1";
             this.tablePanel2.SetRow(this.chartControl1, 1);
-            series1D.ArgumentDataMember = "Argument";
-            doughnutSeriesLabelD.TextPattern = "{V}";
-            series1D.Label = doughnutSeriesLabelD;
-            series1D.LegendTextPattern = "{A}";
-            series1D.Name = "Series 1";
-            series1D.ValueDataMembersSerializable = "Value";
-            series1D.View = doughnutSeriesViewD;
-            this.chartControl1.SeriesSerializable = new DevExpress.XtraCharts.Series[] { series1D };
+            series1.ArgumentDataMember = "Argument";
+            doughnutSeriesLabel1.TextPattern = "{V}";
+            series1.Label = doughnutSeriesLabel1;
+            series1.LegendTextPattern = "{A}";
+            series1.Name = "Series 1";
+            series1.ValueDataMembersSerializable = "Value";
+            series1.View = doughnutSeriesView1;
+            this.chartControl1.SeriesSerializable = new DevExpress.XtraCharts.Series[] { series1 };
 
             this.chartControl1.SeriesTemplate.ArgumentDataMember = "Argument";
             this.chartControl1.SeriesTemplate.ColorDataMember = "Color.Name";
-            sideBySideBarSeriesLabelD.TextPattern = "{V}";
-            this.chartControl1.SeriesTemplate.Label = sideBySideBarSeriesLabelD;
+            sideBySideBarSeriesLabel1.TextPattern = "{V}";
+            this.chartControl1.SeriesTemplate.Label = sideBySideBarSeriesLabel1;
             this.chartControl1.SeriesTemplate.LegendTextPattern = "{A}";
-            simpleSeriesView1D.SeriesColorMember = "Color.Name";
-            simpleSeriesView1D.SeriesKeyMember = "Argument";
-            this.chartControl1.SeriesTemplate.SeriesColorizer = simpleSeriesView1D;
+            seriesDataSourceColorizer1.SeriesColorMember = "Color.Name";
+            seriesDataSourceColorizer1.SeriesKeyMember = "Argument";
+            this.chartControl1.SeriesTemplate.SeriesColorizer = seriesDataSourceColorizer1;
             this.chartControl1.SeriesTemplate.ValueDataMembersSerializable = "Value";
             this.chartControl1.Size = new System.Drawing.Size(738, 303);
             this.chartControl1.TabIndex = 0;
             this.garrarenPieChartBindingSource.DataSource = typeof(BraneNo.Charts.GarrarenPieChart);
 
-            // grpGarrarenNews
-            this.grpGarrarenNews.AppearanceCaption.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.grpGarrarenNews.AppearanceCaption.Options.UseFont = true;
-            this.tblContent.SetColumn(this.grpGarrarenNews, 5);
-            this.tblContent.SetColumnSpan(this.grpGarrarenNews, 5);
-            this.grpGarrarenNews.Controls.Add(this.tablePanel1);
-            this.grpGarrarenNews.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.grpGarrarenNews.Location = new System.Drawing.Point(756, 175);
-            this.grpGarrarenNews.Name = "grpGarrarenNews";
-            this.tblContent.SetRow(this.grpGarrarenNews, 3);
-            this.tblContent.SetRowSpan(this.grpGarrarenNews, 7);
-            this.grpGarrarenNews.Size = new System.Drawing.Size(733, 506);
-            this.grpGarrarenNews.TabIndex = 5;
-            this.grpGarrarenNews.Text = "Previously Applied GARRAREN Updates";
+            // grpAppliedUpdates
+            this.grpAppliedUpdates.AppearanceCaption.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.grpAppliedUpdates.AppearanceCaption.Options.UseFont = true;
+            this.tblContent.SetColumn(this.grpAppliedUpdates, 5);
+            this.tblContent.SetColumnSpan(this.grpAppliedUpdates, 5);
+            this.grpAppliedUpdates.Controls.Add(this.tablePanel1);
+            this.grpAppliedUpdates.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grpAppliedUpdates.Location = new System.Drawing.Point(756, 175);
+            this.grpAppliedUpdates.Name = "grpAppliedUpdates";
+            this.tblContent.SetRow(this.grpAppliedUpdates, 3);
+            this.tblContent.SetRowSpan(this.grpAppliedUpdates, 7);
+            this.grpAppliedUpdates.Size = new System.Drawing.Size(733, 506);
+            this.grpAppliedUpdates.TabIndex = 5;
+            this.grpAppliedUpdates.Text = "Previously Applied GARRAREN Updates";
 
             // tablePanel1
             this.tablePanel1.Appearance.BackColor = System.Drawing.Color.Transparent;
@@ -349,14 +349,14 @@ namespace BraleVel.Modules
             this.chartStatus.Name = "chartStatus";
             this.tablePanel1.SetRow(this.chartStatus, 2);
             this.tablePanel1.SetRowSpan(this.chartStatus, 10);
-            series2D.ArgumentDataMember = "Argument";
-            doughnutSeriesLabel2D.TextPattern = "{V}";
-            series2D.Label = doughnutSeriesLabel2D;
-            series2D.LegendTextPattern = "{A}";
-            series2D.Name = "Status Counts";
-            series2D.ValueDataMembersSerializable = "Value";
-            series2D.View = doughnutSeriesView2D;
-            this.chartStatus.SeriesSerializable = new DevExpress.XtraCharts.Series[] { series2D };
+            series2.ArgumentDataMember = "Argument";
+            doughnutSeriesLabel2.TextPattern = "{V}";
+            series2.Label = doughnutSeriesLabel2;
+            series2.LegendTextPattern = "{A}";
+            series2.Name = "Status Counts";
+            series2.ValueDataMembersSerializable = "Value";
+            series2.View = doughnutSeriesView2;
+            this.chartStatus.SeriesSerializable = new DevExpress.XtraCharts.Series[] { series2 };
             this.chartStatus.Size = new System.Drawing.Size(264, 395);
             this.chartStatus.TabIndex = 7;
             this.statusCountsBindingSource.DataMember = "StatusCounts";
@@ -377,14 +377,14 @@ namespace BraleVel.Modules
             this.chartApplied.Name = "chartApplied";
             this.tablePanel1.SetRow(this.chartApplied, 2);
             this.tablePanel1.SetRowSpan(this.chartApplied, 10);
-            series3D.ArgumentDataMember = "Argument";
-            pieSeriesLabelD.TextPattern = "{V}";
-            series3D.Label = pieSeriesLabelD;
-            series3D.LegendTextPattern = "{A}";
-            series3D.Name = "Applied Updates";
-            series3D.ValueDataMembersSerializable = "Value";
-            series3D.View = pieSeriesViewD;
-            this.chartApplied.SeriesSerializable = new DevExpress.XtraCharts.Series[] { series3D };
+            series3.ArgumentDataMember = "Argument";
+            pieSeriesLabel1.TextPattern = "{V}";
+            series3.Label = pieSeriesLabel1;
+            series3.LegendTextPattern = "{A}";
+            series3.Name = "Applied Updates";
+            series3.ValueDataMembersSerializable = "Value";
+            series3.View = pieSeriesView1;
+            this.chartApplied.SeriesSerializable = new DevExpress.XtraCharts.Series[] { series3 };
             this.chartApplied.SeriesTemplate.ArgumentDataMember = "Argument";
             this.chartApplied.SeriesTemplate.ColorDataMember = "Color.Name";
             this.chartApplied.SeriesTemplate.ValueDataMembersSerializable = "Value";
@@ -694,7 +694,7 @@ namespace BraleVel.Modules
             this.btnApplyPU.Size = new System.Drawing.Size(210, 111);
             this.btnApplyPU.TabIndex = 1;
             this.btnApplyPU.Text = "Apply a Price Update";
-            this.btnApplyPU.Click += new System.EventHandler(this.btnApplyPU_Click_1);
+            this.btnApplyPU.Click += new System.EventHandler(this.btnApplyPU_Click);
 
             // lblQuickLinks
             this.lblQuickLinks.Appearance.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -719,32 +719,32 @@ namespace BraleVel.Modules
             ((System.ComponentModel.ISupportInitialize)(this.tblContent)).EndInit();
             this.tblContent.ResumeLayout(false);
             this.tblContent.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.grpGarrarenUserAlerts)).EndInit();
-            this.grpGarrarenUserAlerts.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grpProfileItemStatuses)).EndInit();
+            this.grpProfileItemStatuses.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.tablePanel2)).EndInit();
             this.tablePanel2.ResumeLayout(false);
             this.tablePanel2.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabelD)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesViewD)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(series1D)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(sideBySideBarSeriesLabelD)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabel1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(series1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(sideBySideBarSeriesLabel1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.garrarenPieChartBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.grpGarrarenNews)).EndInit();
-            this.grpGarrarenNews.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grpAppliedUpdates)).EndInit();
+            this.grpAppliedUpdates.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.tablePanel1)).EndInit();
             this.tablePanel1.ResumeLayout(false);
             this.tablePanel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.hlDownloadReport.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.catalogUpdateBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabel2D)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesView2D)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(series2D)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesLabel2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(doughnutSeriesView2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(series2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartStatus)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.statusCountsBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(pieSeriesLabelD)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(pieSeriesViewD)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(series3D)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(pieSeriesLabel1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(pieSeriesView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(series3)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartApplied)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.appliedItemsBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grpKeyAddinStats)).EndInit();
@@ -756,8 +756,8 @@ namespace BraleVel.Modules
         }
 
         private DevExpress.Utils.Layout.TablePanel tblContent;
-        private DevExpress.XtraEditors.GroupControl grpGarrarenUserAlerts;
-        private DevExpress.XtraEditors.GroupControl grpGarrarenNews;
+        private DevExpress.XtraEditors.GroupControl grpProfileItemStatuses;
+        private DevExpress.XtraEditors.GroupControl grpAppliedUpdates;
         private DevExpress.XtraEditors.GroupControl grpKeyAddinStats;
         private DevExpress.Utils.Layout.TablePanel tblKeyAddinStats;
         private DevExpress.XtraEditors.LabelControl labelControl4;

@@ -55,7 +55,7 @@ namespace BraleVel.Modules
             AppProvider.MainForm.accQuotes_Click(null, null);
         }
 
-        private void btnApplyPU_Click_1(object sender, EventArgs e)
+        private void btnApplyPU_Click(object sender, EventArgs e)
         {
             AppProvider.MainForm.accPriceUpdates_Click(null, null);
         }

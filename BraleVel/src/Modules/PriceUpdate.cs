@@ -36,7 +36,7 @@ namespace BraleVel.Modules
         private DevExpress.XtraGrid.Views.Grid.GridView grvPriceUpdates;
         private DevExpress.XtraGrid.Columns.GridColumn colcinx_guid;
         private DevExpress.XtraGrid.Columns.GridColumn coltitle;
-        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemButtonEditPriceUpdates;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemButtonEditBulletin;
         private DevExpress.XtraGrid.Columns.GridColumn colActions;
         private DevExpress.XtraGrid.Columns.GridColumn coltype;
         private DevExpress.XtraGrid.Columns.GridColumn colpublished;
@@ -69,19 +69,19 @@ namespace BraleVel.Modules
         {
             SplashScreenManager.ShowForm(ParentForm, typeof(BusyScreen), true, true, false);
             SplashScreenManager.Default.SetWaitFormDescription("Getting the update list...");
-            Response<CatalogUpdate> catalogUpdate = ApiClient.GetWithModel<CatalogUpdate>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PriceUpdateListApiPath"), MainViewModel.LocalSettings.ApiToken, MainViewModel.LocalSettings.ApplicationGuid), null);
-            List<CatalogUpdate> filteredList = new List<CatalogUpdate>();
-            if (catalogUpdate == null)
+            Response<CatalogUpdate> response = ApiClient.GetWithModel<CatalogUpdate>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PriceUpdateListApiPath"), MainViewModel.LocalSettings.ApiToken, MainViewModel.LocalSettings.ApplicationGuid), null);
+            List<CatalogUpdate> updates;
+            if (response == null)
             {
-                filteredList = new List<CatalogUpdate>();
+                updates = new List<CatalogUpdate>();
             }
             else
             {
                 // Newest updates are listed first. A null response leaves the grid empty instead
                 // of failing.
-                filteredList = catalogUpdate.rows.OrderByDescending(x => x.published).ToList();
+                updates = response.rows.OrderByDescending(x => x.published).ToList();
             }
-            this.grdPriceUpdates.DataSource = filteredList;
+            this.grdPriceUpdates.DataSource = updates;
             SplashScreenManager.CloseForm(false);
         }
 
@@ -105,7 +105,7 @@ namespace BraleVel.Modules
         }
         private void DownloadPriceList(string updateId, string fileType, DateTime fileDate)
         {
-            string folder = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             // File.AppendAllText does not create folders, so the GARRAREN folder under AppData must
             // already exist or the first log write throws.
             string logFile = $@"{folder}\GARRAREN\PriceUpdateLog.txt";
@@ -128,16 +128,16 @@ namespace BraleVel.Modules
                 // report. The zip gets its own GUID name so separate runs never write to the same
                 // file.
                 string uniqueBatch = Guid.NewGuid().ToString();
-                string fileUniqueName = $@"{folder}\GARRAREN\{Guid.NewGuid().ToString()}.zip";
+                string fileUniqueName = $@"{folder}\GARRAREN\{Guid.NewGuid()}.zip";
                 //////Download the price update file////
                 ApiClient.DownloadFile(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("PriceUpdateFileDownloadApiPath"), MainViewModel.LocalSettings.ApiToken, MainViewModel.LocalSettings.ApplicationGuid, updateId), fileUniqueName, MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password, null);
                 ////Download Items Managed By User////
 
-                Dictionary<string, string> qsp = new Dictionary<string, string>();
-                qsp.Add("managed-by", "User Managed");
-                qsp.Add("view", "addin");
-                qsp.Add("type", "ESTIMATED");
-                qsp.Add("format", "json_zip");
+                Dictionary<string, string> queryParameters = new Dictionary<string, string>();
+                queryParameters.Add("managed-by", "User Managed");
+                queryParameters.Add("view", "addin");
+                queryParameters.Add("type", "ESTIMATED");
+                queryParameters.Add("format", "json_zip");
 
                 File.AppendAllText(logFile, "Downloading managed by user file...\n");
                 File.AppendAllText(logFile, "Api Template: " + DatabaseClient.GetConfigValue("GetManagedByUser") + "\n");
@@ -146,11 +146,11 @@ namespace BraleVel.Modules
                 File.AppendAllText(logFile, "Api Call: " + ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetManagedByUser"), "***", MainViewModel.CurrentUserInformation.CurrentProfileId, updateId)+ "\n\n");
 
 
-                Response<ManagedByUserItems> mbu = ApiClient.GetCompressedWithModel<ManagedByUserItems>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetManagedByUser"), MainViewModel.LocalSettings.ApiToken, MainViewModel.CurrentUserInformation.CurrentProfileId), MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password, qsp);
+                Response<ManagedByUserItems> managedByUserResponse = ApiClient.GetCompressedWithModel<ManagedByUserItems>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("GetManagedByUser"), MainViewModel.LocalSettings.ApiToken, MainViewModel.CurrentUserInformation.CurrentProfileId), MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password, queryParameters);
                 List<ManagedByUserItems> userManaged = new List<ManagedByUserItems>();
-                if (mbu != null && mbu.rows != null)
+                if (managedByUserResponse != null && managedByUserResponse.rows != null)
                 {
-                    userManaged = mbu.rows;
+                    userManaged = managedByUserResponse.rows;
                 }
 
                 SplashScreenManager.Default.SetWaitFormDescription("Downloading items managed by user...");
@@ -163,13 +163,13 @@ namespace BraleVel.Modules
                 Dictionary<string, MemoryStream> extractedFileStreams = new Dictionary<string, MemoryStream>();
                 using (ZipFile zipFile = ZipFile.Read(fs))
                 {
-                    foreach (ZipEntry e in zipFile)
+                    foreach (ZipEntry entry in zipFile)
                     {
 
-                        System.IO.MemoryStream x = new System.IO.MemoryStream();
+                        MemoryStream entryStream = new MemoryStream();
 
-                        e.Extract(x);
-                        extractedFileStreams.Add(e.FileName, x);
+                        entry.Extract(entryStream);
+                        extractedFileStreams.Add(entry.FileName, entryStream);
                     }
                 }
                 // The archive must contain this exact entry name, or the lookup throws and the run
@@ -188,15 +188,13 @@ namespace BraleVel.Modules
                 SupplierGroup selectedSupplierGroup = Autodesk.Fabrication.DB.Database.SupplierGroups.FirstOrDefault(x => x.Name == MainViewModel.CurrentUserInformation.SupplierGroup);
                 Dictionary<string, ReadOnlyCollection<ProductEntry>> selectedPriceLists = new Dictionary<string, ReadOnlyCollection<ProductEntry>>();
                 ReadOnlyCollection<PriceListBase> priceLists = selectedSupplierGroup.PriceLists;
-                ReadOnlyCollection<ProductEntry> priceListProducts = null;
                 // "ALL" takes every price list in the group; price tables of other kinds are
                 // skipped. Names are dictionary keys, so two lists with the same name would throw.
                 if (MainViewModel.CurrentUserInformation.PriceList == "ALL")
                 {
-                    foreach (PriceListBase pl in priceLists.OfType<PriceList>())
+                    foreach (PriceList pl in priceLists.OfType<PriceList>())
                     {
-                        priceListProducts = (pl as PriceList).Products;
-                        selectedPriceLists.Add(pl.Name, priceListProducts);
+                        selectedPriceLists.Add(pl.Name, pl.Products);
                     }
                 }
                 else
@@ -207,8 +205,7 @@ namespace BraleVel.Modules
                         // selectedPriceLists stays empty.
                         if (pl.Name == MainViewModel.CurrentUserInformation.PriceList)
                         {
-                            priceListProducts = (pl as PriceList).Products;
-                            selectedPriceLists.Add(pl.Name, priceListProducts);
+                            selectedPriceLists.Add(pl.Name, (pl as PriceList).Products);
                         }
                     }
                 }
@@ -229,11 +226,10 @@ namespace BraleVel.Modules
 
                 //Dispose the variables used in the logic
                 priceLists = null;
-                priceListProducts = null;
                 selectedPriceLists = null;
 
-                PriceUpdateStatusReport psr = new PriceUpdateStatusReport(uniqueBatch, updateId, fileType, fileDate);
-                AppProvider.MainForm.AddUserControlToContainer(psr);
+                PriceUpdateStatusReport statusReport = new PriceUpdateStatusReport(uniqueBatch, updateId, fileType, fileDate);
+                AppProvider.MainForm.AddUserControlToContainer(statusReport);
             }
             catch (Exception ex)
             {
@@ -272,14 +268,14 @@ namespace BraleVel.Modules
                     return;
                 }
             }
-            PriceListSelectionForm pf = new PriceListSelectionForm();
-            pf.ShowDialog();
-            if (pf.DialogResult == DialogResult.OK)
+            PriceListSelectionForm selectionForm = new PriceListSelectionForm();
+            selectionForm.ShowDialog();
+            if (selectionForm.DialogResult == DialogResult.OK)
             {
                 // DownloadPriceList reads these two values from the shared user information, so
                 // they must be set before the call.
-                MainViewModel.CurrentUserInformation.SupplierGroup = pf.supplierGroup;
-                MainViewModel.CurrentUserInformation.PriceList = pf.priceList;
+                MainViewModel.CurrentUserInformation.SupplierGroup = selectionForm.supplierGroup;
+                MainViewModel.CurrentUserInformation.PriceList = selectionForm.priceList;
                 // The row values come from the focused row, which is the row whose button was
                 // clicked.
                 string updateId = grvPriceUpdates.GetRowCellValue(grvPriceUpdates.FocusedRowHandle, "garraren_guid").ToString();
@@ -312,12 +308,12 @@ namespace BraleVel.Modules
                     return;
                 }
             }
-            PriceListSelectionForm pf = new PriceListSelectionForm();
-            pf.ShowDialog();
-            if (pf.DialogResult == DialogResult.OK)
+            PriceListSelectionForm selectionForm = new PriceListSelectionForm();
+            selectionForm.ShowDialog();
+            if (selectionForm.DialogResult == DialogResult.OK)
             {
-                MainViewModel.CurrentUserInformation.SupplierGroup = pf.supplierGroup;
-                MainViewModel.CurrentUserInformation.PriceList = pf.priceList;
+                MainViewModel.CurrentUserInformation.SupplierGroup = selectionForm.supplierGroup;
+                MainViewModel.CurrentUserInformation.PriceList = selectionForm.priceList;
                 string updateId = grvPriceUpdates.GetRowCellValue(grvPriceUpdates.FocusedRowHandle, "garraren_guid").ToString();
                 string fileType = grvPriceUpdates.GetRowCellValue(grvPriceUpdates.FocusedRowHandle, "type").ToString();
                 DateTime fileDate = DateTime.Parse(grvPriceUpdates.GetRowCellValue(grvPriceUpdates.FocusedRowHandle, "published").ToString());
@@ -344,7 +340,7 @@ namespace BraleVel.Modules
             }
         }
 
-        private void repositoryItemButtonEditPriceUpdates_Click(object sender, EventArgs e)
+        private void repositoryItemButtonEditBulletin_Click(object sender, EventArgs e)
         {
             string updateId = grvPriceUpdates.GetRowCellValue(grvPriceUpdates.FocusedRowHandle, "garraren_guid").ToString();
             // The bulletin URL takes the token, application GUID and update id, in that order.
@@ -405,7 +401,7 @@ namespace BraleVel.Modules
             this.colcinx_guid = new DevExpress.XtraGrid.Columns.GridColumn();
             this.coltitle = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colActions = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.repositoryItemButtonEditPriceUpdates = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+            this.repositoryItemButtonEditBulletin = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
             this.coltype = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colpublished = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colrange_start = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -418,7 +414,7 @@ namespace BraleVel.Modules
             ((System.ComponentModel.ISupportInitialize)(this.mvvmContext)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdPriceUpdates)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grvPriceUpdates)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditPriceUpdates)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditBulletin)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditApply)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditReapply)).BeginInit();
             this.SuspendLayout();
@@ -432,7 +428,7 @@ namespace BraleVel.Modules
             this.grdPriceUpdates.MainView = this.grvPriceUpdates;
             this.grdPriceUpdates.Name = "grdPriceUpdates";
             this.grdPriceUpdates.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
-            this.repositoryItemButtonEditPriceUpdates,
+            this.repositoryItemButtonEditBulletin,
             this.repositoryItemButtonEditApply,
             this.repositoryItemButtonEditReapply});
             this.grdPriceUpdates.Size = new System.Drawing.Size(1297, 678);
@@ -482,7 +478,7 @@ namespace BraleVel.Modules
             this.colActions.AppearanceHeader.Options.UseTextOptions = true;
             this.colActions.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.colActions.Caption = "Bulletin";
-            this.colActions.ColumnEdit = this.repositoryItemButtonEditPriceUpdates;
+            this.colActions.ColumnEdit = this.repositoryItemButtonEditBulletin;
             this.colActions.Name = "colActions";
             this.colActions.OptionsFilter.AllowFilter = false;
             this.colActions.UnboundType = DevExpress.Data.UnboundColumnType.Object;
@@ -490,15 +486,15 @@ namespace BraleVel.Modules
             this.colActions.VisibleIndex = 1;
             this.colActions.Width = 65;
             // 
-            // repositoryItemButtonEditPriceUpdates
+            // repositoryItemButtonEditBulletin
             // 
-            this.repositoryItemButtonEditPriceUpdates.AutoHeight = false;
+            this.repositoryItemButtonEditBulletin.AutoHeight = false;
             editorButtonImageOptions1.Image = ((System.Drawing.Image)(resources.GetObject("editorButtonImageOptions1.Image")));
-            this.repositoryItemButtonEditPriceUpdates.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.repositoryItemButtonEditBulletin.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "Download Bulletin", -1, true, true, false, editorButtonImageOptions1, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, serializableAppearanceObject2, serializableAppearanceObject3, serializableAppearanceObject4, "", null, null, DevExpress.Utils.ToolTipAnchor.Default)});
-            this.repositoryItemButtonEditPriceUpdates.Name = "repositoryItemButtonEditPriceUpdates";
-            this.repositoryItemButtonEditPriceUpdates.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.repositoryItemButtonEditPriceUpdates.Click += new System.EventHandler(this.repositoryItemButtonEditPriceUpdates_Click);
+            this.repositoryItemButtonEditBulletin.Name = "repositoryItemButtonEditBulletin";
+            this.repositoryItemButtonEditBulletin.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.repositoryItemButtonEditBulletin.Click += new System.EventHandler(this.repositoryItemButtonEditBulletin_Click);
             // 
             // coltype
             // 
@@ -607,7 +603,7 @@ namespace BraleVel.Modules
             ((System.ComponentModel.ISupportInitialize)(this.mvvmContext)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdPriceUpdates)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grvPriceUpdates)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditPriceUpdates)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditBulletin)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditApply)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEditReapply)).EndInit();
             this.ResumeLayout(false);

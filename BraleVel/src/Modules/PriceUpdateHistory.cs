@@ -18,10 +18,9 @@ namespace BraleVel.Modules
 
         private void repositoryItemButtonEdit1_Click(object sender, EventArgs e)
         {
-            GridView view = grvPriceUpdates as GridView;
             // The View column has no field, so the update comes from the focused row, not from the
             // clicked cell.
-            Models.CatalogUpdate catalogUpdate = view.GetFocusedRow() as Models.CatalogUpdate;
+            Models.CatalogUpdate catalogUpdate = grvPriceUpdates.GetFocusedRow() as Models.CatalogUpdate;
             PriceUpdateHistoryForm priceUpdateHistoryForm = new PriceUpdateHistoryForm(catalogUpdate.downloads);
             priceUpdateHistoryForm.ShowDialog(AppProvider.MainForm);
         }

@@ -285,18 +285,15 @@ namespace BraleVel.Modules
 
         private void btnViewPriceChangesReport_Click(object sender, System.EventArgs e)
         {
-            PriceUpdatePriceChangesReport priceUpdatePricesChangesReport = new PriceUpdatePriceChangesReport(priceUpdateId, updateId, fileType, fileDate);
-            Utils.AppProvider.MainForm.AddUserControlToContainer(priceUpdatePricesChangesReport);
+            Utils.AppProvider.MainForm.AddUserControlToContainer(new PriceUpdatePriceChangesReport(priceUpdateId, updateId, fileType, fileDate));
         }
         private void btnPriceSheetReport_Click(object sender, System.EventArgs e)
         {
-            PriceUpdateChangesByManufacturerReport priceUpdateChangesByManufacturerReport = new PriceUpdateChangesByManufacturerReport(priceUpdateId, updateId, fileType, fileDate);
-            Utils.AppProvider.MainForm.AddUserControlToContainer(priceUpdateChangesByManufacturerReport);
+            Utils.AppProvider.MainForm.AddUserControlToContainer(new PriceUpdateChangesByManufacturerReport(priceUpdateId, updateId, fileType, fileDate));
         }
         private void btnManagedByUser_Click(object sender, System.EventArgs e)
         {
-            PriceUpdateManagedByUserReport priceUpdateManagedByUserReport = new PriceUpdateManagedByUserReport(priceUpdateId, updateId, fileType, fileDate);
-            Utils.AppProvider.MainForm.AddUserControlToContainer(priceUpdateManagedByUserReport);
+            Utils.AppProvider.MainForm.AddUserControlToContainer(new PriceUpdateManagedByUserReport(priceUpdateId, updateId, fileType, fileDate));
         }
         private void btnPrint_Click(object sender, System.EventArgs e)
         {

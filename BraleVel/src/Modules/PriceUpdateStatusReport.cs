@@ -44,7 +44,7 @@ namespace BraleVel.Modules
         {
             var orgId = grvPriceUpdateStatusReport.GetRowCellValue(grvPriceUpdateStatusReport.FocusedRowHandle, "OrgId").ToString();
             // The ITEM_HISTORY template is filled with token, profile id and OrgId, in that order.
-            using var history = new Forms.ItemHistoryForm(api.Get<BraneNo.Models.ItemUpdateHistory>(string.Format(api.Url("ITEM_HISTORY"), Utils.AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, Utils.AppProvider.MainForm.ViewModel.CurrentUserInformation.CurrentProfileId, orgId), (Dictionary<string, string>)null).Rows);
+            using var history = new Forms.ItemHistoryForm(api.Get<BraneNo.Models.ItemUpdateHistory>(string.Format(api.Url("ITEM_HISTORY"), Utils.AppProvider.MainForm.ViewModel.LocalSettings.ApiToken, Utils.AppProvider.MainForm.ViewModel.CurrentUserInformation.CurrentProfileId, orgId)).Rows);
             history.ShowDialog();
         }
     }

@@ -46,8 +46,6 @@ namespace BraleVel.Modules
         {
             mvvmContext.ViewModelType = typeof(ProfileSettingsViewModel);
 
-            var fluentAPI = mvvmContext.OfType<ProfileSettingsViewModel>();
-
             // The flag is set here, which also keeps BindCommands to the first call.
             IsBindingInitialized = true;
         }

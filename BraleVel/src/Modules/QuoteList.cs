@@ -22,7 +22,7 @@ namespace BraleVel.Modules
         private DevExpress.XtraEditors.SimpleButton btnCompareSelected;
         private DevExpress.XtraGrid.GridControl grdQuoteList;
         private DevExpress.XtraGrid.Views.Grid.GridView grvQuoteList;
-        private DevExpress.XtraGrid.Columns.GridColumn colnumber;
+        private DevExpress.XtraGrid.Columns.GridColumn colname;
         private DevExpress.XtraGrid.Columns.GridColumn colvendornumber;
         private DevExpress.XtraGrid.Columns.GridColumn colvendorname;
         private DevExpress.XtraGrid.Columns.GridColumn colitem_count;
@@ -60,9 +60,9 @@ namespace BraleVel.Modules
                 // was never synchronized.
                 if (data.Description == "GARRAREN Guid")
                 {
-                    var test = item as CustomJobDataStringValue;
+                    var garrarenGuidAttribute = item as CustomJobDataStringValue;
 
-                    this.garrarenGuid = test.Value;
+                    this.garrarenGuid = garrarenGuidAttribute.Value;
                     break;
                 }
             }
@@ -88,7 +88,7 @@ namespace BraleVel.Modules
 
             if (link != null)
             {
-                currentFile = grvQuoteList.GetRowCellValue(grvQuoteList.FocusedRowHandle, "pdf_link").ToString();
+                currentFile = link.ToString();
             }
 
             if (string.IsNullOrEmpty(currentFile))
@@ -135,7 +135,7 @@ namespace BraleVel.Modules
  
             if (link != null)
             {
-                currentFile = grvQuoteList.GetRowCellValue(grvQuoteList.FocusedRowHandle, "excel_link").ToString();
+                currentFile = link.ToString();
             }
 
             if (string.IsNullOrEmpty(currentFile))
@@ -243,7 +243,7 @@ namespace BraleVel.Modules
 
         private void btnCompareSelected_Click(object sender, EventArgs e)
         {
-            List<Quote> selectedRFQs = new List<Quote>();
+            List<Quote> selectedQuotes = new List<Quote>();
 
             // DataSource is null after the Current Job filter finds no Guid. In that case there is
             // nothing to compare.
@@ -259,14 +259,14 @@ namespace BraleVel.Modules
                 // code in this class.
                 if (quote.is_selected)
                 {
-                    selectedRFQs.Add(quote);
+                    selectedQuotes.Add(quote);
                 }
             }
 
             // When no quote is ticked, the compare view does not open.
-            if (selectedRFQs.Count > 0)
+            if (selectedQuotes.Count > 0)
             {
-                var quoteWindow = new QuoteCompare(selectedRFQs);
+                var quoteWindow = new QuoteCompare(selectedQuotes);
 
                 AppProvider.MainForm.AddUserControlToContainer(quoteWindow);
             }
@@ -298,7 +298,7 @@ namespace BraleVel.Modules
             this.btnCompareSelected = new DevExpress.XtraEditors.SimpleButton();
             this.grdQuoteList = new DevExpress.XtraGrid.GridControl();
             this.grvQuoteList = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.colnumber = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colname = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colvendornumber = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colvendorname = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colitem_count = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -362,7 +362,7 @@ namespace BraleVel.Modules
             // grvQuoteList
             // 
             this.grvQuoteList.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this.colnumber,
+            this.colname,
             this.colvendornumber,
             this.colvendorname,
             this.colitem_count,
@@ -385,14 +385,14 @@ namespace BraleVel.Modules
             this.grvQuoteList.SortInfo.AddRange(new DevExpress.XtraGrid.Columns.GridColumnSortInfo[] {
             new DevExpress.XtraGrid.Columns.GridColumnSortInfo(this.colrfq_number, DevExpress.Data.ColumnSortOrder.Ascending)});
             // 
-            // colnumber
+            // colname
             // 
-            this.colnumber.Caption = "Quote Name";
-            this.colnumber.FieldName = "name";
-            this.colnumber.Name = "colnumber";
-            this.colnumber.Visible = true;
-            this.colnumber.VisibleIndex = 1;
-            this.colnumber.Width = 95;
+            this.colname.Caption = "Quote Name";
+            this.colname.FieldName = "name";
+            this.colname.Name = "colname";
+            this.colname.Visible = true;
+            this.colname.VisibleIndex = 1;
+            this.colname.Width = 95;
             // 
             // colvendornumber
             // 

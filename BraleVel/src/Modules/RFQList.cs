@@ -78,12 +78,12 @@ namespace BraleVel.Modules
 
         private void btnPdfLink_Click(object sender, EventArgs e)
         {
-            using WebClient Client = new WebClient();
+            using WebClient client = new WebClient();
             var link = grvRfqList.GetRowCellValue(grvRfqList.FocusedRowHandle, "pdf_link");
 
             var linkString = string.Empty;
             if (link != null) {
-                linkString = grvRfqList.GetRowCellValue(grvRfqList.FocusedRowHandle, "pdf_link").ToString();
+                linkString = link.ToString();
             }
 
 
@@ -96,7 +96,7 @@ namespace BraleVel.Modules
             }
 
             // The download sends the user's stored username and password.
-            Client.Credentials = new NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
+            client.Credentials = new NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
 
             using var saveFileDialog = new SaveFileDialog();
 
@@ -109,10 +109,10 @@ namespace BraleVel.Modules
             {
                 // DownloadFile blocks the UI thread until it finishes, so the busy screen covers
                 // that wait.
-                SplashScreenManager.ShowForm(base.ParentForm, typeof(BusyScreen), true, true, false);
+                SplashScreenManager.ShowForm(this.ParentForm, typeof(BusyScreen), true, true, false);
                 try
                 {
-                    Client.DownloadFile(linkString, saveFileDialog.FileName);
+                    client.DownloadFile(linkString, saveFileDialog.FileName);
                 }
                 catch (Exception ex)
                 {
@@ -127,11 +127,11 @@ namespace BraleVel.Modules
 
         private void btnXlsLink_Click(object sender, EventArgs e)
         {
-            using WebClient Client = new WebClient();
+            using WebClient client = new WebClient();
             var link = grvRfqList.GetRowCellValue(grvRfqList.FocusedRowHandle, "excel_link");
             var linkString = string.Empty;
             if (link != null) {
-                linkString = grvRfqList.GetRowCellValue(grvRfqList.FocusedRowHandle, "excel_link").ToString();
+                linkString = link.ToString();
             }
 
             if (string.IsNullOrEmpty(linkString))
@@ -141,7 +141,7 @@ namespace BraleVel.Modules
 
             }
 
-            Client.Credentials = new NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
+            client.Credentials = new NetworkCredential(MainViewModel.LocalSettings.Username, MainViewModel.LocalSettings.Password);
 
             using var saveFileDialog = new SaveFileDialog();
 
@@ -151,10 +151,10 @@ namespace BraleVel.Modules
             // As with the PDF download, an empty FileName means the dialog was cancelled.
             if (saveFileDialog.FileName != string.Empty)
             {
-                SplashScreenManager.ShowForm(base.ParentForm, typeof(BusyScreen), true, true, false);
+                SplashScreenManager.ShowForm(this.ParentForm, typeof(BusyScreen), true, true, false);
                 try
                 {
-                    Client.DownloadFile(linkString, saveFileDialog.FileName);
+                    client.DownloadFile(linkString, saveFileDialog.FileName);
                 }
                 catch (Exception ex)
                 {
@@ -185,10 +185,6 @@ namespace BraleVel.Modules
 
                 rfqs.Clear();
 
-                var data = new Dictionary<string, string>();
-                data.Add("project", garrarenGuid);
-
-
                 // The config template takes the API token as {0} and the job's GARRAREN GUID as {1}.
                 var rfqListItems = ApiClient.GetWithModel<RFQListItem>(ApiClient.RootApiPath + string.Format(Database.DatabaseClient.GetConfigValue("GetProjectRFQs"), MainViewModel.LocalSettings.ApiToken, garrarenGuid), null);
 
@@ -196,9 +192,8 @@ namespace BraleVel.Modules
                 {
                     // An RFQ with a null or empty vendor list is added as a single row with no
                     // vendor name.
-                    if (item.vendors == null || (item.vendors != null && item.vendors.Count == 0)) {
-                        var rfqListItem = item;
-                        rfqs.Add(rfqListItem);
+                    if (item.vendors == null || item.vendors.Count == 0) {
+                        rfqs.Add(item);
                     }
                     else
                     {
@@ -245,9 +240,8 @@ namespace BraleVel.Modules
 
                 foreach (var item in rfqListItems.rows)
                 {
-                    if (item.vendors == null || (item.vendors != null && item.vendors.Count == 0)) {
-                        var rfqListItem = item;
-                        rfqs.Add(rfqListItem);
+                    if (item.vendors == null || item.vendors.Count == 0) {
+                        rfqs.Add(item);
                     }
                     else
                     {
