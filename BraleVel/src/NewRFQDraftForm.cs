@@ -39,12 +39,12 @@ namespace BraleVel
             txtShipVia.Properties.Items.AddRange(new object[] { "Supplier Truck", "Customer Pick-Up", "Motor Common Carrier", "Tracking Ground", "Ground", "Air Express", "Air", "Private Parcel Service" });
             txtRespondBy.DateTime = DateTime.Today.AddDays(7);
 
-            var command = AppProvider.MainForm.ViewModel.LocalSettings.ApiToken;
-            dynamic resultAddresses = ApiClient.Get(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("AddressesApiPath"), command), null);
+            var apiToken = AppProvider.MainForm.ViewModel.LocalSettings.ApiToken;
+            dynamic resultAddresses = ApiClient.Get(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("AddressesApiPath"), apiToken), null);
             txtDeliverTo.Properties.DataSource = resultAddresses?.rows;
             txtDeliverTo.Properties.DisplayMember = "description";
             txtDeliverTo.Properties.ValueMember = "description";
-            var resultVendors = ApiClient.GetWithModel<Vendor>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("VendorsApiPath"), command), new Dictionary<string, string> { { "limit", "1000" } });
+            var resultVendors = ApiClient.GetWithModel<Vendor>(ApiClient.RootApiPath + string.Format(DatabaseClient.GetConfigValue("VendorsApiPath"), apiToken), new Dictionary<string, string> { { "limit", "1000" } });
             lkpVendors.Properties.DataSource = resultVendors?.rows;
             lkpVendors.Properties.DisplayMember = "name";
 

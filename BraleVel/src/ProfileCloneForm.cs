@@ -33,16 +33,16 @@ namespace BraleVel
             {
                 // The garraren_guid column is hidden but still bound, so the focused row's source profile
                 // id can be read from it.
-                string profileGuid = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "garraren_guid").ToString();
-                string destinationProfileName = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "name").ToString();
+                string sourceProfileGuid = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "garraren_guid").ToString();
+                string sourceProfileName = grvProfiles.GetRowCellValue(grvProfiles.FocusedRowHandle, "name").ToString();
 
-                SplashScreenManager.Default.SetWaitFormDescription(String.Format(@"Cloning from ""{0}"" to ""{1}""...", destinationProfileName, destinationName));
+                SplashScreenManager.Default.SetWaitFormDescription(String.Format(@"Cloning from ""{0}"" to ""{1}""...", sourceProfileName, destinationName));
 
-                var parameters = DatabaseClient.GetConfigValue("CloneProfile");
+                var cloneProfilePathFormat = DatabaseClient.GetConfigValue("CloneProfile");
 
                 // The "CloneProfile" config value is a format string whose placeholders take the API
                 // token, the source guid and the destination profile, in that order.
-                var response = ApiClient.Get(ApiClient.RootApiPath + string.Format(parameters, AppProvider.MainForm.ViewModel.LocalSettings.ApiToken,profileGuid,destinationProfile),null);
+                var response = ApiClient.Get(ApiClient.RootApiPath + string.Format(cloneProfilePathFormat, AppProvider.MainForm.ViewModel.LocalSettings.ApiToken,sourceProfileGuid,destinationProfile),null);
 
                 MessageBox.Show(response != null && response.response.status_code == 200 ? "Profile Cloned Successfully" : "Profile Clone Failed");
             }

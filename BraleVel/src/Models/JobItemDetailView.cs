@@ -241,7 +241,7 @@ namespace BraleVel.Models
             this.initial_quantity = this.quantity;
             this.material_cost_code_name = this.job_cost.material_cost_code;
             // Only the exact text "Yes" counts as true; "yes", "Y" and null all give false.
-            this.allow_substitutes = this.order_conditions.allow_substitutes == "Yes" ? true : false;
+            this.allow_substitutes = this.order_conditions.allow_substitutes == "Yes";
 
 
 

@@ -244,22 +244,5 @@ namespace BraleVel.Models
 
         [CsvColumn(Name="BP Source Name",FieldIndex=69)]
         public string? BPSourceName { get; set; }
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
     }
-
-
 }

@@ -13,9 +13,9 @@ namespace BraleVel.Utils
         /// </summary>
         public static TViewModel GetParentViewModel<TViewModel>(object viewModel)
         {
-            ISupportParentViewModel view = viewModel as ISupportParentViewModel;
-            if (view != null)
-                return (TViewModel)view.ParentViewModel;
+            ISupportParentViewModel supportParentViewModel = viewModel as ISupportParentViewModel;
+            if (supportParentViewModel != null)
+                return (TViewModel)supportParentViewModel.ParentViewModel;
             return default(TViewModel);
         }
         /// <summary>
