@@ -141,6 +141,14 @@ public class PriceUpdateTests : IDisposable
         Assert.Contains(url, (string)mail["email_body"]);
         Assert.Equal(4, (int)server.Store.Profiles(Org).Single()["items"]);
 
+        Ui.Navigate(form, "Price Management");
+        var dashboard = Shown<PriceManagementDashboard>(form);
+        var meta = download["meta"];
+        Assert.Equal(new[] { $"Applied: {meta["applied"]}", $"Excluded: {meta["excluded"]}", $"Skipped - User Managed Items: {meta["skipped"]}" },
+            Ui.Field<DevExpress.XtraCharts.ChartControl>(dashboard, "chartApplied").GetPoints().Select(p => p.ToString()));
+        Assert.Equal(new[] { $"Active/Priced: {meta["active"]}", $"Price-On-Application: {meta["poa"]}", $"Discontinued: {meta["discontinued"]}" },
+            Ui.Field<DevExpress.XtraCharts.ChartControl>(dashboard, "chartStatus").GetPoints().Select(p => p.ToString()));
+
         var history = new PriceUpdateHistory();
         form.AddUserControlToContainer(history);
         history.GetCatalogUpdates();

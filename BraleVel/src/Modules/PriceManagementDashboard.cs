@@ -44,6 +44,9 @@ namespace BraleVel.Modules
             // This source also feeds the navigator, the detail labels and the StatusCounts and
             // AppliedItems child sources, so paging through updates redraws both charts.
             fluent.SetBinding(catalogUpdateBindingSource, ed => ed.DataSource, x => x.AppliedUpdates);
+            // the runtime here drops the designer's child members, set while the parent had no list yet
+            statusCountsBindingSource.DataMember = "StatusCounts";
+            appliedItemsBindingSource.DataMember = "AppliedItems";
             fluent.SetBinding(garrarenPieChartBindingSource, ed => ed.DataSource, x => x.ProfileItemStatuses);
 
             IsBindingInitialized = true;
